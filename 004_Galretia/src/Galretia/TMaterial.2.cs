@@ -1,0 +1,23 @@
+using System;
+using GalreTia;
+using Borland.Vcl.Units;
+using Borland.Vcl;
+using Galretia.Units;
+
+namespace Galretia
+{
+    /// <summary>
+    /// Summary description for TMaterial.
+    /// </summary>
+    [Serializable]
+    public partial class TMaterial : IDisposable
+    {
+        /// <summary>
+        /// Parent is accepted but not used here.
+        /// </summary>
+        public TMaterial(object Parent)
+        {
+            
+        }
+    }
+}

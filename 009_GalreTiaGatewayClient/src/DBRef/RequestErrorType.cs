@@ -1,0 +1,26 @@
+namespace GalreTia.Gateway.Client.DBRef {
+    
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="RequestErrorType", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    public enum RequestErrorType : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Other = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        OutOfRange = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Argument = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NoLicense = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MaxNumberOfUsersReached = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DuplicatedUserName = 5,
+    }
+}
