@@ -119,6 +119,7 @@ namespace PFtoCF
                     else
                     {
                         log.WriteLine(DateTime.Now + "\tInvalid format of line. Invalid number of columns.");
+                        lines = lines + "\r\n";
                     }
                     split = null;
                 }
@@ -607,24 +608,22 @@ namespace PFtoCF
                 else if (ResAuxCV > -1 && ResAuxRN == -1)
                 {
                     log.WriteLine(DateTime.Now + " {0}-Result {1}: λ Variable Method - Test: {2}", profile, ResAuxCV.ToString("###0"), sResAuxCV);
-                    // This result and the RN results end in "\n", while the other returns do not;
-                    // readFile also adds "\r\n" after every one of them.
-                    return (ResAuxCV.ToString("###0") + "\t" + sResAuxCV + "\n");
+                    return (ResAuxCV.ToString("###0") + "\t" + sResAuxCV);
                 }
                 else if (ResAuxCV == -1 && ResAuxRN > -1)
                 {
                     log.WriteLine(DateTime.Now + " {0}-Result {1}: Numerical Regression Method - Test: {2}", profile, ResAuxRN.ToString("###0"), sResAuxRN);
-                    return (ResAuxRN.ToString("###0") + "\t" + sResAuxRN + "\n");
+                    return (ResAuxRN.ToString("###0") + "\t" + sResAuxRN);
                 }
                 else if (ResAuxCV <= ResAuxRN)
                 {
                     log.WriteLine(DateTime.Now + " {0}-Result {1}: λ Variable Method - Test: {2}", profile, ResAuxCV.ToString("###0"), sResAuxCV);
-                    return (ResAuxCV.ToString("###0") + "\t" + sResAuxCV + "\n");
+                    return (ResAuxCV.ToString("###0") + "\t" + sResAuxCV);
                 }
                 else
                 {
                     log.WriteLine(DateTime.Now + " {0}-Result {1}: Numerical Regression Method - Test: {2}", profile, ResAuxRN.ToString("###0"), sResAuxRN);
-                    return (ResAuxRN.ToString("###0") + "\t" + sResAuxRN + "\n");
+                    return (ResAuxRN.ToString("###0") + "\t" + sResAuxRN);
                 }
             }
             else
