@@ -1105,6 +1105,143 @@ namespace Language
 			// a path separator or be empty.
 			fPathTaalStr = Value;
 		}
+		//------------------------------------------------------------------
+			// Tb.Execute();
+		//------------------------------------------------------------------
+		/// <summary>
+		/// Translates the owner form into language Taal (outside 1 to 10: language 1) from the
+		/// translation file in folder Pad. Captions are found by component name among the Caption
+		/// records of the form's section, else by their language-1 text anywhere in the file; hints
+		/// and list items by their text. Herladen rereads the whole file instead of keeping the copy
+		/// an earlier call read.
+		/// </summary>
+		public void Execute(byte Taal, bool Herladen, string Pad)
+		{
+			Text T = default(Text);
+			TVertaling Vertaling = null;
+			bool Gevonden = false;
+			int I = 0;
+			TForm Form = Borland.Vcl.TComponentHelper.get_Owner(this) as TForm;
+			SetLanguageNumber(Taal);
+			SetPathTaalBestand(Pad);
+			if (Form == null)
+				return;
+			// The form's section runs up to the first line that is no record.
+			Vertalingen.Clear();
+			Borland.Delphi.Units.System.AssignFile(ref T, fPathTaalStr + FTranslationFile);
+			try
+			{
+				if (LangUtils.Units.LangUtils.ZoekSectie(ref T, -1, Form.Name))
+				{
+					Gevonden = true;
+					while (Gevonden && !(T.Eof()))
+					{
+						Vertaling = LangUtils.Units.LangUtils.LeesVertaling(ref T, ref Gevonden);
+						if (Gevonden && (System.String.CompareOrdinal(Vertaling.TypeVertaling, "Caption") == 0))
+							Vertalingen.Add(Vertaling);
+					}
+				}
+			}
+			finally
+			{
+				Borland.Delphi.Units.System.CloseFile(T);
+			}
+			if (Herladen)
+				AlleVertalingen.Clear();
+			if (AlleVertalingen.Count == 0)
+				LeesAlleVertalingen();
+			VertaalComponent(Form);
+			for (I = 0; I < Borland.Vcl.TComponentHelper.get_ComponentCount(Form); ++I)
+			{
+				VertaalComponent(Borland.Vcl.TComponentHelper.get_Components(Form, I));
+			}
+			Vertaald = true;
+			if (FOnFormTranslated != null)
+				FOnFormTranslated(this, Form);
+		}
+		// Tb.VertaalComponent();
+		//------------------------------------------------------------------
+		internal void VertaalComponent(System.ComponentModel.Component Comp)
+		{
+			TStrings Items = null;
+			string[] Teksten = null;
+			string Tekst = null;
+			int I = 0;
+			if (Comp is TListBox)
+				Items = ((TListBox) Comp).Items;
+			else if (Comp is TComboBox)
+				Items = ((TComboBox) Comp).Items;
+			else if (Comp is TRadioGroup)
+				Items = ((TRadioGroup) Comp).Items;
+			if (Comp is TMenuItem)
+				Tekst = ((TMenuItem) Comp).Caption;
+			else if ((Comp is TControl) && !(Comp is TListBox) && !(Comp is TComboBox))
+				Tekst = ((TControl) Comp).Caption;
+			if (Tekst != null)
+			{
+				if (!Vertaal(Comp, "Caption", Tekst, true) && (fOnProcessNewComponent != null))
+					fOnProcessNewComponent(this, Comp);
+			}
+			if (Comp is TControl)
+				Vertaal(Comp, "Hint", ((TControl) Comp).Hint, false);
+			if (Items != null)
+			{
+				// The items are looked up as they stood; each one translated moves to the end.
+				Teksten = new string[Items.Count];
+				for (I = 0; I < Teksten.Length; ++I)
+					Teksten[I] = Items[I];
+				for (I = 0; I < Teksten.Length; ++I)
+					Vertaal(Comp, "Item", Teksten[I], false);
+			}
+		}
+		// Tb.Vertaal();
+		//------------------------------------------------------------------
+		/// <summary>
+		/// Finds the translation of one text of Comp (by name when OpNaam, else or then by its
+		/// language-1 text if it is at least MinLength long and not excluded) and sets it, unless
+		/// the text in the current language is empty. True when a translation was found.
+		/// </summary>
+		internal bool Vertaal(System.ComponentModel.Component Comp, string TypeVertaling, string Tekst, bool OpNaam)
+		{
+			TVertaling Vertaling = new TVertaling();
+			bool Result = false;
+			Vertaling.NaamComponent = Borland.Vcl.TComponentHelper.get_Name(Comp);
+			Vertaling.TypeVertaling = TypeVertaling;
+			Vertaling.Vertalingen[1-1] = Tekst;
+			Result = OpNaam && ZoekComponentNaam(Vertaling);
+			if (!Result && (Tekst != null) && (Tekst.Length >= fMinLength) && !Exclude(Tekst))
+				Result = ZoekComponentVertaling(Vertaling);
+			if (Result)
+			{
+				if (fOnTranslateComponent != null)
+					fOnTranslateComponent(this, ref Vertaling);
+				if (!System.String.IsNullOrEmpty(Vertaling.Vertalingen[fTaalNummer-1]))
+					ZetVertaling(Vertaling, Comp);
+			}
+			return Result;
+		}
+		// Tb.ZetVertaling();
+		//------------------------------------------------------------------
+		internal void ZetVertaling(TVertaling Vertaling, System.ComponentModel.Component Comp)
+		{
+			if (Comp is TLabel) SetVertalingLabel(Vertaling, (TLabel) Comp);
+			else if (Comp is TPanel) SetVertalingPanel(Vertaling, (TPanel) Comp);
+			else if (Comp is TStaticText) SetVertalingStaticText(Vertaling, (TStaticText) Comp);
+			else if (Comp is TGroupBox) SetVertalingGroupBox(Vertaling, (TGroupBox) Comp);
+			else if (Comp is TRadioGroup) SetVertalingRadioGroup(Vertaling, (TRadioGroup) Comp);
+			else if (Comp is TTabSheet) SetVertalingTabSheet(Vertaling, (TTabSheet) Comp);
+			else if (Comp is TToolButton) SetVertalingToolButton(Vertaling, (TToolButton) Comp);
+			else if (Comp is TMenuItem) SetVertalingMenuItem(Vertaling, (TMenuItem) Comp);
+			else if (Comp is TButton) SetVertalingButton(Vertaling, (TButton) Comp);
+			else if (Comp is TSpeedButton) SetVertalingSpeedButton(Vertaling, (TSpeedButton) Comp);
+			else if (Comp is TRadioButton) SetVertalingRadioButton(Vertaling, (TRadioButton) Comp);
+			else if (Comp is TDBCheckBox) SetVertalingDBCheckBox(Vertaling, (TDBCheckBox) Comp);
+			else if (Comp is TCheckBox) SetVertalingCheckBox(Vertaling, (TCheckBox) Comp);
+			else if (Comp is TForm) SetVertalingForm(Vertaling, (TForm) Comp);
+			else if (Comp is TDBComboBox) SetVertalingDBComboBox(Vertaling, (TDBComboBox) Comp);
+			else if (Comp is TComboBox) SetVertalingComboBox(Vertaling, (TComboBox) Comp);
+			else if (Comp is TListBox) SetVertalingListBox(Vertaling, (TListBox) Comp);
+		}
 		#endregion
 
 		static TTaalbox()
