@@ -639,11 +639,12 @@ namespace GalreTia.GARNONIX.Tools
 					case ParametricSectionType.TeeSection:
 					case ParametricSectionType.IBeamCustomSection:
 					case ParametricSectionType.ISymmetricalProfile:
-						// The strip mesh pairs outline point i with opening point i, so both
-						// polygons need the same point count. With differing counts no triangles
-						// are added, yet the method still returns true.
-						if (sectionOutline.PointsCount != sectionOpening.PointsCount)
+						// The strip mesh pairs outline point i with opening point i, so it needs
+						// an opening with the same point count. Without one no triangles are
+						// added and the method returns false.
+						if (sectionOpening == null || sectionOutline.PointsCount != sectionOpening.PointsCount)
 						{
+							methodResult = false;
 							break;
 						}
 						for (int indexA = 0; indexA < sectionOutline.PointsCount; indexA++)

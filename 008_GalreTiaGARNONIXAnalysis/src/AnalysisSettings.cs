@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 
 
-using GalreTia.ExternalTools;
 using GalreTia.GARNONIX.General;
-using GalreTia.InternalTools;
 
 namespace GalreTia.GARNONIX.Analysis
 {
@@ -218,7 +216,7 @@ namespace GalreTia.GARNONIX.Analysis
 
 			// The options collection is hashed by ExternalTools as a single value. Two settings
 			// that are Equal hash the same only if KeyValues hashes its contents.
-			hash = 65111 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.General, Hashfunction.CRC32);
+			hash = 65111 * hash + (uint)ExternalTools.GetStaticHashCode(this.General, Hashfunction.CRC32);
 
 			// Checks fold into a sub-hash seeded with 47, so a null list and an empty list give
 			// the same hash.
@@ -227,7 +225,7 @@ namespace GalreTia.GARNONIX.Analysis
 			{
 				for (int i = 0; i < StandardChecks.Count; i++)
 				{
-					subHash = 66359 * subHash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(StandardChecks[i], Hashfunction.CRC32);
+					subHash = 66359 * subHash + (uint)ExternalTools.GetStaticHashCode(StandardChecks[i], Hashfunction.CRC32);
 				}
 			}
 			hash = 65111 * hash + subHash;
@@ -327,15 +325,15 @@ namespace GalreTia.GARNONIX.Analysis
 		{
 			uint hash = 79;
 
-			hash = 65269 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.Standard, Hashfunction.CRC32);
-			hash = 65269 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.General, Hashfunction.CRC32);
+			hash = 65269 * hash + (uint)ExternalTools.GetStaticHashCode(this.Standard, Hashfunction.CRC32);
+			hash = 65269 * hash + (uint)ExternalTools.GetStaticHashCode(this.General, Hashfunction.CRC32);
 
 			uint subHash = 47;
 			if (this.Bars != null)
 			{
 				for (int i = 0; i < this.Bars.Count; i++)
 				{
-					subHash = 66359 * subHash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.Bars[i], Hashfunction.CRC32);
+					subHash = 66359 * subHash + (uint)ExternalTools.GetStaticHashCode(this.Bars[i], Hashfunction.CRC32);
 				}
 			}
 			// Bars and Plates each get their own sub-hash, reset to 47 in between. Moving an entry
@@ -347,7 +345,7 @@ namespace GalreTia.GARNONIX.Analysis
 			{
 				for (int i = 0; i < this.Plates.Count; i++)
 				{
-					subHash = 66359 * subHash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.Plates[i], Hashfunction.CRC32);
+					subHash = 66359 * subHash + (uint)ExternalTools.GetStaticHashCode(this.Plates[i], Hashfunction.CRC32);
 				}
 			}
 			hash = 65269 * hash + subHash;

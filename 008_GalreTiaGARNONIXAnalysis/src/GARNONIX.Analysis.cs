@@ -1,27 +1,13 @@
 using System;
 using System.Collections.Generic;
 
-using GalreTia.ExternalTools;
-using GalreTia.InternalTools;
-using GalreTia.Serialization;
 
-using GalreTia.GARNONIX.Analysis.Combinations;
 using GalreTia.GARNONIX.Analysis.Geometry;
-using GalreTia.GARNONIX.Analysis.Loads;
-using GalreTia.GARNONIX.Analysis.Loads.Mass;
-using GalreTia.GARNONIX.Analysis.Profiles;
 using GalreTia.GARNONIX.General;
 
-using GalreTia.GARNONIX.Analysis.Geometry.Materials.Stainless;
-using GalreTia.GARNONIX.Analysis.Geometry.Materials.Concrete;
-using GalreTia.GARNONIX.Analysis.Geometry.Materials.Steel;
-using GalreTia.GARNONIX.Analysis.Geometry.Materials.Timber;
 
-using GalreTia.GARNONIX.Analysis.Geometry.IntermediateModels;
 
 using Geometry = GalreTia.GARNONIX.Analysis.Geometry;
-using Loads = GalreTia.GARNONIX.Analysis.Loads;
-using Profiles = GalreTia.GARNONIX.Analysis.Profiles;
 
 using System.Data.SqlTypes;
 
@@ -115,17 +101,17 @@ namespace GalreTia.GARNONIX.Analysis
 				// stable between runs, so it can be stored.
 				uint hash = 109;
 
-				hash = 65269 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.BoundaryConditionType, ExternalTools.Hashfunction.CRC32);
+				hash = 65269 * hash + (uint)ExternalTools.GetStaticHashCode(this.BoundaryConditionType, Hashfunction.CRC32);
 
-				hash = 65269 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.ReleaseMode, ExternalTools.Hashfunction.CRC32);
-				hash = 65269 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.WithFunction, ExternalTools.Hashfunction.CRC32);
-				hash = 65269 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.FunctionID, ExternalTools.Hashfunction.CRC32);
-				hash = 65269 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.IsFixed, ExternalTools.Hashfunction.CRC32);
+				hash = 65269 * hash + (uint)ExternalTools.GetStaticHashCode(this.ReleaseMode, Hashfunction.CRC32);
+				hash = 65269 * hash + (uint)ExternalTools.GetStaticHashCode(this.WithFunction, Hashfunction.CRC32);
+				hash = 65269 * hash + (uint)ExternalTools.GetStaticHashCode(this.FunctionID, Hashfunction.CRC32);
+				hash = 65269 * hash + (uint)ExternalTools.GetStaticHashCode(this.IsFixed, Hashfunction.CRC32);
 				// The double is hashed through its invariant "G" text rather than its bits, which
 				// keeps the hash the same on any machine culture. Equals compares LinearSpring
 				// with a tolerance, so two springs that compare equal can still hash differently
 				// when their text differs.
-				hash = 65269 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.LinearSpring.ToString("G", System.Globalization.CultureInfo.InvariantCulture), ExternalTools.Hashfunction.CRC32);
+				hash = 65269 * hash + (uint)ExternalTools.GetStaticHashCode(this.LinearSpring.ToString("G", System.Globalization.CultureInfo.InvariantCulture), Hashfunction.CRC32);
 
 				return (int)hash;
 			}
@@ -232,7 +218,7 @@ namespace GalreTia.GARNONIX.Analysis
 			{
 				uint hash = 131;
 
-				hash = 65609 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.Thickness.ToString("G", System.Globalization.CultureInfo.InvariantCulture), ExternalTools.Hashfunction.CRC32);
+				hash = 65609 * hash + (uint)ExternalTools.GetStaticHashCode(this.Thickness.ToString("G", System.Globalization.CultureInfo.InvariantCulture), Hashfunction.CRC32);
 
 				// The items are folded into a separate sub-hash seeded with 47, and that sub-hash
 				// is mixed in once. A null list and an empty list both leave it at 47 and so hash
@@ -242,7 +228,7 @@ namespace GalreTia.GARNONIX.Analysis
 				{
 					for (int i = 0; i < this.Properties.Count; i++)
 					{
-						subHash = 66359 * subHash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.Properties[i], ExternalTools.Hashfunction.CRC32);
+						subHash = 66359 * subHash + (uint)ExternalTools.GetStaticHashCode(this.Properties[i], Hashfunction.CRC32);
 					}
 				}
 				hash = 65609 * hash + subHash;
@@ -390,24 +376,24 @@ namespace GalreTia.GARNONIX.Analysis
 			{
 				uint hash = 139;
 
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.ID, ExternalTools.Hashfunction.CRC32);
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.ProfileType, ExternalTools.Hashfunction.CRC32);
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.Name, ExternalTools.Hashfunction.CRC32);
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.BottomLayerFixed, ExternalTools.Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.ID, Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.ProfileType, Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.Name, Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.BottomLayerFixed, Hashfunction.CRC32);
 
 				uint subHash = 47;
 				if (this.Layers != null)
 				{
 					for (int i = 0; i < this.Layers.Count; i++)
 					{
-						subHash = 66359 * subHash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.Layers[i], ExternalTools.Hashfunction.CRC32);
+						subHash = 66359 * subHash + (uint)ExternalTools.GetStaticHashCode(this.Layers[i], Hashfunction.CRC32);
 					}
 				}
 				hash = 65731 * hash + subHash;
 
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.Version, ExternalTools.Hashfunction.CRC32);
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.LastChanged, ExternalTools.Hashfunction.CRC32);
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.Status, ExternalTools.Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.Version, Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.LastChanged, Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.Status, Hashfunction.CRC32);
 
 				// Not ReadOnly
 
@@ -425,26 +411,26 @@ namespace GalreTia.GARNONIX.Analysis
 			{
 				uint hash = 139;
 
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.ID, ExternalTools.Hashfunction.CRC32);
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.ProfileType, ExternalTools.Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.ID, Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.ProfileType, Hashfunction.CRC32);
 				// This differs from GetStaticHashCode only in the Name term, which here uses the
 				// name's own content hash. The layer list is still hashed with GetStaticHashCode.
 				hash = 65731 * hash + (uint)this.Name.GetContentHashCode();
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.BottomLayerFixed, ExternalTools.Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.BottomLayerFixed, Hashfunction.CRC32);
 
 				uint subHash = 47;
 				if (this.Layers != null)
 				{
 					for (int i = 0; i < this.Layers.Count; i++)
 					{
-						subHash = 66359 * subHash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.Layers[i], ExternalTools.Hashfunction.CRC32);
+						subHash = 66359 * subHash + (uint)ExternalTools.GetStaticHashCode(this.Layers[i], Hashfunction.CRC32);
 					}
 				}
 				hash = 65731 * hash + subHash;
 
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.Version, ExternalTools.Hashfunction.CRC32);
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.LastChanged, ExternalTools.Hashfunction.CRC32);
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.Status, ExternalTools.Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.Version, Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.LastChanged, Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.Status, Hashfunction.CRC32);
 
 				// Not ReadOnly
 
@@ -455,26 +441,26 @@ namespace GalreTia.GARNONIX.Analysis
 			{
 				uint hash = 139;
 
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.ID, ExternalTools.Hashfunction.CRC32);
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.ProfileType, ExternalTools.Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.ID, Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.ProfileType, Hashfunction.CRC32);
 				// Same as GetContentHashCode except that the name contributes its critical-content
 				// hash.
 				hash = 65731 * hash + (uint)this.Name.GetCriticalContentHashCode();
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.BottomLayerFixed, ExternalTools.Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.BottomLayerFixed, Hashfunction.CRC32);
 
 				uint subHash = 47;
 				if (this.Layers != null)
 				{
 					for (int i = 0; i < this.Layers.Count; i++)
 					{
-						subHash = 66359 * subHash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.Layers[i], ExternalTools.Hashfunction.CRC32);
+						subHash = 66359 * subHash + (uint)ExternalTools.GetStaticHashCode(this.Layers[i], Hashfunction.CRC32);
 					}
 				}
 				hash = 65731 * hash + subHash;
 
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.Version, ExternalTools.Hashfunction.CRC32);
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.LastChanged, ExternalTools.Hashfunction.CRC32);
-				hash = 65731 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.Status, ExternalTools.Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.Version, Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.LastChanged, Hashfunction.CRC32);
+				hash = 65731 * hash + (uint)ExternalTools.GetStaticHashCode(this.Status, Hashfunction.CRC32);
 
 				// Not ReadOnly
 
@@ -631,12 +617,12 @@ namespace GalreTia.GARNONIX.Analysis
 			{
 				uint hash = 113;
 
-				hash = 65447 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.ProfileID, ExternalTools.Hashfunction.CRC32);
+				hash = 65447 * hash + (uint)ExternalTools.GetStaticHashCode(this.ProfileID, Hashfunction.CRC32);
 				// Both doubles are hashed as invariant "G" text, while Equals compares them with a
 				// tolerance.
-				hash = 65447 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.ReferenceHeight.ToString("G", System.Globalization.CultureInfo.InvariantCulture), ExternalTools.Hashfunction.CRC32);
-				hash = 65447 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.FreaticDepth.ToString("G", System.Globalization.CultureInfo.InvariantCulture), ExternalTools.Hashfunction.CRC32);
-				hash = 65447 * hash + (uint)ExternalTools.ExternalTools.GetStaticHashCode(this.ResistsToTension, ExternalTools.Hashfunction.CRC32);
+				hash = 65447 * hash + (uint)ExternalTools.GetStaticHashCode(this.ReferenceHeight.ToString("G", System.Globalization.CultureInfo.InvariantCulture), Hashfunction.CRC32);
+				hash = 65447 * hash + (uint)ExternalTools.GetStaticHashCode(this.FreaticDepth.ToString("G", System.Globalization.CultureInfo.InvariantCulture), Hashfunction.CRC32);
+				hash = 65447 * hash + (uint)ExternalTools.GetStaticHashCode(this.ResistsToTension, Hashfunction.CRC32);
 
 				return (int)hash;
 			}

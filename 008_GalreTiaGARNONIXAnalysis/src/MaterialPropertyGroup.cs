@@ -1,4 +1,3 @@
-using GalreTia.HashAlgorithms;
 using GalreTia.GARNONIX;
 using GalreTia.GARNONIX.General;
 using GalreTia.GARNONIX.Math;

@@ -90,6 +90,24 @@ namespace GalroRel.Sections
             return new Vector2(xBar, yBar);
         }
         /// <summary>
+        /// Area of a mesh of all outlines, holes left out, for the shapes without a closed form.
+        /// </summary>
+        protected double MeshedArea()
+        {
+            Mesher mesher = new Mesher();
+            mesher.PlanarGraph.MergingRadius = 0.000001;
+            for (int i = 0; i < NumberOfOutlines; i++)
+                mesher.PlanarGraph.AddRegion(OutlineVertices(i), IsHole(i));
+            mesher.GenerateCDT();
+            double area = 0;
+            foreach (var triangle in mesher.Triangulation)
+            {
+                triangle.CalculateArea();
+                area += triangle.Area;
+            }
+            return area;
+        }
+        /// <summary>
         /// Linear search over all SectionType members for the one whose SectionInformation.ID
         /// matches. Returns null when no member carries that ID. Every member must have the
         /// attribute, or GetSectionInfo throws during the search.
@@ -179,13 +197,16 @@ namespace GalroRel.Sections
                     result = new Section_C33();
                     break;
                 case SectionType.C34:
-                    result = new Section_C33();
+                    result = new Section_C34();
                     break;
                 case SectionType.C35:
-                    result = new Section_C33();
+                    result = new Section_C35();
                     break;
                 case SectionType.C40:
-                    result = new Section_C33();
+                    result = new Section_C40();
+                    break;
+                case SectionType.C41:
+                    result = new Section_C41();
                     break;
                 case SectionType.Sigma:
                     result = new Section_Sigma();
@@ -373,6 +394,10 @@ namespace GalroRel.Sections
                                                                                                                                 {
                                                                                                                                     result = new Section_LippedSigma();
                                                                                                                                 }
+            else if (ClassName == typeof(Section_T).Name)
+                result = new Section_T();
+            else if (ClassName == typeof(Section_C41).Name)
+                result = new Section_C41();
             return result;
         }
         /// <summary>

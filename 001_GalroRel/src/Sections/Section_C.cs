@@ -103,7 +103,7 @@ namespace GalroRel.Sections
             get
             {
                 return 2 * Depth -
-                    2 * (FlangeThikness + Radius) +
+                    2 * Radius +
                     4 * Width -
                     2 * (WebThikness + Radius) +
                     Math.PI * Radius;

@@ -43,7 +43,7 @@ namespace GalroRel.Sections {
 
         public override double Area {
             get {
-                return 0;
+                return MeshedArea();
             }
         }
 

@@ -45,7 +45,7 @@ namespace GalroRel.Sections {
 
         public override double Area {
             get {
-                return 0;
+                return MeshedArea();
             }
         }
 

@@ -41,7 +41,7 @@ namespace GalroRel.Sections
         {
             get
             {
-                return 0;
+                return MeshedArea();
             }
         }
 

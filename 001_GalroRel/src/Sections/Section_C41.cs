@@ -53,7 +53,7 @@ namespace GalroRel.Sections
         {
             get
             {
-                return 0;
+                return MeshedArea();
             }
         }
 

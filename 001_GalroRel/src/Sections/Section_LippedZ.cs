@@ -102,7 +102,7 @@ namespace GalroRel.Sections
 				// Vertices are removed from the highest index down so that the remaining indices
 				// stay valid; the remaining outline drops the inner faces of the lips and flanges
 				// to give the hull.
-				for (int i = 8; i >= 6; i--)
+				for (int i = 9; i >= 7; i--)
 					poly.RemoveAt(i);
 
 				for (int i = 3; i >= 0; i--)
@@ -186,13 +186,13 @@ namespace GalroRel.Sections
 
 			section.SetFilletedVertex(11, ru, 4);
 			section.SetFilletedVertex(10, ru, 4);
-			section.SetFilletedVertex(7, r, 4);
-			section.SetFilletedVertex(6, r, 4);
+			section.SetFilletedVertex(9, r, 4);
+			section.SetFilletedVertex(8, r, 4);
 
 			section.SetFilletedVertex(5, ru, 4);
 			section.SetFilletedVertex(4, ru, 4);
-			section.SetFilletedVertex(1, r, 4);
-			section.SetFilletedVertex(0, r, 4);
+			section.SetFilletedVertex(3, r, 4);
+			section.SetFilletedVertex(2, r, 4);
 
 			return section;
 		}

@@ -54,7 +54,7 @@ namespace GalroRel.Sections
 
                 // Hull edges: the top, the two flange ends, the web foot and the two diagonals;
                 // a*a + b*b under the root gives one diagonal.
-                return Width + 2 * FlangeThickness + WebThickness + Math.Sqrt(a * a + b * b);
+                return Width + 2 * FlangeThickness + WebThickness + 2 * Math.Sqrt(a * a + b * b);
             }
         }
 

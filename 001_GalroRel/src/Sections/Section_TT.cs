@@ -38,11 +38,11 @@ namespace GalroRel.Sections
         {
             get
             {
-                // Three arcs of 120 degrees each make 2*PI, and each removes its two tangent
-                // lengths r*sqrt(3); sqrt(27) = 3*sqrt(3).
-                double Circumfrance = 2 * Math.PI - Math.Sqrt(27);
+                // Three arcs of 120 degrees each make 2*PI; each straight side runs between two
+                // arc centres, 2 * (Radius + Thikness) shorter than SideLength.
+                double Circumfrance = 2 * Math.PI - 6;
 
-                return 3 * SideLength + Circumfrance * Radius;
+                return 3 * SideLength + Circumfrance * (Radius + Thikness);
             }
         }
 
@@ -77,7 +77,7 @@ namespace GalroRel.Sections
             Vertex V1 = new Vertex(-1, Radius + Thikness, Radius + Thikness);
             // V1, V2 and V3 are the centres of the three corner arcs, each inset by the outer
             // corner radius Radius + Thikness.
-            Vertex V2 = new Vertex(-1, SideLength - (Radius + Thikness) * 2, Radius + Thikness);
+            Vertex V2 = new Vertex(-1, SideLength - (Radius + Thikness), Radius + Thikness);
             // The top centre sits sqrt(3) times half the base span above the base centres, which
             // is the height of an equilateral triangle.
             Vertex V3 = new Vertex(-1, SideLength / 2, 3 / Math.Sqrt(3) * ((SideLength - (Radius + Thikness) * 2) / 2) + Radius + Thikness);

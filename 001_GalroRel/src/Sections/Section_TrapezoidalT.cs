@@ -53,20 +53,20 @@ namespace GalroRel.Sections {
 
         public override double OuterPerimeter {
             get {
-                // Mixes half of MiddleWidth with the full LowerWidth, unlike the half widths used
-                // by the outline vertices.
-                double dx = 0.5 * MiddleWidth - LowerWidth;
+                // Each of the two sloped sides runs half the difference of MiddleWidth and
+                // LowerWidth across, as in the outline vertices.
+                double dx = 0.5 * (MiddleWidth - LowerWidth);
                 double dy = Depth - FlangeThickness;
-                return 2.0 * UpperWidth - MiddleWidth + 2 * FlangeThickness + LowerWidth + Math.Sqrt(dx * dx + dy * dy);
+                return 2.0 * UpperWidth - MiddleWidth + 2 * FlangeThickness + LowerWidth + 2 * Math.Sqrt(dx * dx + dy * dy);
             }
         }
 
         public override double ConvexHullPerimeter {
             get {
-                // Horizontal run from the flange tip to the middle width.
-                double dx = (UpperWidth - MiddleWidth) / 2;
+                // Horizontal run of each of the two diagonals, from the flange tip to the foot.
+                double dx = (UpperWidth - LowerWidth) / 2;
                 double dy = Depth - FlangeThickness;
-                return UpperWidth + 2 * FlangeThickness + LowerWidth + Math.Sqrt(dx * dx + dy * dy);
+                return UpperWidth + 2 * FlangeThickness + LowerWidth + 2 * Math.Sqrt(dx * dx + dy * dy);
             }
         }
 

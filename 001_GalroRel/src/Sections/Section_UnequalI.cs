@@ -73,8 +73,19 @@ namespace GalroRel.Sections {
         }
 
         public override double OuterPerimeter {
-            // Vertical flange edges are not included, so this is not the full outline length.
-            get { return ULWidth + URWidth + 2 * WebThikness + 2 * Depth + LLWidth + LRWidth; }
+            // Each flange width is walked twice, above and below the flange; the vertical edges
+            // add up to twice the depth.
+            get { return 2 * (ULWidth + URWidth + LLWidth + LRWidth) + 2 * WebThikness + 2 * Depth; }
+        }
+
+        // Top and bottom edges, then on each side the wider flange's tip and one diagonal to the
+        // outer corner of the narrower flange.
+        public override double ConvexHullPerimeter {
+            get { return ULWidth + URWidth + LLWidth + LRWidth + 2 * WebThikness + HullSide(URWidth, LRWidth, URThikness, LRThikness) + HullSide(ULWidth, LLWidth, ULThikness, LLThikness); }
+        }
+
+        private double HullSide(double top, double bottom, double tTop, double tBottom) {
+            return top >= bottom ? tTop + Math.Sqrt(Math.Pow(top - bottom, 2) + Math.Pow(Depth - tTop, 2)) : tBottom + Math.Sqrt(Math.Pow(bottom - top, 2) + Math.Pow(Depth - tBottom, 2));
         }
 
         /// <summary>

@@ -37,9 +37,9 @@ namespace GalroRel.Sections
         {
             get
             {
-                // The horizontal edges cancel to the total width twice, but the formula counts
-                // only the vertical edges and thicknesses.
-                return 2 * Depth + 2 * WebThickness + 2 * LeftFlapThickness + 2 * RightFlapThickness;
+                // The horizontal edges add up to twice the total width and the vertical edges to
+                // twice the depth.
+                return 2 * Depth + 2 * WebThickness + 2 * LeftFlapWidth + 2 * RightFlapWidth;
             }
         }
 

@@ -263,13 +263,13 @@ namespace GalroRel.Units
 		/// <summary>
 		/// One pound per square inch (psi=0.006 894 76 N/mm²).
 		/// </summary>
-		[UnitInformation(Text = "psi", Scale = 1.0 * 145.1361561951)]
+		[UnitInformation(Text = "psi", Scale = 1.0 * 145.0377377302)]
 		psi,
 
 		/// <summary>
 		/// One kilopound per square inch (ksi=psi*10³).
 		/// </summary>
-		[UnitInformation(Text = "ksi", Scale = 0.1451361561951)]
+		[UnitInformation(Text = "ksi", Scale = 0.1450377377302)]
 		ksi,
 
 		/// <summary>

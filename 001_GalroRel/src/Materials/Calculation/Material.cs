@@ -149,9 +149,13 @@ namespace GalroRel.Materials.Calculation
 
     public object Clone()
     {
-      // ID, Type and Emissivity are not copied, so the clone keeps constructor defaults for those.
+      // ID is not copied, so the clone keeps the constructor default for it.
       Material m = new Material();
       m.Name = Name;
+      m.Type = Type;
+      m.Emissivity = Emissivity;
+      m.k_Tables = k_Tables;
+      m.k_TablesIndices = k_TablesIndices;
       m.Density = Density;
       if (k != null)
         m.k = (Functions.Function)k.Clone();
@@ -179,14 +183,14 @@ namespace GalroRel.Materials.Calculation
       // k and c must be non-null; each is resampled to 200 points over its range.
       int n = 200;
       double x = k.Xmin;
-      double dx = (k.Xmax - k.Xmin) / n;
+      double dx = (k.Xmax - k.Xmin) / (n - 1);
       bw.Write(x);
       bw.Write(dx);
       bw.Write(n);
       for (int i = 0; i < n; i++)
         bw.Write(k.Y(x + i * dx));
       x = c.Xmin;
-      dx = (c.Xmax - c.Xmin) / n;
+      dx = (c.Xmax - c.Xmin) / (n - 1);
       bw.Write(x);
       bw.Write(dx);
       bw.Write(n);

@@ -5,7 +5,7 @@ using GalroRel.Units;
 namespace GalroRel.SpecialFunctions.Fire
 {
     /// <summary>
-    /// External fire curve in Kelvin with time in seconds. It starts at 293 K and tends to 893 K.
+    /// External fire curve in Kelvin with time in seconds. It starts at 293 K and tends to 953 K.
     /// </summary>
     public class ExternalFire : Function
     {
@@ -40,7 +40,7 @@ namespace GalroRel.SpecialFunctions.Fire
 
             // At X = 0 the weights give 1 - 0.687 - 0.313 = 0, so the curve starts exactly at 293
             // K.
-            return (293 + 600 * (1 - 0.687 * Math.Exp(-0.32 * X / 60) - 0.313 * Math.Exp(-3.8 * X / 60))) * _tempScale + _tempOffset;
+            return (293 + 660 * (1 - 0.687 * Math.Exp(-0.32 * X / 60) - 0.313 * Math.Exp(-3.8 * X / 60))) * _tempScale + _tempOffset;
         }
 
         public override double X(double Y)
@@ -84,7 +84,7 @@ namespace GalroRel.SpecialFunctions.Fire
 
         public override object Clone()
         {
-            return new ExternalFire(0, 1, Unit.Seconds, Unit.Kelvin);
+            return MemberwiseClone();
         }
 
         public override double Xmin

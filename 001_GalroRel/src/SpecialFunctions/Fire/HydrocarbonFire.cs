@@ -83,7 +83,7 @@ namespace GalroRel.SpecialFunctions.Fire
 
         public override object Clone()
         {
-            return new HydrocarbonFire(0, 1, Unit.Seconds, Unit.Kelvin);
+            return MemberwiseClone();
         }
 
         public override double Xmin

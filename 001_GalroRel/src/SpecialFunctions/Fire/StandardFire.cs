@@ -88,7 +88,7 @@ namespace GalroRel.SpecialFunctions.Fire
 
         public override object Clone()
         {
-            return new StandardFire(0, 1, Unit.Seconds, Unit.Kelvin);
+            return MemberwiseClone();
         }
 
         public override double Xmin

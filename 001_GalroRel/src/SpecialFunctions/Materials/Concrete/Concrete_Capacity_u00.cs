@@ -27,11 +27,14 @@ namespace GalroRel.SpecialFunctions.Materials.Concrete
         #region IFunction Members
 
         /// <summary>
-        /// X is taken in Kelvin directly, and only the output is converted to user units. The
+        /// X is converted from user units to Kelvin, and the output to user units. The
         /// branches meet at 200 °C (1000) and at 400 °C (1100), so the curve is continuous there.
         /// </summary>
         public override double Y(double X)
         {
+            X -= _tempOffset;
+            X /= _tempScale;
+
             // 273 converts Kelvin to °C for the breakpoints.
             double temp = X - 273;
             double cp = 0;
@@ -86,7 +89,7 @@ namespace GalroRel.SpecialFunctions.Materials.Concrete
 
         public override object Clone()
         {
-            return new Concrete_Capacity_u00(0, 1, Unit.Kelvin, Unit.JoulePerKgPerKelvin);
+            return MemberwiseClone();
         }
 
         /// <summary>
@@ -94,12 +97,12 @@ namespace GalroRel.SpecialFunctions.Materials.Concrete
         /// </summary>
         public override double Xmin
         {
-            get { return (293 + _tempOffset) * _tempScale; }
+            get { return 293 * _tempScale + _tempOffset; }
         }
 
         public override double Xmax
         {
-            get { return (1493 + _tempOffset) * _tempScale; }
+            get { return 1493 * _tempScale + _tempOffset; }
         }
 
         #endregion

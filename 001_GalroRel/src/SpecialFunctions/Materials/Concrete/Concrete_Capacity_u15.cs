@@ -28,11 +28,14 @@ namespace GalroRel.SpecialFunctions.Materials.Concrete
         #region IFunction Members
 
         /// <summary>
-        /// X is taken in Kelvin directly, and only the output is converted to user units. The
+        /// X is converted from user units to Kelvin, and the output to user units. The
         /// plateau of 1470 between 100 °C and 115 °C is the moisture peak.
         /// </summary>
         public override double Y(double X)
         {
+            X -= _tempOffset;
+            X /= _tempScale;
+
             double temp = X - 273;
             double cp = 0;
             // A value of exactly 100 °C is caught by the first branch and gives 900.
@@ -87,12 +90,12 @@ namespace GalroRel.SpecialFunctions.Materials.Concrete
 
         public override object Clone()
         {
-            return new Concrete_Capacity_u15(0, 1, Unit.Kelvin, Unit.JoulePerKgPerKelvin);
+            return MemberwiseClone();
         }
 
         public override double Xmin
         {
-            get { return (293 + _tempOffset) * _tempScale; }
+            get { return 293 * _tempScale + _tempOffset; }
         }
 
         /// <summary>
@@ -100,7 +103,7 @@ namespace GalroRel.SpecialFunctions.Materials.Concrete
         /// </summary>
         public override double Xmax
         {
-            get { return (1493 + _tempOffset) * _tempScale; }
+            get { return 1493 * _tempScale + _tempOffset; }
         }
 
         #endregion

@@ -28,11 +28,14 @@ namespace GalroRel.SpecialFunctions.Materials.Concrete
         #region IFunction Members
 
         /// <summary>
-        /// X is taken in Kelvin directly, and only the output is converted to user units. The peak
+        /// X is converted from user units to Kelvin, and the output to user units. The peak
         /// of 2020 sits between 100 °C and 115 °C.
         /// </summary>
         public override double Y(double X)
         {
+            X -= _tempOffset;
+            X /= _tempScale;
+
             double temp = X - 273;
             double cp = 0;
             // Below 20 °C the value is held at 900, the same as the next branch.
@@ -88,12 +91,12 @@ namespace GalroRel.SpecialFunctions.Materials.Concrete
 
         public override object Clone()
         {
-            return new Concrete_Capacity_u30(0, 1, Unit.Kelvin, Unit.JoulePerKgPerKelvin);
+            return MemberwiseClone();
         }
 
         public override double Xmin
         {
-            get { return (293 + _tempOffset) * _tempScale; }
+            get { return 293 * _tempScale + _tempOffset; }
         }
 
         /// <summary>
@@ -101,7 +104,7 @@ namespace GalroRel.SpecialFunctions.Materials.Concrete
         /// </summary>
         public override double Xmax
         {
-            get { return (1493 + _tempOffset) * _tempScale; }
+            get { return 1493 * _tempScale + _tempOffset; }
         }
 
         #endregion

@@ -79,12 +79,12 @@ namespace GalroRel.SpecialFunctions.Materials.Concrete
 
         public override object Clone()
         {
-            throw new NotImplementedException();
+            return MemberwiseClone();
         }
 
         public override double Xmin
         {
-            get { return (293 + _tempOffset) * _tempScale; }
+            get { return 293 * _tempScale + _tempOffset; }
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace GalroRel.SpecialFunctions.Materials.Concrete
         /// </summary>
         public override double Xmax
         {
-            get { return (1200 + _tempOffset) * _tempScale; }
+            get { return 1200 * _tempScale + _tempOffset; }
         }
 
         #endregion

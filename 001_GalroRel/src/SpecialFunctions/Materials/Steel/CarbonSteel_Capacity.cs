@@ -87,7 +87,7 @@ namespace GalroRel.SpecialFunctions.Materials.Steel
 
         public override object Clone()
         {
-            throw new NotImplementedException();
+            return MemberwiseClone();
         }
 
         /// <summary>
@@ -95,12 +95,12 @@ namespace GalroRel.SpecialFunctions.Materials.Steel
         /// </summary>
         public override double Xmin
         {
-            get { return (293 + _tempOffset) * _tempScale; }
+            get { return 293 * _tempScale + _tempOffset; }
         }
 
         public override double Xmax
         {
-            get { return (1493 + _tempOffset) * _tempScale; }
+            get { return 1493 * _tempScale + _tempOffset; }
         }
 
         #endregion

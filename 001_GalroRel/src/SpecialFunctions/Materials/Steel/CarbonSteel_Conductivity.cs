@@ -88,7 +88,7 @@ namespace GalroRel.SpecialFunctions.Materials.Steel
 
         public override object Clone()
         {
-            throw new NotImplementedException();
+            return MemberwiseClone();
         }
 
         /// <summary>

@@ -94,7 +94,7 @@ namespace GalroRel.SpecialFunctions.Materials.Steel
 
         public override object Clone()
         {
-            throw new NotImplementedException();
+            return MemberwiseClone();
         }
 
         /// <summary>

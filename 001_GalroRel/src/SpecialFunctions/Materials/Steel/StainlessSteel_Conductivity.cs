@@ -86,7 +86,7 @@ namespace GalroRel.SpecialFunctions.Materials.Steel
 
         public override object Clone()
         {
-            throw new NotImplementedException();
+            return MemberwiseClone();
         }
 
         /// <summary>
