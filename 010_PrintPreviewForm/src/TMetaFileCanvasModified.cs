@@ -5,7 +5,7 @@ namespace PrintPreviewForm
     using Borland.Vcl;
 
     [Borland.Delphi.TUnitNameAttribute("PrintPreviewForm")]
-    public class TMetaFileCanvasModified : Borland.Vcl.TMetafileCanvas
+    public partial class TMetaFileCanvasModified : Borland.Vcl.TMetafileCanvas
     {
         [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
         public class c : Borland.Vcl.TMetafileCanvas.__nf8e25ed52e9c53b7556c0bda

@@ -8,7 +8,7 @@ using System.Drawing;
 namespace CheckAllButton
 {
     [global::Borland.Delphi.TUnitName("CheckAllButton")]
-    public class TCheckAllBtn : Borland.Vcl.TButton
+    public partial class TCheckAllBtn : Borland.Vcl.TButton
     {
         internal ECheckedState FCheckedState;
         internal Borland.Vcl.TCheckListBox FConnectedCheckListBox;

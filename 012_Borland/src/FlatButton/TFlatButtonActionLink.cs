@@ -5,7 +5,7 @@ using Borland.Delphi;
 namespace FlatButton
 {
     [TUnitName("FlatButton")]
-    public class TFlatButtonActionLink : Borland.Vcl.TControlActionLink
+    public partial class TFlatButtonActionLink : Borland.Vcl.TControlActionLink
     {
         /// <summary>
         /// The client this link drives; set in AssignClient, which casts it to TFlatButton.

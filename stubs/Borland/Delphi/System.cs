@@ -23,10 +23,31 @@ namespace Borland.Delphi
 		public TClass ClassParent { get { return FClassParent; } }
 	}
 
-	/// <summary>Delphi's TObject methods for any .NET object.</summary>
-	public static class TObjectHelper
+	/// <summary>The class reference of a class that is no component (TObject's metaclass, hidden name as the parts call it).</summary>
+	public class __na21253d601aa31a4612b438b : TClass
 	{
-		public static void Free(object Self) { (Self as IDisposable)?.Dispose(); }
+	}
+
+	/// <summary>Names the Delphi type that a .NET type stands for.</summary>
+	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+	public sealed class TAliasTypeAttribute : Attribute
+	{
+		public readonly Type AliasType;
+		public TAliasTypeAttribute(Type AliasType) { this.AliasType = AliasType; }
+	}
+
+	/// <summary>A 32-bit Windows BOOL: any value but 0 is true.</summary>
+	public struct LongBool
+	{
+		private int FValue;
+		public static implicit operator bool(LongBool Value) { return Value.FValue != 0; }
+		public static implicit operator LongBool(bool Value) { return new LongBool { FValue = Value ? -1 : 0 }; }
+	}
+
+	/// <summary>Delphi's TObject methods for any .NET object.</summary>
+	public static partial class TObjectHelper
+	{
+		public static void Free(this object Self) { (Self as IDisposable)?.Dispose(); }
 	}
 
 	/// <summary>A byte string in the system code page.</summary>
@@ -53,7 +74,7 @@ namespace Borland.Delphi
 namespace Borland.Delphi.Units
 {
 	/// <summary>The System unit.</summary>
-	public static class System
+	public static partial class System
 	{
 		public static void AssignFile(ref Text T, string FileName)
 		{

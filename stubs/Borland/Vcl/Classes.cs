@@ -13,9 +13,11 @@ namespace Borland.Vcl
 
 	public enum TOperation { opInsert, opRemove }
 
-	/// <summary>An action a component can execute; none of the parts defines one yet.</summary>
+	/// <summary>An action a component can execute; it knows the links of its clients.</summary>
 	public class TBasicAction : Component
 	{
+		internal readonly List<TBasicActionLink> FClients = new List<TBasicActionLink>();
+		public TBasicAction(Component AOwner) { TComponentHelper.Create(this, AOwner); }
 	}
 
 	public class TList : ArrayList

@@ -9,6 +9,33 @@ namespace Borland.Vcl
 {
 	public delegate void TNotifyEvent(object Sender);
 
+	public enum TAlign { alNone, alTop, alBottom, alLeft, alRight, alClient, alCustom }
+	[Flags] public enum TAnchors { akLeft = 1, akTop = 2, akRight = 4, akBottom = 8 }
+	public enum TBiDiMode { bdLeftToRight, bdRightToLeft, bdRightToLeftNoAlign, bdRightToLeftReadingOnly }
+	[Flags] public enum TControlStyle { csAcceptsControls = 1, csCaptureMouse = 2, csClickEvents = 4, csOpaque = 8, csDoubleClicks = 16, csReflector = 32 }
+	public enum TButtonState { bsUp, bsDisabled, bsDown, bsExclusive }
+	public enum TButtonLayout { blGlyphLeft, blGlyphRight, blGlyphTop, blGlyphBottom }
+	public enum TButtonStyle { bsAutoDetect, bsWin31, bsNew }
+
+	/// <summary>The handle of a loaded module (DLL).</summary>
+	public class TSafeModuleHandle { }
+
+	public enum TModalResult { mrNone, mrOk, mrCancel, mrAbort, mrRetry, mrIgnore, mrYes, mrNo }
+	/// <summary>A tab position, -1 for none.</summary>
+	public enum TTabOrder : short { }
+
+	/// <summary>The smallest and largest size of a control; 0 is no limit.</summary>
+	public class TSizeConstraints
+	{
+		private readonly Control FControl;
+		internal TSizeConstraints(Control AControl) { FControl = AControl; }
+		public int MinWidth { get { return FControl.MinimumSize.Width; } set { FControl.MinimumSize = new Size(value, MinHeight); } }
+		public int MinHeight { get { return FControl.MinimumSize.Height; } set { FControl.MinimumSize = new Size(MinWidth, value); } }
+		public int MaxWidth { get { return FControl.MaximumSize.Width; } set { FControl.MaximumSize = new Size(value, MaxHeight); } }
+		public int MaxHeight { get { return FControl.MaximumSize.Height; } set { FControl.MaximumSize = new Size(MaxWidth, value); } }
+		public void Assign(TSizeConstraints Source) { FControl.MinimumSize = Source.FControl.MinimumSize; FControl.MaximumSize = Source.FControl.MaximumSize; }
+	}
+
 	public class TControl : Component
 	{
 		private static readonly ToolTip Tips = new ToolTip();
@@ -16,6 +43,11 @@ namespace Borland.Vcl
 		protected internal readonly Control FControl;
 		private TWinControl FParent;
 		private string FHint = "";
+		private bool FVisible = true;
+		private TFont FFont;
+		private TControlActionLink FActionLink;
+		/// <summary>Set once Destroy has run.</summary>
+		protected bool Disposed_;
 
 		public event TNotifyEvent OnClick;
 
@@ -23,12 +55,17 @@ namespace Borland.Vcl
 		{
 			TComponentHelper.Create(this, AOwner);
 			FControl = CreateControl();
+			FConstraints = new TSizeConstraints(FControl);
 			FControl.Click += (Sender, E) => Click();
+			FControl.FontChanged += (Sender, E) => Perform(0xb00e, 0, IntPtr.Zero);
+			FControl.EnabledChanged += (Sender, E) => Perform(0xb00c, 0, IntPtr.Zero);
+			FControl.MouseEnter += (Sender, E) => Perform(0xb013, 0, IntPtr.Zero);
+			FControl.MouseLeave += (Sender, E) => Perform(0xb014, 0, IntPtr.Zero);
 		}
 
 		protected virtual Control CreateControl() { return new Control(); }
 
-		protected virtual void Click() { OnClick?.Invoke(this); }
+		public virtual void Click() { OnClick?.Invoke(this); }
 
 		public string Name
 		{
@@ -49,12 +86,82 @@ namespace Borland.Vcl
 		}
 
 		public bool ShowHint { get; set; }
+		public bool ParentShowHint { get; set; } = true;
+		public bool ParentBiDiMode { get; set; } = true;
+		public TControlStyle ControlStyle { get; set; } = TControlStyle.csCaptureMouse | TControlStyle.csClickEvents | TControlStyle.csDoubleClicks;
+		private TSizeConstraints FConstraints;
+		public TSizeConstraints Constraints { get { return FConstraints; } set { FConstraints.Assign(value); } }
 		public int Left { get { return FControl.Left; } set { FControl.Left = value; } }
 		public int Top { get { return FControl.Top; } set { FControl.Top = value; } }
 		public int Width { get { return FControl.Width; } set { FControl.Width = value; } }
 		public int Height { get { return FControl.Height; } set { FControl.Height = value; } }
 		public int ClientWidth { get { return FControl.ClientSize.Width; } set { FControl.ClientSize = new Size(value, FControl.ClientSize.Height); } }
 		public int ClientHeight { get { return FControl.ClientSize.Height; } set { FControl.ClientSize = new Size(FControl.ClientSize.Width, value); } }
+		public TRect ClientRect { get { return new TRect(0, 0, ClientWidth, ClientHeight); } }
+		public bool Enabled { get { return FControl.Enabled; } set { FControl.Enabled = value; } }
+		public bool Visible { get { return FVisible; } set { FVisible = value; FControl.Visible = value; } }
+
+		public TAlign Align
+		{
+			get { return FControl.Dock == DockStyle.None ? TAlign.alNone : (TAlign)FControl.Dock; }
+			set { FControl.Dock = value == TAlign.alCustom ? DockStyle.None : (DockStyle)value; }
+		}
+
+		public TAnchors Anchors
+		{
+			get
+			{
+				AnchorStyles A = FControl.Anchor;
+				return ((A & AnchorStyles.Left) != 0 ? TAnchors.akLeft : 0) | ((A & AnchorStyles.Top) != 0 ? TAnchors.akTop : 0)
+					| ((A & AnchorStyles.Right) != 0 ? TAnchors.akRight : 0) | ((A & AnchorStyles.Bottom) != 0 ? TAnchors.akBottom : 0);
+			}
+			set
+			{
+				FControl.Anchor = ((value & TAnchors.akLeft) != 0 ? AnchorStyles.Left : 0) | ((value & TAnchors.akTop) != 0 ? AnchorStyles.Top : 0)
+					| ((value & TAnchors.akRight) != 0 ? AnchorStyles.Right : 0) | ((value & TAnchors.akBottom) != 0 ? AnchorStyles.Bottom : 0);
+			}
+		}
+
+		public TBiDiMode BiDiMode
+		{
+			get { return FControl.RightToLeft == RightToLeft.Yes ? TBiDiMode.bdRightToLeft : TBiDiMode.bdLeftToRight; }
+			set { FControl.RightToLeft = value == TBiDiMode.bdLeftToRight ? RightToLeft.No : RightToLeft.Yes; ParentBiDiMode = false; }
+		}
+
+		/// <summary>The font; setting it copies the font and colour to the control.</summary>
+		public TFont Font
+		{
+			get { return FFont ?? (FFont = new TFont { FFont = FControl.Font }); }
+			set { FFont = new TFont { FFont = value.FFont, Color = value.Color }; FControl.Font = value.FFont; }
+		}
+
+		/// <summary>The action the control follows, through a link of the class GetActionLinkClass gives.</summary>
+		public TBasicAction Action
+		{
+			get { return FActionLink?.Action; }
+			set
+			{
+				if (value == null)
+				{
+					if (FActionLink != null) FActionLink.Action = null;
+					FActionLink = null;
+					return;
+				}
+				if (FActionLink == null)
+					FActionLink = (TControlActionLink)GetActionLinkClass().__n44d8890f883820620ec58307(this);
+				FActionLink.Action = value;
+			}
+		}
+
+		protected internal virtual TControlActionLink.__n4f31168109e193225ace31bf GetActionLinkClass() { return TControlActionLink.__n4f31168109e193225ace31bf.__nb235c1e93c71e7796b98d39c; }
+
+		// Whether a property is written to the form file: not when it is the default, the parent's or the action's.
+		public bool stored_Anchors() { return Anchors != (TAnchors.akLeft | TAnchors.akTop); }
+		public bool stored_BiDiMode() { return !ParentBiDiMode; }
+		public bool stored_Caption() { return FActionLink == null; }
+		public bool stored_Enabled() { return FActionLink == null; }
+		public bool stored_Visible() { return FActionLink == null; }
+		public bool stored_ShowHint() { return !ParentShowHint; }
 
 		public TWinControl Parent
 		{
@@ -62,19 +169,82 @@ namespace Borland.Vcl
 			set { FParent = value; FControl.Parent = value?.FControl; }
 		}
 
+		public void Invalidate() { FControl.Invalidate(); }
+		public void Repaint() { FControl.Invalidate(); FControl.Update(); }
+		public void Refresh() { Repaint(); }
+
+		/// <summary>Sends a message straight to the control's handler of that number; gives its result.</summary>
+		public IntPtr Perform(uint Msg, int WParam, IntPtr LParam)
+		{
+			TMessage Message = new TMessage { Msg = (int)Msg, WParam = WParam, LParam = LParam };
+			TMessageDispatcher.Dispatch(this, Message);
+			return Message.Result;
+		}
+
+		/// <summary>Adds DT_RTLREADING to text flags when the control reads right to left.</summary>
+		public int DrawTextBiDiModeFlags(int Flags) { return BiDiMode == TBiDiMode.bdLeftToRight ? Flags : Flags | 0x20000; }
+
+		/// <summary>The HPALETTE the control draws with; none by default.</summary>
+		protected internal virtual IntPtr GetPalette() { return IntPtr.Zero; }
+
+		[MessageMethod(0xb00e)] protected void CMFontChanged(ref TMessage Message) { Invalidate(); }
+		[MessageMethod(0xb00c)] protected void CMEnabledChanged(ref TMessage Message) { Invalidate(); }
+		[MessageMethod(0xb013)] protected void CMMouseEnter(ref TMessage Message) { }
+		[MessageMethod(0xb014)] protected void CMMouseLeave(ref TMessage Message) { }
+
 		public void Free() { Dispose(); }
+
+		/// <summary>Frees the control's window; Dispose runs it.</summary>
+		public virtual void Destroy() { FControl.Dispose(); }
 
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
-				FControl.Dispose();
+				Destroy();
 			base.Dispose(disposing);
 		}
 	}
 
 	public class TWinControl : TControl
 	{
-		public TWinControl(Component AOwner) : base(AOwner) { }
+		/// <summary>The window style CreateParams gave when the window was made.</summary>
+		internal uint FStyle;
+
+		public TNotifyEvent OnEnter { get; set; }
+		public TNotifyEvent OnExit { get; set; }
+		public bool DoubleBuffered { get; set; }
+
+		public TWinControl(Component AOwner) : base(AOwner)
+		{
+			FControl.HandleCreated += (Sender, E) => CreateHandle();
+			FControl.Enter += (Sender, E) => OnEnter?.Invoke(this);
+			FControl.Leave += (Sender, E) => OnExit?.Invoke(this);
+		}
+
+		public IntPtr Handle { get { return FControl.Handle; } }
+		public bool TabStop { get { return FControl.TabStop; } set { FControl.TabStop = value; } }
+
+		public TTabOrder TabOrder
+		{
+			get { return (TTabOrder)FControl.TabIndex; }
+			set { if (value >= 0) FControl.TabIndex = (int)value; }
+		}
+
+		/// <summary>Runs when the control's window is made: takes its creation parameters.</summary>
+		protected internal virtual void CreateHandle()
+		{
+			TCreateParams Params = new TCreateParams();
+			CreateParams(ref Params);
+			FStyle = Params.Style;
+		}
+
+		/// <summary>WS_CHILD | WS_VISIBLE, the control's caption and bounds.</summary>
+		protected internal virtual void CreateParams(ref TCreateParams Params)
+		{
+			Params.Caption = Caption;
+			Params.Style = 0x50000000;
+			Params.X = Left; Params.Y = Top; Params.Width = Width; Params.Height = Height;
+		}
 	}
 
 	/// <summary>A panel that shows its caption in the middle, as the VCL's does.</summary>
@@ -114,16 +284,130 @@ namespace Borland.Vcl
 
 	public class TButton : TWinControl
 	{
-		/// <summary>The modal result a click gives the form, 0 for none.</summary>
-		public int ModalResult { get; set; }
-		public TButton(Component AOwner) : base(AOwner) { }
-		protected override Control CreateControl() { return new Button(); }
+		/// <summary>The modal result a click gives the form, mrNone for none.</summary>
+		public TModalResult ModalResult { get; set; }
+		public bool Cancel { get; set; }
+		public bool Default { get; set; }
+		public bool WordWrap { get; set; }
 
-		protected override void Click()
+		public TButton(Component AOwner) : base(AOwner)
+		{
+			FControl.GotFocus += (Sender, E) => SetButtonStyle(true);
+			FControl.LostFocus += (Sender, E) => SetButtonStyle(Default);
+		}
+
+		protected override Control CreateControl() { return new TOwnerDrawButton(this); }
+
+		public override void Click()
 		{
 			base.Click();
 			if (ModalResult != 0 && FControl.FindForm() is Form Form)
 				Form.DialogResult = (DialogResult)ModalResult;
+		}
+
+		/// <summary>Shows the button as the default one or not.</summary>
+		protected internal virtual void SetButtonStyle(bool ADefault) { ((Button)FControl).NotifyDefault(ADefault); }
+
+		/// <summary>Class reference of TButton: makes a button for an owner.</summary>
+		public class __n83d918592905676aaf8a239e : Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			public static readonly __n83d918592905676aaf8a239e __nb235c1e93c71e7796b98d39c = new __n83d918592905676aaf8a239e();
+			public __n83d918592905676aaf8a239e() { FInstanceTypeHandle = typeof(TButton).TypeHandle; }
+			public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TButton(AOwner); }
+		}
+	}
+
+	/// <summary>
+	/// A button whose window style says owner draw (BS_OWNERDRAW) is painted by its control's CN_DRAWITEM
+	/// handler, with a device context for the paint's Graphics and the pressed, disabled and focus states.
+	/// </summary>
+	internal class TOwnerDrawButton : Button
+	{
+		private readonly TButton FOwner;
+		private bool FPressed;
+
+		public TOwnerDrawButton(TButton Owner) { FOwner = Owner; }
+
+		protected override void OnMouseDown(MouseEventArgs e) { FPressed = e.Button == MouseButtons.Left; base.OnMouseDown(e); Invalidate(); }
+		protected override void OnMouseUp(MouseEventArgs e) { FPressed = false; base.OnMouseUp(e); Invalidate(); }
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			if ((FOwner.FStyle & 0xF) != 0xB)
+			{
+				base.OnPaint(e);
+				return;
+			}
+			IntPtr DC = THandles.Alloc(e.Graphics);
+			try
+			{
+				TWMDrawItem Message = new TWMDrawItem { Msg = 0xbc2b };
+				Message.DrawItemStruct.hDC = DC;
+				Message.DrawItemStruct.hwndItem = Handle;
+				Message.DrawItemStruct.rcItem = new TRect(0, 0, Width, Height);
+				Message.DrawItemStruct.itemState = (FPressed ? 1u : 0) | (Enabled ? 0 : 4u) | (Focused ? 0x10u : 0);
+				TMessageDispatcher.Dispatch(FOwner, Message);
+			}
+			finally
+			{
+				THandles.Release(DC);
+			}
+		}
+	}
+
+	public class TCheckListBox : TWinControl
+	{
+		public TStrings Items { get; }
+		public TCheckListBox(Component AOwner) : base(AOwner) { Items = new TItemStrings(((CheckedListBox)FControl).Items); }
+		protected override Control CreateControl() { return new CheckedListBox { IntegralHeight = false, CheckOnClick = true }; }
+		public int Count { get { return Items.Count; } }
+		public bool get_Checked(int Index) { return ((CheckedListBox)FControl).GetItemChecked(Index); }
+		public void set_Checked(int Index, bool Value) { ((CheckedListBox)FControl).SetItemChecked(Index, Value); }
+	}
+
+	/// <summary>A control without a window of its own in the VCL: it paints itself on its Canvas in Paint.</summary>
+	public class TGraphicControl : TControl
+	{
+		public TCanvas Canvas { get; } = new TCanvas();
+
+		public TGraphicControl(Component AOwner) : base(AOwner) { FControl.Paint += (Sender, E) => DoPaint(E.Graphics); }
+
+		protected override Control CreateControl() { return new TPaintControl(); }
+
+		private void DoPaint(System.Drawing.Graphics G)
+		{
+			Canvas.Handle = THandles.Alloc(G);
+			try { Paint(); }
+			finally { THandles.Release(Canvas.Handle); Canvas.Handle = IntPtr.Zero; }
+		}
+
+		protected virtual void Paint() { }
+
+		/// <summary>Class reference of TGraphicControl: makes one for an owner.</summary>
+		public class __n1c5ec5da141d933a6ea26611 : Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			public static readonly __n1c5ec5da141d933a6ea26611 __nb235c1e93c71e7796b98d39c = new __n1c5ec5da141d933a6ea26611();
+			public __n1c5ec5da141d933a6ea26611() { FInstanceTypeHandle = typeof(TGraphicControl).TypeHandle; }
+			public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TGraphicControl(AOwner); }
+		}
+	}
+
+	internal class TPaintControl : Control
+	{
+		public TPaintControl() { SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true); }
+	}
+
+	public class TScrollingWinControl : TWinControl
+	{
+		public TScrollingWinControl(Component AOwner) : base(AOwner) { }
+		protected override Control CreateControl() { return new ScrollableControl { AutoScroll = true }; }
+
+		/// <summary>Class reference of TScrollingWinControl: makes one for an owner.</summary>
+		public class __n49594eaca17dc69cc1f26338 : Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			public static readonly __n49594eaca17dc69cc1f26338 __nb235c1e93c71e7796b98d39c = new __n49594eaca17dc69cc1f26338();
+			public __n49594eaca17dc69cc1f26338() { FInstanceTypeHandle = typeof(TScrollingWinControl).TypeHandle; }
+			public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TScrollingWinControl(AOwner); }
 		}
 	}
 

@@ -15,8 +15,12 @@ namespace Borland.Vcl
 		public event TNotifyEvent OnActivate;
 		public event TNotifyEvent OnDestroy;
 
+		/// <summary>How far the glass frame reaches into the form.</summary>
+		public TGlassFrame GlassFrame { get; }
+
 		public TCustomForm(Component AOwner) : base(AOwner)
 		{
+			GlassFrame = new TGlassFrame(this);
 			Form Form = (Form)FControl;
 			Form.Shown += (Sender, E) => OnShow?.Invoke(this);
 			Form.Activated += (Sender, E) => OnActivate?.Invoke(this);
@@ -51,6 +55,28 @@ namespace Borland.Vcl
 		}
 	}
 
+	/// <summary>The part of a form drawn as glass: margins from each side, or the whole form.</summary>
+	public class TGlassFrame
+	{
+		private readonly TCustomForm FForm;
+		public bool Enabled, SheetOfGlass;
+		public int Left, Top, Right, Bottom;
+
+		public TGlassFrame(TCustomForm AForm) { FForm = AForm; }
+
+		public bool FrameExtended() { return Enabled && (SheetOfGlass || Left > 0 || Top > 0 || Right > 0 || Bottom > 0); }
+
+		/// <summary>Whether the control lies partly on the glass, outside the rectangle within the margins.</summary>
+		public bool IntersectsControl(TControl Control)
+		{
+			if (!FrameExtended())
+				return false;
+			System.Drawing.Rectangle R = FForm.FControl.RectangleToClient(Control.FControl.RectangleToScreen(Control.FControl.ClientRectangle));
+			System.Drawing.Rectangle Inner = System.Drawing.Rectangle.FromLTRB(Left, Top, FForm.ClientWidth - Right, FForm.ClientHeight - Bottom);
+			return SheetOfGlass || !Inner.Contains(R);
+		}
+	}
+
 	public class TForm : TCustomForm
 	{
 		public TForm(Component AOwner) : base(AOwner) { InitInheritedComponent(); }
@@ -74,6 +100,15 @@ namespace Borland.Vcl.Units
 	public static class Forms
 	{
 		public static readonly TApplication Application = new TApplication();
+
+		/// <summary>The form the control is on (the outermost one with TopForm), or null.</summary>
+		public static TCustomForm GetParentForm(TControl Control, bool TopForm)
+		{
+			TControl C = Control;
+			while (C.Parent != null && (TopForm || !(C is TCustomForm)))
+				C = C.Parent;
+			return C as TCustomForm;
+		}
 	}
 
 	public static class Dialogs

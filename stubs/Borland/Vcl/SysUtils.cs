@@ -6,9 +6,12 @@ using System.Text.RegularExpressions;
 
 namespace Borland.Vcl.Units
 {
-	public static class SysUtils
+	public static partial class SysUtils
 	{
 		public static bool FileExists(string FileName) { return File.Exists(FileName); }
+
+		/// <summary>The major version of Windows; 0 off Windows.</summary>
+		public static int Win32MajorVersion { get { return Environment.OSVersion.Platform == PlatformID.Win32NT ? Environment.OSVersion.Version.Major : 0; } }
 
 		public static string IntToStr(long Value) { return Value.ToString(CultureInfo.InvariantCulture); }
 
