@@ -7,7 +7,6 @@ using GalreTia.Gateway.Client.Data;
 using GalreTia.Gateway.Client.Services;
 using GalreTia.MVVM;
 using GalreTia.GARNONIX.General;
-using GalreTia.WCF.DonlpClient;
 
 namespace GalreTia.Gateway.Client
 {
@@ -848,7 +847,7 @@ namespace GalreTia.Gateway.Client
             var equalcount = 0;
             // Counts the leading history entries that match, stopping at the first mismatch by
             // setting i to l. For example, histories [a,b,c] and [a,b,x,y] give equalcount 2.
-            for (int i = 0, l = Math.Min(v1.Count, v2.Count); i < l; )
+            for (int i = 0, l = System.Math.Min(v1.Count, v2.Count); i < l; )
             {
                 if (v1[i].Equals(v2[i++]))
                 {
@@ -1333,7 +1332,7 @@ namespace GalreTia.Gateway.Client
                             var elapsed = now.Subtract(start);
                             // The wait allows 15 seconds per item, capped at 60; for example 2
                             // items get 30 seconds and 5 items get 60 rather than 75.
-                            if (elapsed.TotalSeconds > Math.Min(15 * longsaveitems.Count, 60)) // if the database isnt updated within 15 seconds per item, or within 1 minute at most
+                            if (elapsed.TotalSeconds > System.Math.Min(15 * longsaveitems.Count, 60)) // if the database isnt updated within 15 seconds per item, or within 1 minute at most
                             {
                                 waitforupdate = false;
                             }

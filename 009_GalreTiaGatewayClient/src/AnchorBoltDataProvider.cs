@@ -266,5 +266,20 @@ namespace GalreTia.Gateway.Client
                 Database.SaveAnchorBolts(defs);
             }
         }
+        public bool TryResolveContentClash(Data.AnchorBoltItem referencedata, Data.AnchorBoltItem newdata, out Data.AnchorBoltItem proposedresolution)
+        {
+            proposedresolution = null;
+            return false;
+        }
+
+        public void SaveItemDataInProgram(List<Data.AnchorBoltItem> itm)
+        {
+
+        }
+
+        public void SaveItemDataInProject(List<Data.AnchorBoltItem> itm)
+        {
+
+        }
     }
 }

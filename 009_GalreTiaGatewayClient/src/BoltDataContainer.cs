@@ -26,9 +26,9 @@ namespace GalreTia.Gateway.Client {
         public class DataVersion {
             public int Version { get; private set; }
 
-            public BoltItem Data { get; private set; }
+            public Data.BoltItem Data { get; private set; }
 
-            public DataVersion(int v, BoltItem dt) {
+            public DataVersion(int v, Data.BoltItem dt) {
                 Version = v;
                 Data = dt;
             }
@@ -42,14 +42,14 @@ namespace GalreTia.Gateway.Client {
             /// </summary>
             public class DataProvider : ICloneable, IEquatable<DataProvider> {
 
-                public BoltItem Item { get; set; }
+                public Data.BoltItem Item { get; set; }
 
                 public ItemLocation Location { get; set; }
 
                 public object Clone() {
                     // The item is deep-cloned so a saved or undone snapshot is not changed by
                     // later edits to the current state.
-                    DataProvider result = new DataProvider() { Item=(BoltItem)Item.Clone(), Location=Location };
+                    DataProvider result = new DataProvider() { Item=(Data.BoltItem)Item.Clone(), Location=Location };
                     return result;
                 }
 
@@ -140,7 +140,7 @@ namespace GalreTia.Gateway.Client {
                         return CurrentState;
                     } else {
                         IsEnabled = false;
-                        BoltItem itm = _getversion(_selversion);
+                        Data.BoltItem itm = _getversion(_selversion);
                         // Older versions are only ever fetched from the database, so they are
                         // shown with the database location.
                         DataProvider prov = new DataProvider() { Item = itm, Location = ItemLocation.Database };
@@ -152,7 +152,7 @@ namespace GalreTia.Gateway.Client {
 
             private int _selversion;
 
-            private Func<int, BoltItem> _getversion;
+            private Func<int, Data.BoltItem> _getversion;
 
             public ObservableCollection<int> AvailableVersions { get; private set; }
 
@@ -201,7 +201,7 @@ namespace GalreTia.Gateway.Client {
 
             private bool _undoredoactive;
 
-            public EditModel(BoltOverviewItem overview, Func<int, BoltItem> getversion) {
+            public EditModel(BoltOverviewItem overview, Func<int, Data.BoltItem> getversion) {
                 Errors = new ObservableCollection<Error>();
                 _getversion = getversion;
                 _overview = overview;
@@ -225,7 +225,7 @@ namespace GalreTia.Gateway.Client {
                     }
                 }
                 _oldversioncontainer = new StateProvider();
-                BoltItem itm = getversion(latestversion);
+                Data.BoltItem itm = getversion(latestversion);
                 CurrentState = new StateProvider() { Data = new DataProvider() { Item = itm, Location = _overview.Location } };
                 // Only existing items get a saved state, so new items report CanCommit until their
                 // first commit.
@@ -279,7 +279,7 @@ namespace GalreTia.Gateway.Client {
                 }
             }
 
-            public void ReplaceCurrentData(BoltItem data, ItemLocation loc) {
+            public void ReplaceCurrentData(Data.BoltItem data, ItemLocation loc) {
                 // Nothing happens when both data and location are unchanged.
                 if (!data.Equals(CurrentState.Data.Item) || loc != CurrentState.Location) {
                     int oldversion = CurrentState.Item.Data.Version;
@@ -288,10 +288,10 @@ namespace GalreTia.Gateway.Client {
                     if (data.HasEqualContent(CurrentState.Data.Item) && loc == CurrentState.Data.Location) {
                         bool active = _undoredoactive;
                         _undoredoactive = false;
-                        CurrentState.Data = new DataProvider() { Item = (BoltItem)data.Clone(), Location = loc }; //do not add unnecessary steps to the undo stack
+                        CurrentState.Data = new DataProvider() { Item = (Data.BoltItem)data.Clone(), Location = loc }; //do not add unnecessary steps to the undo stack
                         _undoredoactive = active;
                     } else {
-                        CurrentState.Data = new DataProvider() { Item = (BoltItem)data.Clone(), Location = loc };
+                        CurrentState.Data = new DataProvider() { Item = (Data.BoltItem)data.Clone(), Location = loc };
                     }
                     _undoredo.UpdateVersionInformation(data.Version, data.LastSaved);
                     // A first save replaces the placeholder version 0 with the real version
@@ -372,7 +372,7 @@ namespace GalreTia.Gateway.Client {
 
             private BoltOverviewItem _ov;
 
-            private IDataProvider<BoltOverviewItem, BoltItem> _prov;
+            private IDataProvider<BoltOverviewItem, Data.BoltItem> _prov;
 
             public BoltOverviewItem Overview {
                 get { return _ov; }
@@ -401,19 +401,19 @@ namespace GalreTia.Gateway.Client {
 
             private object _backgrounddatalock = new object();
 
-            public Item(BoltOverviewItem overview, IDataProvider<BoltOverviewItem, BoltItem> prov) : base() {
+            public Item(BoltOverviewItem overview, IDataProvider<BoltOverviewItem, Data.BoltItem> prov) : base() {
                 BackgroundData = new ObservableCollection<DataVersion>();
                 Overview = overview;
                 _prov = prov;
             }
 
-            public BoltItem GetBackgroundData(int version) {
+            public Data.BoltItem GetBackgroundData(int version) {
                 // Cached versions are searched first; a miss asks the database and caches a
                 // non-null result. A version that does not exist returns null and is retried on
                 // every call.
                 lock (_backgrounddatalock) {
                     int i = 0;
-                    BoltItem result = null;
+                    Data.BoltItem result = null;
                     while (i < BackgroundData.Count && result == null) {
                         var val = BackgroundData[i++];
                         if (val.Version == version) {
@@ -443,7 +443,7 @@ namespace GalreTia.Gateway.Client {
 
             public BoltOverviewItem ProposedItem { get; private set; }
 
-            public BoltItem ProposedItemData { get; private set; }
+            public Data.BoltItem ProposedItemData { get; private set; }
 
             public List<Candidate> Candidates { get; private set; }
             private int _selcandidateIndex;
@@ -452,7 +452,7 @@ namespace GalreTia.Gateway.Client {
                 set { _selcandidateIndex = value; OnPropertyChanged("SelectedCandidateIndex"); }
             }
 
-            public ContainerConflict(ConflictType d, BoltOverviewItem pi, BoltItem pid, List<Candidate> cand) {
+            public ContainerConflict(ConflictType d, BoltOverviewItem pi, Data.BoltItem pid, List<Candidate> cand) {
                 ID = Guid.NewGuid();
                 Description = d;
                 ProposedItem = pi;
@@ -518,7 +518,7 @@ namespace GalreTia.Gateway.Client {
 
         private RequestQueue _requestqueue;
 
-        private IDataProvider<BoltOverviewItem, BoltItem> _provider;
+        private IDataProvider<BoltOverviewItem, Data.BoltItem> _provider;
 
         private string _title;
         public string Title {
@@ -537,7 +537,7 @@ namespace GalreTia.Gateway.Client {
 
         public ObservableCollection<ContainerConflict> UnresolvedConflicts { get; private set; }
         private readonly object _conflictlock = new object();
-        private void AddConflict(ConflictType descr, BoltOverviewItem itm, BoltItem dt, List<ContainerConflict.Candidate> cand) {
+        private void AddConflict(ConflictType descr, BoltOverviewItem itm, Data.BoltItem dt, List<ContainerConflict.Candidate> cand) {
             lock (_conflictlock) {
                 UnresolvedConflicts.Add(new ContainerConflict(descr, itm, dt, cand));
             }
@@ -579,7 +579,7 @@ namespace GalreTia.Gateway.Client {
             }
         }
 
-        public BoltDataContainer(IDataProvider<BoltOverviewItem, BoltItem> provider, DataContainerItemOptions itemmode = DataContainerItemOptions.Complete) : base() {
+        public BoltDataContainer(IDataProvider<BoltOverviewItem, Data.BoltItem> provider, DataContainerItemOptions itemmode = DataContainerItemOptions.Complete) : base() {
             _requestqueue = new RequestQueue();
             _provider = provider;
             Items = new ObservableCollection<Item>();
@@ -634,7 +634,7 @@ namespace GalreTia.Gateway.Client {
                             j = i;
                             if (Items[i].Overview.Version == dbit.Version) {
                                 //List Item has the same version as the item in the database
-                                BoltItem itmdata = _provider.GetDatabaseItemData(dbit.ID, dbit.Version);
+                                Data.BoltItem itmdata = _provider.GetDatabaseItemData(dbit.ID, dbit.Version);
                                 // Same ID and version still only counts as a match when the stored
                                 // content equals the database content.
                                 exists = Items[i].GetBackgroundData(Items[i].Overview.Version).Equals(itmdata);
@@ -679,16 +679,16 @@ namespace GalreTia.Gateway.Client {
 
         private readonly object loadedLock = new object();
         private void LoadProgramItems() {
-            List<BoltItem> inProgram = _provider.GetProgramItemDatas();
-            foreach (BoltItem itmdata in inProgram) {
+            List<Data.BoltItem> inProgram = _provider.GetProgramItemDatas();
+            foreach (Data.BoltItem itmdata in inProgram) {
                 TryAddOrMergeItem(_provider.CreateItem(itmdata, ItemLocation.Program, ItemState.Existing), itmdata);
             }
             ProgramLoaded = true;
         }
 
         private void LoadProjectItems() {
-            List<BoltItem> inProject = _provider.GetProjectItemDatas();
-            foreach (BoltItem itmdata in inProject) {
+            List<Data.BoltItem> inProject = _provider.GetProjectItemDatas();
+            foreach (Data.BoltItem itmdata in inProject) {
                 TryAddOrMergeItem(_provider.CreateItem(itmdata, ItemLocation.Project, ItemState.Existing), itmdata);
             }
             ProjectLoaded = true;
@@ -701,7 +701,7 @@ namespace GalreTia.Gateway.Client {
         /// <param name="newitm">The new item</param>
         /// <param name="newitmdata">The data that must be compared to the content of the list items dataobject</param>
         /// <param name="candidates">List of refrences</param>
-        private void InspectContent(Item listitem, BoltOverviewItem newitm, BoltItem newitmdata, ref List<ContainerConflict.Candidate> candidates) {
+        private void InspectContent(Item listitem, BoltOverviewItem newitm, Data.BoltItem newitmdata, ref List<ContainerConflict.Candidate> candidates) {
             if (newitmdata != null) {
                 if (listitem.Overview.History != null && listitem.Overview.History.Count > 0) { // Has Version information
                     foreach (VersionInformation ver in listitem.Overview.History) {
@@ -727,7 +727,7 @@ namespace GalreTia.Gateway.Client {
         /// </summary>
         /// <param name="itm">the item</param>
         /// <param name="itmdata">it's data</param>
-        private void AddToItemList(BoltOverviewItem itm, BoltItem itmdata) {
+        private void AddToItemList(BoltOverviewItem itm, Data.BoltItem itmdata) {
             Item listitem = new Item(itm, _provider);
             if (itmdata != null) {
                 listitem.BackgroundData.Add(new DataVersion(itm.Version, itmdata));
@@ -741,14 +741,14 @@ namespace GalreTia.Gateway.Client {
             BoltOverviewItem itm = _provider.GetDatabaseItem(ID);
             if (itm != null) {
                 Item listitem = new Item(itm, _provider);
-                BoltItem itmdata = _provider.GetDatabaseItemData(itm.ID, itm.Version);
+                Data.BoltItem itmdata = _provider.GetDatabaseItemData(itm.ID, itm.Version);
                 listitem.BackgroundData.Add(new DataVersion(itm.Version, itmdata));
                 listitem.Overview.Edited = listitem.Overview.State == ItemState.New;
                 Items.Add(listitem);
             }
         }
 
-        private void TryAddOrMergeItem(BoltOverviewItem itm, BoltItem itmdata) {
+        private void TryAddOrMergeItem(BoltOverviewItem itm, Data.BoltItem itmdata) {
             bool match = false;
             int i = 0;
             while (!match && i < Items.Count) {
@@ -762,7 +762,7 @@ namespace GalreTia.Gateway.Client {
             }
         }
 
-        private void TryMergeItemBothWithHistory(Item listitem, BoltOverviewItem newitm, BoltItem newitmdata) {
+        private void TryMergeItemBothWithHistory(Item listitem, BoltOverviewItem newitm, Data.BoltItem newitmdata) {
             var lh = listitem.Overview.History;
             var nh = newitm.History;
             //Item is already known in the local database
@@ -770,7 +770,7 @@ namespace GalreTia.Gateway.Client {
             int i = 0;
             // Counts the common prefix of both histories. For histories [a,b,c] and [a,b,d] lon is
             // 2, which marks diverged histories.
-            int length = Math.Min(lh.Count, nh.Count);
+            int length = System.Math.Min(lh.Count, nh.Count);
             while (i < length) {
                 if (lh[i].Equals(nh[i++])) {
                     ++lon;
@@ -848,7 +848,7 @@ namespace GalreTia.Gateway.Client {
             }
         }
 
-        private void TryMergeItemListItemWithHistory(Item listitem, BoltOverviewItem newitm, BoltItem newitmdata) {
+        private void TryMergeItemListItemWithHistory(Item listitem, BoltOverviewItem newitm, Data.BoltItem newitmdata) {
             // item in the list has a history. check if the version of the item we want to merge is known to the item
             VersionInformation verify = new VersionInformation(newitm.Version, newitm.LastSaved, newitmdata.GetStaticHashCode(), newitmdata.GetContentHashCode(), newitmdata.GetCriticalContentHashCode());
             bool founditem = false;
@@ -935,7 +935,7 @@ namespace GalreTia.Gateway.Client {
             }
         }
 
-        private void TryMergeItemNewItemWithHistory(Item listitem, BoltOverviewItem newitm, BoltItem newitmdata) {
+        private void TryMergeItemNewItemWithHistory(Item listitem, BoltOverviewItem newitm, Data.BoltItem newitmdata) {
             var lo = listitem.BackgroundData[0].Data;
             if (!listitem.HasModel) { //Initiate edit state in order to access data comparison
                 // The comparison runs against the edit state, so the caller must have created the
@@ -965,7 +965,7 @@ namespace GalreTia.Gateway.Client {
             }
         }
 
-        private void TryMergeItemWithoutHistory(Item listitem, BoltOverviewItem newitm, BoltItem newitmdata) {
+        private void TryMergeItemWithoutHistory(Item listitem, BoltOverviewItem newitm, Data.BoltItem newitmdata) {
             //No history could be found for any of the two items
             if (listitem.BackgroundData[0].Data.HasEqualContent(newitmdata)) {
                 //content matches 
@@ -986,7 +986,7 @@ namespace GalreTia.Gateway.Client {
         /// <param name="newitm">The new item</param>
         /// <param name="newitmdata">The data of the new item</param>
         /// <returns>True on succes</returns>
-        private bool TryMergeItem(Item listitem, BoltOverviewItem newitm, BoltItem newitmdata) {
+        private bool TryMergeItem(Item listitem, BoltOverviewItem newitm, Data.BoltItem newitmdata) {
             bool result = false;
             // Only items with the same ID are merged; the branch is chosen by which side carries
             // version history. A clash still counts as handled, so no duplicate search follows.
@@ -1017,7 +1017,7 @@ namespace GalreTia.Gateway.Client {
         /// <param name="newitm">the item that was not matched</param>
         /// <param name="newitmdata">the data of the item that will be checked against other data in the container</param>
         /// <returns>True if any action was performed, false if it was not possible to resolve the issue</returns>
-        private bool TryFindPossibleDuplicates(BoltOverviewItem newitm, BoltItem newitmdata) {
+        private bool TryFindPossibleDuplicates(BoltOverviewItem newitm, Data.BoltItem newitmdata) {
             List<ContainerConflict.Candidate> cand = new List<ContainerConflict.Candidate>();
             foreach (Item listitem in Items) {
                 InspectContent(listitem, newitm, newitmdata, ref cand);
@@ -1049,7 +1049,7 @@ namespace GalreTia.Gateway.Client {
                 try {
                     itm.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Item;
                     bool docontinue = true;
-                    BoltItem prevDBdata = _provider.GetDatabaseItemData(itm.Overview.ID);
+                    Data.BoltItem prevDBdata = _provider.GetDatabaseItemData(itm.Overview.ID);
                     if (prevDBdata != null) {
                         // Skips the save when the data is identical to what the database already
                         // holds.
@@ -1097,13 +1097,13 @@ namespace GalreTia.Gateway.Client {
         private void SaveOnDatabase(List<Item> itm) {
             if (ExternalDatabaseUpdates.Count == 0) {
                 List<Item> itomit = new List<Item>();
-                List<BoltItem> itomittem = new List<BoltItem>();
+                List<Data.BoltItem> itomittem = new List<Data.BoltItem>();
                 List<DateTime> dbdatetimes = new List<DateTime>();
                 foreach (var val in itm) { //Collect
                     val.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Item;
 
                     bool docontinue = true;
-                    BoltItem prevDBdata = _provider.GetDatabaseItemData(val.Overview.ID);
+                    Data.BoltItem prevDBdata = _provider.GetDatabaseItemData(val.Overview.ID);
                     if (prevDBdata != null) {
                         if (val.Model.CurrentState.Item.Data.GetStaticHashCode() == prevDBdata.GetStaticHashCode()) {
                             docontinue = !val.Model.CurrentState.Item.Data.Equals(prevDBdata);
@@ -1128,7 +1128,7 @@ namespace GalreTia.Gateway.Client {
                     bool timeout = true;
                     bool[] log = new bool[itomit.Count];
                     while (timeout) {
-                        BoltItem prevDBdata;
+                        Data.BoltItem prevDBdata;
                         try {
                             for (int j = 0; j < itomit.Count; j++) {
                                 DatabaseResult result;
@@ -1141,7 +1141,7 @@ namespace GalreTia.Gateway.Client {
                             TimeSpan elapsed = end.Subtract(start);
                             // The time limit is 15 seconds per item but never over 60 seconds,
                             // e.g. 3 items wait up to 45 seconds and 10 items up to 60.
-                            if (elapsed.TotalSeconds > Math.Min(15 * itomit.Count, 60)) { timeout = false; }//Time limit: 15 seconds per item to save
+                            if (elapsed.TotalSeconds > System.Math.Min(15 * itomit.Count, 60)) { timeout = false; }//Time limit: 15 seconds per item to save
                             else {
                                 for (int i = 0; timeout && i < log.Length; i++) {
                                     timeout = !log[i];
@@ -1188,7 +1188,7 @@ namespace GalreTia.Gateway.Client {
             //When item is marked for saving in the program location save the item accordingly
             try {
                 // Without an edit model the newest cached version is saved.
-                BoltItem dt = itm.HasModel ? itm.Model.CurrentState.Data.Item : itm.BackgroundData[itm.BackgroundData.Count - 1].Data;
+                Data.BoltItem dt = itm.HasModel ? itm.Model.CurrentState.Data.Item : itm.BackgroundData[itm.BackgroundData.Count - 1].Data;
                 if (ContainsLocation(itm.Overview.Location, ItemLocation.Program)) {
                     itm.Overview.State = ItemState.Existing;
                     _provider.SaveItemDataInProgram(dt);
@@ -1215,15 +1215,15 @@ namespace GalreTia.Gateway.Client {
         }
 
         public void AddItem(object data, ItemLocation loc = ItemLocation.Unused) {
-            // Only exactly BoltItem is accepted; subclasses are rejected.
-            if (data.GetType() == typeof(BoltItem)) {
-                AddItem((BoltItem)data, false, loc);
+            // Only exactly Data.BoltItem is accepted; subclasses are rejected.
+            if (data.GetType() == typeof(Data.BoltItem)) {
+                AddItem((Data.BoltItem)data, false, loc);
             } else {
                 throw new ArgumentException("Not correct type");
             }
         }
 
-        public void AddItem(BoltItem data, bool wait = false, ItemLocation loc = ItemLocation.Unused) {
+        public void AddItem(Data.BoltItem data, bool wait = false, ItemLocation loc = ItemLocation.Unused) {
             if (wait) {
                 // With wait the add runs synchronously on the request queue; otherwise it is
                 // queued and returns at once.
@@ -1243,7 +1243,7 @@ namespace GalreTia.Gateway.Client {
             // Linear scan for id; the loop stops one index past the match because the increment
             // runs after the comparison, so exists is the only reliable result, not i.
             for (int i = 0; i < ExternalDatabaseUpdates.Count && exists == false; exists = (ExternalDatabaseUpdates[i] == id), i++) ;
-            BoltItem updatedata = _provider.GetDatabaseItemData(id); //Get updated data
+            Data.BoltItem updatedata = _provider.GetDatabaseItemData(id); //Get updated data
             // A non-forced update is applied directly only when the incoming data has the same
             // content as the local edit state; otherwise the id is queued in
             // ExternalDatabaseUpdates so the user is not overwritten silently.
@@ -1527,8 +1527,8 @@ namespace GalreTia.Gateway.Client {
             SaveItems(itm);
         }
 
-        public void DuplicateItem(BoltItem itm) {
-            itm = itm.Clone() as BoltItem;
+        public void DuplicateItem(Data.BoltItem itm) {
+            itm = itm.Clone() as Data.BoltItem;
             // The copy gets a fresh ID and version 0 so it is treated as a new, unversioned item
             // rather than merged with its source.
             itm.Definition.ID = Guid.NewGuid();
@@ -1608,7 +1608,7 @@ namespace GalreTia.Gateway.Client {
                                     var itm = conflict.Candidates[conflict.SelectedCandidateIndex];
                                     //Update the candidate with the information from the item to add
                                     //Update identification
-                                    BoltItem newdata = (BoltItem)conflict.ProposedItemData.Clone();
+                                    Data.BoltItem newdata = (Data.BoltItem)conflict.ProposedItemData.Clone();
                                     // The proposed content is stamped with the candidate's ID,
                                     // version and save time so it becomes an edit of that item and
                                     // goes through its undo history.

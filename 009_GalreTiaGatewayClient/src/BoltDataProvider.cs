@@ -259,5 +259,20 @@ namespace GalreTia.Gateway.Client
                 Database.SaveBolts(defs);
             }
         }
+        public bool TryResolveContentClash(Data.BoltItem referencedata, Data.BoltItem newdata, out Data.BoltItem proposedresolution)
+        {
+            proposedresolution = null;
+            return false;
+        }
+
+        public void SaveItemDataInProgram(List<Data.BoltItem> itm)
+        {
+
+        }
+
+        public void SaveItemDataInProject(List<Data.BoltItem> itm)
+        {
+
+        }
     }
 }

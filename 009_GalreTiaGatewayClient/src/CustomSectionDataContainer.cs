@@ -1,8 +1,6 @@
-using GalreTia.Gateway.Client.Conversion;
 using GalreTia.Gateway.Client.Data;
 using GalreTia.Gateway.Client.Services;
 using GalreTia.MVVM;
-using GalreTia.GARNONIX.Conversion;
 using GalreTia.GARNONIX.General;
 using System;
 using System.Collections.Generic;
@@ -421,7 +419,7 @@ namespace GalreTia.Gateway.Client
             var b = newitm.History;
             var mergedcount = 0;
             var j = 0;
-            var count = Math.Min(a.Count, b.Count);
+            var count = System.Math.Min(a.Count, b.Count);
             while (j < count)
             {
                 var o = a[j];
@@ -982,7 +980,7 @@ namespace GalreTia.Gateway.Client
                             var dif = timecheck.Subtract(timeout);
                             // The allowed wait grows with the batch size but is capped: 15 s per
                             // item, at most 60 s. Example: 3 items give 45 s, 5 or more give 60 s.
-                            if (dif.TotalSeconds > Math.Min(15 * itmlist.Count, 60))
+                            if (dif.TotalSeconds > System.Math.Min(15 * itmlist.Count, 60))
                             {
                                 // repsonse timeout
                                 check = false;

@@ -13,7 +13,7 @@ namespace GalreTia.Gateway.Client
     /// Gives access to custom section definitions stored in the central database; the program and
     /// project stores hold nothing here.
     /// </summary>
-    public class CustomSectionDataProvider : IDataProvider<CustomSectionOverviewItem, CustomSectionItem>
+    public class CustomSectionDataProvider : IDataProvider<CustomSectionOverviewItem, Data.CustomSectionItem>
     {
         public Database Database { get; set; }
 
@@ -70,7 +70,7 @@ namespace GalreTia.Gateway.Client
 
         public CustomSectionOverviewItem GetDatabaseItem(Guid ID)
         {
-            CustomSectionItem itmdata = GetDatabaseItemData(ID);
+            Data.CustomSectionItem itmdata = GetDatabaseItemData(ID);
 
             if (itmdata != null)
             {
@@ -103,22 +103,22 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public List<CustomSectionItem> GetProgramItemDatas()
+        public List<Data.CustomSectionItem> GetProgramItemDatas()
         {
-            return new List<CustomSectionItem>();
+            return new List<Data.CustomSectionItem>();
         }
 
-        public List<CustomSectionItem> GetProjectItemDatas()
+        public List<Data.CustomSectionItem> GetProjectItemDatas()
         {
-            return new List<CustomSectionItem>();
+            return new List<Data.CustomSectionItem>();
         }
 
-        public CustomSectionItem GetDatabaseItemData(Guid id)
+        public Data.CustomSectionItem GetDatabaseItemData(Guid id)
         {
             DatabaseResult dbresult;
             // Missing data is reported as an exception only while the database is still being
             // filled; an ordinary miss returns null.
-            CustomSectionItem origindata = GetDatabaseItemData(id, out dbresult);
+            Data.CustomSectionItem origindata = GetDatabaseItemData(id, out dbresult);
             if (dbresult == DatabaseResult.UpdateInProgress)
             {
                 throw new Exception("Data currently not found on Gateway: Gateway database is updating");
@@ -127,9 +127,9 @@ namespace GalreTia.Gateway.Client
             return origindata;
         }
 
-        public CustomSectionItem GetDatabaseItemData(Guid id, int version)
+        public Data.CustomSectionItem GetDatabaseItemData(Guid id, int version)
         {
-            CustomSectionItem origindata = null;
+            Data.CustomSectionItem origindata = null;
             if (Database != null)
             {
                 origindata = Database.GetCustomSectionItem(id, version);
@@ -157,7 +157,7 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public CustomSectionOverviewItem CreateItem(CustomSectionItem data, ItemLocation loc, ItemState itmstate)
+        public CustomSectionOverviewItem CreateItem(Data.CustomSectionItem data, ItemLocation loc, ItemState itmstate)
         {
             CustomSectionOverviewItem itm = new CustomSectionOverviewItem()
             {
@@ -169,21 +169,21 @@ namespace GalreTia.Gateway.Client
             return itm;
         }
 
-        public CustomSectionItem CreateNewData()
+        public Data.CustomSectionItem CreateNewData()
         {
-            return new CustomSectionItem()
+            return new Data.CustomSectionItem()
             {
                 Definition = new CustomSection(),
                 Properties = new SectionProperties(),
             };
         }
 
-        public bool TryResolveContentClash(CustomSectionItem referencedata, CustomSectionItem newdata, out CustomSectionItem proposedresolution)
+        public bool TryResolveContentClash(Data.CustomSectionItem referencedata, Data.CustomSectionItem newdata, out Data.CustomSectionItem proposedresolution)
         {
             throw new NotImplementedException();
         }
 
-        public void SaveItemDataInDatabase(CustomSectionItem itm)
+        public void SaveItemDataInDatabase(Data.CustomSectionItem itm)
         {
             if (Database != null)
             {
@@ -191,15 +191,15 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void SaveItemDataInProgram(CustomSectionItem itm)
+        public void SaveItemDataInProgram(Data.CustomSectionItem itm)
         {
         }
 
-        public void SaveItemDataInProject(CustomSectionItem itm)
+        public void SaveItemDataInProject(Data.CustomSectionItem itm)
         {
         }
 
-        public void DeleteItemDataInDatabase(CustomSectionItem itm)
+        public void DeleteItemDataInDatabase(Data.CustomSectionItem itm)
         {
             if (Database != null)
             {
@@ -210,11 +210,11 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void DeleteItemDataInProgram(CustomSectionItem itm)
+        public void DeleteItemDataInProgram(Data.CustomSectionItem itm)
         {
         }
 
-        public void DeleteItemDataInProject(CustomSectionItem itm)
+        public void DeleteItemDataInProject(Data.CustomSectionItem itm)
         {
         }
 
@@ -222,10 +222,10 @@ namespace GalreTia.Gateway.Client
         /// Result stays NotFound when the database is complete but the id is unknown, and becomes
         /// NoDatabase when no database is set.
         /// </summary>
-        public CustomSectionItem GetDatabaseItemData(Guid id, out DatabaseResult result)
+        public Data.CustomSectionItem GetDatabaseItemData(Guid id, out DatabaseResult result)
         {
             result = DatabaseResult.NotFound;
-            CustomSectionItem itmdata = null;
+            Data.CustomSectionItem itmdata = null;
             if (Database != null)
             {
                 CustomSection def = Database.GetCustomSection(id);
@@ -233,7 +233,7 @@ namespace GalreTia.Gateway.Client
                 {
                     // Properties are looked up by the same id as the definition and may be null.
                     SectionProperties props = Database.GetSectionProperties(id);
-                    itmdata = new CustomSectionItem()
+                    itmdata = new Data.CustomSectionItem()
                     {
                         Definition = def,
                         Properties = props == null ? null : props
@@ -257,7 +257,7 @@ namespace GalreTia.Gateway.Client
             return itmdata;
         }
 
-        public void SaveItemDataInDatabase(List<CustomSectionItem> itm)
+        public void SaveItemDataInDatabase(List<Data.CustomSectionItem> itm)
         {
             if (Database != null)
             {
@@ -266,7 +266,7 @@ namespace GalreTia.Gateway.Client
                 List<CustomSection> definitions = new List<CustomSection>();
                 List<SectionProperties> properties = new List<SectionProperties>();
 
-                foreach (CustomSectionItem sec in itm)
+                foreach (Data.CustomSectionItem sec in itm)
                 {
                     definitions.Add(sec.Definition);
                     properties.Add(sec.Properties);
@@ -276,12 +276,12 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void SaveItemDataInProgram(List<CustomSectionItem> itm)
+        public void SaveItemDataInProgram(List<Data.CustomSectionItem> itm)
         {
             throw new NotImplementedException();
         }
 
-        public void SaveItemDataInProject(List<CustomSectionItem> itm)
+        public void SaveItemDataInProject(List<Data.CustomSectionItem> itm)
         {
             throw new NotImplementedException();
         }

@@ -1,6 +1,4 @@
 using GalreTia.Gateway.Client.DBRef;
-using GalreTia.Gateway.Client.Structures;
-using GalreTia.Instrumentation.Contracts;
 using GalreTia.MVVM;
 using GalreTia.GARNONIX.General;
 using GalreTia.GARNONIX.Physical;

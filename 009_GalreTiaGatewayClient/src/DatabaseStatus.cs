@@ -4,7 +4,7 @@ namespace GalreTia.Gateway.Client
     /// <summary>
     /// Statuses of how the associated database can be accessed
     /// </summary>
-    public enum DatabaseStatus
+    public enum GatewayDatabaseStatus
     {
         /// <summary>
         /// No database was found

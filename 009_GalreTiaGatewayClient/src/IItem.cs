@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using GalreTia.GARNONIX.General;
 
 using GalreTia.MVVM.GARNONIX.General;
+using AliasedString = GalreTia.MVVM.GARNONIX.General.AliasedString;
 
 namespace GalreTia.Gateway.Client
 {

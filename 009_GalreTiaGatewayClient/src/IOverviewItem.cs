@@ -3,6 +3,7 @@ using System;
 using GalreTia.GARNONIX.General;
 
 using GalreTia.MVVM.GARNONIX.General;
+using AliasedString = GalreTia.MVVM.GARNONIX.General.AliasedString;
 
 namespace GalreTia.Gateway.Client
 {

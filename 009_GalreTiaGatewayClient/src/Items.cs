@@ -1,18 +1,25 @@
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using System.Windows;
 
 using GalreTia.MVVM;
 using GalreTia.MVVM.GARNONIX.Physical;
 using GalreTia.Gateway.Client.Data;
 using GalreTia.GARNONIX.General;
 
-using GalreTia.MVVM.GARNONIX.Observation;
 using GalreTia.MVVM.GARNONIX.Physical.Connections;
 using GalreTia.GARNONIX.Physical;
 using GalreTia.MVVM.GARNONIX.Analysis;
 using GalreTia.GARNONIX.Physical.Connections;
+using Material = GalreTia.MVVM.GARNONIX.Physical.Material;
+using ParametricSection = GalreTia.MVVM.GARNONIX.Physical.ParametricSection;
+using CustomSection = GalreTia.MVVM.GARNONIX.Physical.CustomSection;
+using VariableSection = GalreTia.MVVM.GARNONIX.Physical.VariableSection;
+using PlateSection = GalreTia.MVVM.GARNONIX.Physical.PlateSection;
+using AnchorBolt = GalreTia.MVVM.GARNONIX.Physical.Connections.AnchorBolt;
+using Bolt = GalreTia.MVVM.GARNONIX.Physical.Connections.Bolt;
+using Nut = GalreTia.MVVM.GARNONIX.Physical.Connections.Nut;
+using Washer = GalreTia.MVVM.GARNONIX.Physical.Connections.Washer;
 
 namespace GalreTia.Gateway.Client
 {
@@ -199,7 +206,7 @@ namespace GalreTia.Gateway.Client
     {
         public PlateSectionOverviewItem() { }
 
-        public PlateSectionOverviewItem(PlateSection sect)
+        public PlateSectionOverviewItem(GalreTia.GARNONIX.Physical.PlateSection sect)
             : base(sect.ID, sect.Version, sect.Status, sect.LastChanged, sect.ReadOnly)
         {
             this.Name.Data = sect.Name;

@@ -772,7 +772,7 @@ namespace GalreTia.Gateway.Client
             var lhist = listitem.Overview.History;
             var nhist = newitm.History;
             int commonC = 0, k = 0;
-            int minCount = Math.Min(lhist.Count, nhist.Count);
+            int minCount = System.Math.Min(lhist.Count, nhist.Count);
             while (k < minCount)
             {
                 if (lhist[k].Equals(nhist[k]))
@@ -1208,7 +1208,7 @@ namespace GalreTia.Gateway.Client
                             var timedif = current.Subtract(start);
                             // The timeout grows by 15 seconds per item and is capped at 60. For
                             // example, 2 items wait up to 30 seconds, and 5 or more wait 60.
-                            var timeout = Math.Min(15 * trimmeditms.Count, 60);
+                            var timeout = System.Math.Min(15 * trimmeditms.Count, 60);
                             if (timedif.TotalSeconds > timeout)
                             {
                                 isstart = false;

@@ -13,7 +13,7 @@ namespace GalreTia.Gateway.Client
     /// Gives access to material definitions stored in the central database; single-item program and
     /// project operations do nothing.
     /// </summary>
-    public class MaterialDataProvider : IDataProvider<MaterialOverviewItem, MaterialItem>
+    public class MaterialDataProvider : IDataProvider<MaterialOverviewItem, Data.MaterialItem>
     {
         public Database Database { get; set; }
 
@@ -70,7 +70,7 @@ namespace GalreTia.Gateway.Client
 
         public MaterialOverviewItem GetDatabaseItem(Guid ID)
         {
-            MaterialItem itmdata = GetDatabaseItemData(ID);
+            Data.MaterialItem itmdata = GetDatabaseItemData(ID);
 
             if (itmdata != null)
             {
@@ -103,22 +103,22 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public List<MaterialItem> GetProgramItemDatas()
+        public List<Data.MaterialItem> GetProgramItemDatas()
         {
-            return new List<MaterialItem>();
+            return new List<Data.MaterialItem>();
         }
 
-        public List<MaterialItem> GetProjectItemDatas()
+        public List<Data.MaterialItem> GetProjectItemDatas()
         {
-            return new List<MaterialItem>();
+            return new List<Data.MaterialItem>();
         }
 
-        public MaterialItem GetDatabaseItemData(Guid id)
+        public Data.MaterialItem GetDatabaseItemData(Guid id)
         {
             DatabaseResult dbresult;
             // Missing data is reported as an exception only while the database is still being
             // filled; an ordinary miss returns null.
-            MaterialItem origindata = GetDatabaseItemData(id, out dbresult);
+            Data.MaterialItem origindata = GetDatabaseItemData(id, out dbresult);
             if (dbresult == DatabaseResult.UpdateInProgress)
             {
                 throw new Exception("Data currently not found on Gateway: Gateway database is updating");
@@ -127,9 +127,9 @@ namespace GalreTia.Gateway.Client
             return origindata;
         }
 
-        public MaterialItem GetDatabaseItemData(Guid id, int version)
+        public Data.MaterialItem GetDatabaseItemData(Guid id, int version)
         {
-            MaterialItem origindata = null;
+            Data.MaterialItem origindata = null;
             if (Database != null)
             {
                 origindata = Database.GetMaterialItem(id, version);
@@ -157,7 +157,7 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public MaterialOverviewItem CreateItem(MaterialItem data, ItemLocation loc, ItemState itmstate)
+        public MaterialOverviewItem CreateItem(Data.MaterialItem data, ItemLocation loc, ItemState itmstate)
         {
             MaterialOverviewItem itm = new MaterialOverviewItem()
             {
@@ -169,21 +169,21 @@ namespace GalreTia.Gateway.Client
             return itm;
         }
 
-        public MaterialItem CreateNewData()
+        public Data.MaterialItem CreateNewData()
         {
-            return new MaterialItem()
+            return new Data.MaterialItem()
             {
                 Definition = new Material(),
                 Properties = new MaterialProperties(),
             };
         }
 
-        public bool TryResolveContentClash(MaterialItem referencedata, MaterialItem newdata, out MaterialItem proposedresolution)
+        public bool TryResolveContentClash(Data.MaterialItem referencedata, Data.MaterialItem newdata, out Data.MaterialItem proposedresolution)
         {
             throw new NotImplementedException();
         }
 
-        public void SaveItemDataInDatabase(MaterialItem itm)
+        public void SaveItemDataInDatabase(Data.MaterialItem itm)
         {
             if (Database != null)
             {
@@ -191,15 +191,15 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void SaveItemDataInProgram(MaterialItem itm)
+        public void SaveItemDataInProgram(Data.MaterialItem itm)
         {
         }
 
-        public void SaveItemDataInProject(MaterialItem itm)
+        public void SaveItemDataInProject(Data.MaterialItem itm)
         {
         }
 
-        public void DeleteItemDataInDatabase(MaterialItem itm)
+        public void DeleteItemDataInDatabase(Data.MaterialItem itm)
         {
             if (Database != null)
             {
@@ -210,11 +210,11 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void DeleteItemDataInProgram(MaterialItem itm)
+        public void DeleteItemDataInProgram(Data.MaterialItem itm)
         {
         }
 
-        public void DeleteItemDataInProject(MaterialItem itm)
+        public void DeleteItemDataInProject(Data.MaterialItem itm)
         {
         }
 
@@ -222,10 +222,10 @@ namespace GalreTia.Gateway.Client
         /// Result stays NotFound when the database is complete but the id is unknown, and becomes
         /// NoDatabase when no database is set.
         /// </summary>
-        public MaterialItem GetDatabaseItemData(Guid id, out DatabaseResult result)
+        public Data.MaterialItem GetDatabaseItemData(Guid id, out DatabaseResult result)
         {
             result = DatabaseResult.NotFound;
-            MaterialItem itmdata = null;
+            Data.MaterialItem itmdata = null;
             if (Database != null)
             {
                 Material def = Database.GetMaterial(id);
@@ -233,7 +233,7 @@ namespace GalreTia.Gateway.Client
                 {
                     // Properties are looked up by the same id as the definition and may be null.
                     MaterialProperties props = Database.GetMaterialProperties(id);
-                    itmdata = new MaterialItem() 
+                    itmdata = new Data.MaterialItem() 
                     { 
                         Definition = def, 
                         Properties = props == null ? null : props 
@@ -257,7 +257,7 @@ namespace GalreTia.Gateway.Client
             return itmdata;
         }
 
-        public void SaveItemDataInDatabase(List<MaterialItem> itmList)
+        public void SaveItemDataInDatabase(List<Data.MaterialItem> itmList)
         {
             if (Database != null)
             {
@@ -266,7 +266,7 @@ namespace GalreTia.Gateway.Client
                 List<Material> definitions = new List<Material>();
                 List<MaterialProperties> properties = new List<MaterialProperties>();
 
-                foreach(MaterialItem item in itmList)
+                foreach(Data.MaterialItem item in itmList)
                 {
                     definitions.Add(item.Definition);
                     properties.Add(item.Properties);
@@ -276,7 +276,7 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void SaveItemDataInProgram(List<MaterialItem> itm)
+        public void SaveItemDataInProgram(List<Data.MaterialItem> itm)
         {
             // This list overload writes to the central database through SaveMaterials, the same as
             // SaveItemDataInDatabase.
@@ -285,7 +285,7 @@ namespace GalreTia.Gateway.Client
                 List<Material> definitions = new List<Material>();
                 List<MaterialProperties> properties = new List<MaterialProperties>();
 
-                foreach (MaterialItem item in itm)
+                foreach (Data.MaterialItem item in itm)
                 {
                     definitions.Add(item.Definition);
                     properties.Add(item.Properties);
@@ -295,7 +295,7 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void SaveItemDataInProject(List<MaterialItem> itm)
+        public void SaveItemDataInProject(List<Data.MaterialItem> itm)
         {
             throw new NotImplementedException();
         }

@@ -606,8 +606,8 @@ namespace GalreTia.Gateway.Client
 									// throws, ending the whole message handling in the logged
 									// catch.
 									Guid id = (Guid)paragraph.Value;
-                                    foreach (Library.DatabaseLibrary<Library.Items.PlateSectionOverviewItem, DatabaseItems.PlateSectionItem, Data.PlateSectionItem> library in
-                                        Database.GetLibrary<Library.Items.PlateSectionOverviewItem, DatabaseItems.PlateSectionItem, Data.PlateSectionItem>())
+                                    foreach (DatabaseLibrary<PlateSectionOverviewItem, PlateSectionItem, Data.PlateSectionItem> library in
+                                        Database.GetLibrary<PlateSectionOverviewItem, PlateSectionItem, Data.PlateSectionItem>())
                                         library.RefreshDatabaseItem(id);
 									break;
 							}

@@ -20,7 +20,7 @@ namespace GalreTia.Gateway.Client
         /// <summary> Underlying queue to queue up service requests </summary>
         private RequestQueue _requestqueue;
 
-        private IDataProvider<NutOverviewItem, NutItem> _provider;
+        private IDataProvider<NutOverviewItem, Data.NutItem> _provider;
 
         /// <summary> Title of the container </summary>
         private string _title;
@@ -57,9 +57,9 @@ namespace GalreTia.Gateway.Client
         /// <param name="loc"></param>
         public void AddItem(object data, ItemLocation loc = ItemLocation.Unused)
         {
-            if (data.GetType() == typeof(NutItem))
+            if (data.GetType() == typeof(Data.NutItem))
             {
-                AddItem(data as NutItem, loc: loc);
+                AddItem(data as Data.NutItem, loc: loc);
             }
             else
             {
@@ -76,7 +76,7 @@ namespace GalreTia.Gateway.Client
         /// the wait queue with a special wait command the backend can optimise.</param>
         /// <param name="loc">Where the item should be located, when
         /// non ubic flag is given, the location is automatically determined.</param>
-        public void AddItem(NutItem data, bool wait = false, ItemLocation loc = ItemLocation.Unused)
+        public void AddItem(Data.NutItem data, bool wait = false, ItemLocation loc = ItemLocation.Unused)
         {
 
             if (wait)
@@ -115,7 +115,7 @@ namespace GalreTia.Gateway.Client
         ///
         /// <param name="provider">Data provider for the container.</param>
         ///
-        public NutDataContainer(IDataProvider<NutOverviewItem, NutItem> provider, DataContainerItemOptions itemmode = DataContainerItemOptions.Complete)
+        public NutDataContainer(IDataProvider<NutOverviewItem, Data.NutItem> provider, DataContainerItemOptions itemmode = DataContainerItemOptions.Complete)
         {
             _requestqueue = new RequestQueue();
             _provider = provider;
@@ -241,7 +241,7 @@ namespace GalreTia.Gateway.Client
                         // In any mode other than Complete no data is fetched here, so the item
                         // enters the list with empty BackgroundData and its data is loaded on
                         // demand through GetBackgroundData.
-                        NutItem nutitem = ItemMode == DataContainerItemOptions.Complete ? _provider.GetDatabaseItemData(dt.ID, dt.Version) : null;
+                        Data.NutItem nutitem = ItemMode == DataContainerItemOptions.Complete ? _provider.GetDatabaseItemData(dt.ID, dt.Version) : null;
                         AddToItemList(dt, nutitem);
                     }
                 }
@@ -310,7 +310,7 @@ namespace GalreTia.Gateway.Client
         /// All conflict additions go through this lock so concurrent merges do not interleave
         /// changes to UnresolvedConflicts.
         /// </summary>
-        private void AddConflict(ConflictType descr, NutOverviewItem itm, NutItem dt, List<ContainerConflict.Candidate> cand)
+        private void AddConflict(ConflictType descr, NutOverviewItem itm, Data.NutItem dt, List<ContainerConflict.Candidate> cand)
         {
             lock (_conflictlock)
             {
@@ -325,7 +325,7 @@ namespace GalreTia.Gateway.Client
         /// <param name="newitm">the new item</param>
         /// <param name="newitmdata">Data for the new item.</param>
         /// <param name="candidates">List of candidates</param>
-        private void InspectContent(Item listitem, NutOverviewItem newitm, NutItem newitmdata, ref List<ContainerConflict.Candidate> candidates)
+        private void InspectContent(Item listitem, NutOverviewItem newitm, Data.NutItem newitmdata, ref List<ContainerConflict.Candidate> candidates)
         {
             if (newitmdata != null)
             {
@@ -358,7 +358,7 @@ namespace GalreTia.Gateway.Client
         /// Adds an item to the list.
         /// </summary>
         /// <param name="data">Item data to be added.</param>
-        private void AddToItemList(NutOverviewItem itm, NutItem itmdata)
+        private void AddToItemList(NutOverviewItem itm, Data.NutItem itmdata)
         {
             Item listitem = new Item(itm, _provider);
             if (itmdata != null)
@@ -377,7 +377,7 @@ namespace GalreTia.Gateway.Client
             if (itm != null)
             {
                 Item listitem = new Item(itm, _provider);
-                NutItem itmdata = _provider.GetDatabaseItemData(itm.ID, itm.Version);
+                Data.NutItem itmdata = _provider.GetDatabaseItemData(itm.ID, itm.Version);
                 listitem.BackgroundData.Add(new DataVersion(itm.Version, itmdata));
                 listitem.Overview.Edited = listitem.Overview.State == ItemState.New;
                 Items.Add(listitem);
@@ -390,7 +390,7 @@ namespace GalreTia.Gateway.Client
         /// second time. Only when no ID matches is a content duplicate search made; failing that,
         /// the item is appended.
         /// </summary>
-        private void TryAddOrMergeItem(NutOverviewItem itm, NutItem itmdata)
+        private void TryAddOrMergeItem(NutOverviewItem itm, Data.NutItem itmdata)
         {
             bool added = false;
 
@@ -427,7 +427,7 @@ namespace GalreTia.Gateway.Client
         /// which equals the shorter length, so the new item is treated as a newer version of the
         /// same line.
         /// </summary>
-        private void TryMergeItemBothWithHistory(Item listitem, NutOverviewItem newitm, NutItem newitmdata)
+        private void TryMergeItemBothWithHistory(Item listitem, NutOverviewItem newitm, Data.NutItem newitmdata)
         {
             ObservableCollection<VersionInformation> listhis = listitem.Overview.History;
             ObservableCollection<VersionInformation> newhis = newitm.History;
@@ -435,7 +435,7 @@ namespace GalreTia.Gateway.Client
             int equalHistoryRecords = 0;
 
             int count = 0;
-            int lim = Math.Min(listhis.Count, newhis.Count);
+            int lim = System.Math.Min(listhis.Count, newhis.Count);
             while (count < lim)
             {
                 var a = listhis[count];
@@ -569,7 +569,7 @@ namespace GalreTia.Gateway.Client
 
         }
 
-        private void TryMergeItemListItemWithHistory(Item listitem, NutOverviewItem newitm, NutItem newitmdata)
+        private void TryMergeItemListItemWithHistory(Item listitem, NutOverviewItem newitm, Data.NutItem newitmdata)
         {
 
             // A VersionInformation is built from the new data so it can be compared record for
@@ -624,7 +624,7 @@ namespace GalreTia.Gateway.Client
                 //check if the target item is not an ending point
                 if (histarget.ContentHashCode == newitmdata.GetContentHashCode())
                 {
-                    NutItem olditem = listitem.GetBackgroundData(newitm.Version);
+                    Data.NutItem olditem = listitem.GetBackgroundData(newitm.Version);
                     // When that version is not cached and cannot be loaded nothing is recorded:
                     // neither a location merge nor a conflict.
                     if (olditem != null)
@@ -663,7 +663,7 @@ namespace GalreTia.Gateway.Client
 
                     if (match) // check further: if the item doesn't match and there is unloaded background data, warn the user that the version might be correct
                     {
-                        NutItem cmpdt = listitem.GetBackgroundData(vis.Version);
+                        Data.NutItem cmpdt = listitem.GetBackgroundData(vis.Version);
                         if (cmpdt != null)
                         {
                             // The hash match is confirmed against the actual cached data, since
@@ -696,10 +696,10 @@ namespace GalreTia.Gateway.Client
         /// The list item has no history but the new one does, which happens when a locally created
         /// item meets its database copy. This requires an open edit model and throws otherwise.
         /// </summary>
-        private void TryMergeItemNewItemWithHistory(Item listitem, NutOverviewItem newitm, NutItem newitmdata)
+        private void TryMergeItemNewItemWithHistory(Item listitem, NutOverviewItem newitm, Data.NutItem newitmdata)
         {
             NutOverviewItem li = listitem.Overview;
-            NutItem db = listitem.BackgroundData[0].Data;
+            Data.NutItem db = listitem.BackgroundData[0].Data;
 
             // item can only be an editable state when it is a new item in an edit state
             // as editable state, this item is only empty because the model has not been opened yet
@@ -730,7 +730,7 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        private void TryMergeItemWithoutHistory(Item listitem, NutOverviewItem newitm, NutItem newitmdata)
+        private void TryMergeItemWithoutHistory(Item listitem, NutOverviewItem newitm, Data.NutItem newitmdata)
         {
             // Neither side has history, so only the first cached data is compared; at least one
             // background entry must exist.
@@ -751,7 +751,7 @@ namespace GalreTia.Gateway.Client
         /// Returns true whenever the IDs match, whatever the merge outcome, so the caller stops
         /// searching and does not append a duplicate entry.
         /// </summary>
-        private bool TryMergeItem(Item listitem, NutOverviewItem newitm, NutItem newitmdata)
+        private bool TryMergeItem(Item listitem, NutOverviewItem newitm, Data.NutItem newitmdata)
         {
             bool added = false;
 
@@ -785,7 +785,7 @@ namespace GalreTia.Gateway.Client
             return added;
         }
 
-        private bool TryFindPossibleDuplicates(NutOverviewItem newitm, NutItem newitmdata)
+        private bool TryFindPossibleDuplicates(NutOverviewItem newitm, Data.NutItem newitmdata)
         {
             List<ContainerConflict.Candidate> candidates = new List<ContainerConflict.Candidate>();
             foreach (var listitem in Items)
@@ -851,7 +851,7 @@ namespace GalreTia.Gateway.Client
                     itm.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Original;
                     // Check if item is equal to database source equivalent if any.
                     bool save = true;
-                    NutItem ItemDataEquivalent = _provider.GetDatabaseItemData(itm.Overview.ID);
+                    Data.NutItem ItemDataEquivalent = _provider.GetDatabaseItemData(itm.Overview.ID);
                     if (ItemDataEquivalent != null)
                     {
                         // Only a static hash match triggers the full Equals check, so unchanged
@@ -934,14 +934,14 @@ namespace GalreTia.Gateway.Client
             {
                 // filter out all items that are no separately defined and only update the status
                 List<Item> SeparateItems = new List<Item>();
-                List<NutItem> Itemdata = new List<NutItem>();
+                List<Data.NutItem> Itemdata = new List<Data.NutItem>();
                 List<DateTime> SavedTimes = new List<DateTime>();
                 foreach (var it in itm)
                 {
                     it.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Original;
                     // Check if item is equal to database source equivalent if any.
                     bool save = true;
-                    NutItem ItemDataEquivalent = _provider.GetDatabaseItemData(it.Overview.ID);
+                    Data.NutItem ItemDataEquivalent = _provider.GetDatabaseItemData(it.Overview.ID);
                     if (ItemDataEquivalent != null)
                     {
                         if (it.Model.CurrentState.Item.Data.GetStaticHashCode() == ItemDataEquivalent.GetStaticHashCode())
@@ -995,7 +995,7 @@ namespace GalreTia.Gateway.Client
 
                             // Allows 15 seconds per item, capped at 60. Example: 2 items wait up
                             // to 30 seconds; 10 items still wait only 60.
-                            if (TimeOut.TotalSeconds > Math.Min(15 * SeparateItems.Count, 60)) // 15 second per item breake, max 60 seconds
+                            if (TimeOut.TotalSeconds > System.Math.Min(15 * SeparateItems.Count, 60)) // 15 second per item breake, max 60 seconds
                             {
                                 waitForCallBack = false;
                             }
@@ -1081,7 +1081,7 @@ namespace GalreTia.Gateway.Client
             {
                 // Without an open model the last cached version is written; this assumes
                 // BackgroundData holds at least one entry and that the last entry is the newest.
-                NutItem dt = itm.HasModel ? itm.Model.CurrentState.Data.Item : itm.BackgroundData[itm.BackgroundData.Count - 1].Data;
+                Data.NutItem dt = itm.HasModel ? itm.Model.CurrentState.Data.Item : itm.BackgroundData[itm.BackgroundData.Count - 1].Data;
                 if (ContainsLocation(itm.Overview.Location, ItemLocation.Program))
                 {
                     itm.Overview.State = ItemState.Existing;
@@ -1206,7 +1206,7 @@ namespace GalreTia.Gateway.Client
             }
 
             // obtains the new item and performs the update.
-            NutItem newItem = _provider.GetDatabaseItemData(id);
+            Data.NutItem newItem = _provider.GetDatabaseItemData(id);
             if (force || newItem.HasEqualContent(Items[index].Model.CurrentState.Item.Data))
             {
                 if (registered)
@@ -1582,11 +1582,11 @@ namespace GalreTia.Gateway.Client
         /// Duplicates a set of items.
         /// </summary>
         /// <param name="itm">Item data to duplicate. </param>
-        public void DuplicateItem(NutItem itm)
+        public void DuplicateItem(Data.NutItem itm)
         {
             // The clone gets a new ID and version 0, so it is handled as a new item and cannot
             // merge into the original through an ID match.
-            itm = (itm.Clone() as NutItem);
+            itm = (itm.Clone() as Data.NutItem);
             // set ID and version
             itm.Definition.ID = Guid.NewGuid();
             itm.Definition.Version = 0;
@@ -1648,9 +1648,9 @@ namespace GalreTia.Gateway.Client
                                 Guid id = conflict.ProposedItemData.ID;
                                 // A new ID is drawn when the proposed ID is already in use, so the
                                 // item added as new does not collide with an existing entry.
-                                foreach (var itm in Items)
+                                foreach (var listed in Items)
                                 {
-                                    if (itm.Overview.ID == id)
+                                    if (listed.Overview.ID == id)
                                     {
                                         id = Guid.NewGuid();
                                     }
@@ -1695,7 +1695,7 @@ namespace GalreTia.Gateway.Client
                                 // The proposed data is cloned and given the candidate's ID,
                                 // version and save time, so it replaces the candidate's content as
                                 // an edit without starting a new version line.
-                                NutItem data = conflict.ProposedItemData.Clone() as NutItem;
+                                Data.NutItem data = conflict.ProposedItemData.Clone() as Data.NutItem;
                                 data.ID = cand.ListItem.Overview.ID;
                                 data.Version = cand.ListItem.Overview.Version;
                                 data.LastSaved = cand.ListItem.Overview.LastSaved;
@@ -1851,7 +1851,7 @@ namespace GalreTia.Gateway.Client
         public class DataVersion
         {
             /// <summary> Data property. </summary>
-            public NutItem Data { get; private set; }
+            public Data.NutItem Data { get; private set; }
 
             /// <summary> Version property </summary>
             public int Version { get;  private set; }
@@ -1862,7 +1862,7 @@ namespace GalreTia.Gateway.Client
             ///
             /// <param name="v">   The Version Information to process. </param>
             /// <param name="dt">  Data to create the object with. </param>
-            public DataVersion(int v, NutItem dt)
+            public DataVersion(int v, Data.NutItem dt)
             {
                 Version = v;
                 Data = dt;
@@ -1884,7 +1884,7 @@ namespace GalreTia.Gateway.Client
             /// </summary>
             public class DataProvider : ICloneable, IEquatable<DataProvider>
             {
-                public NutItem Item
+                public Data.NutItem Item
                 {
                     get;
                     set;
@@ -1904,7 +1904,7 @@ namespace GalreTia.Gateway.Client
                 {
                     return new DataProvider()
                     {
-                        Item = this.Item.Clone() as NutItem,
+                        Item = this.Item.Clone() as Data.NutItem,
                         Location = Location
                     };
                 }
@@ -1955,7 +1955,7 @@ namespace GalreTia.Gateway.Client
             /// <summary> Selected version </summary>
             private int _selversion;
             /// <summary> Version provider for the target item.</summary>
-            private Func<int, NutItem> _getversion;
+            private Func<int, Data.NutItem> _getversion;
             /// <summary> flag for the undoredoengine</summary>
             private bool _undoredoactive;
 
@@ -2020,7 +2020,7 @@ namespace GalreTia.Gateway.Client
             /// Version 0 means unversioned and lists only version 0; otherwise versions 1..Version
             /// are listed. Example: Version 3 gives 1,2,3 and selects 3.
             /// </summary>
-            public EditModel(NutOverviewItem overview, Func<int, NutItem> getversion)
+            public EditModel(NutOverviewItem overview, Func<int, Data.NutItem> getversion)
             {
                 Errors = new ObservableCollection<Error>();
                 _getversion = getversion;
@@ -2056,7 +2056,7 @@ namespace GalreTia.Gateway.Client
 
                 _oldversioncontainer = new StateProvider();
 
-                NutItem dt = getversion(maxversion);
+                Data.NutItem dt = getversion(maxversion);
                 CurrentState = new StateProvider()
                 {
                     Data = new DataProvider()
@@ -2125,7 +2125,7 @@ namespace GalreTia.Gateway.Client
                 }
             }
 
-            public void ReplaceCurrentData(NutItem data, ItemLocation loc)
+            public void ReplaceCurrentData(Data.NutItem data, ItemLocation loc)
             {
                 // check if sender is not already equal to newitem, this ensures that every attribute is set up right.
                 if (!data.Equals(CurrentState.Data.Item) || loc != CurrentState.Location)
@@ -2139,7 +2139,7 @@ namespace GalreTia.Gateway.Client
                         _undoredoactive = false;
                         CurrentState.Data = new DataProvider()
                         {
-                            Item = data.Clone() as NutItem,
+                            Item = data.Clone() as Data.NutItem,
                             Location = loc
                         };
                         _undoredoactive = undo;
@@ -2149,7 +2149,7 @@ namespace GalreTia.Gateway.Client
                     {
                         CurrentState.Data = new DataProvider()
                         {
-                            Item = data.Clone() as NutItem,
+                            Item = data.Clone() as Data.NutItem,
                             Location = loc
                         };
                     }
@@ -2448,7 +2448,7 @@ namespace GalreTia.Gateway.Client
             /// <summary> Model property. </summary>
             EditModel _v;
             /// <summary> Model provider property. </summary>
-            IDataProvider<NutOverviewItem, NutItem> _prov;
+            IDataProvider<NutOverviewItem, Data.NutItem> _prov;
             #endregion
 
             /// <summary> Background data property. </summary>
@@ -2462,7 +2462,7 @@ namespace GalreTia.Gateway.Client
             /// </summary>
             ///
             /// <param name="overview">   Overview of the nut item </param>
-            public Item(NutOverviewItem overview, IDataProvider<NutOverviewItem, NutItem> prov)
+            public Item(NutOverviewItem overview, IDataProvider<NutOverviewItem, Data.NutItem> prov)
             {
                 BackgroundData = new ObservableCollection<DataVersion>();
                 this.Overview = overview;
@@ -2474,7 +2474,7 @@ namespace GalreTia.Gateway.Client
             /// </summary>
             /// <param name="version">Version of the background data.</param>
             /// <returns>Item data with the given version.</returns>
-            public NutItem GetBackgroundData(int version)
+            public Data.NutItem GetBackgroundData(int version)
             {
                 // Looks in the cache first and fetches from the database only on a miss; fetched
                 // data is cached. A null result is not cached, so the fetch is repeated on the
@@ -2482,7 +2482,7 @@ namespace GalreTia.Gateway.Client
                 lock (_backgrounddatalock)
                 {
                     int count = 0;
-                    NutItem itm = null;
+                    Data.NutItem itm = null;
                     while (count < BackgroundData.Count && itm == null)
                     {
                         var dv = BackgroundData[count++];
@@ -2659,7 +2659,7 @@ namespace GalreTia.Gateway.Client
             /// </summary>
             ///
             /// <param name="d">   Conflict description. </param>
-            public ContainerConflict(ConflictType d, NutOverviewItem pi, NutItem pid, List<Candidate> cand)
+            public ContainerConflict(ConflictType d, NutOverviewItem pi, Data.NutItem pid, List<Candidate> cand)
             {
                 ID = Guid.NewGuid();
                 Description = d;
@@ -2698,7 +2698,7 @@ namespace GalreTia.Gateway.Client
                 private set;
             }
 
-            public NutItem ProposedItemData
+            public Data.NutItem ProposedItemData
             {
                 get;
                 private set;

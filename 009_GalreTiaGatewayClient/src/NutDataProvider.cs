@@ -259,5 +259,20 @@ namespace GalreTia.Gateway.Client
                 Database.SaveNuts(defs);
             }
         }
+        public bool TryResolveContentClash(Data.NutItem referencedata, Data.NutItem newdata, out Data.NutItem proposedresolution)
+        {
+            proposedresolution = null;
+            return false;
+        }
+
+        public void SaveItemDataInProgram(List<Data.NutItem> itm)
+        {
+
+        }
+
+        public void SaveItemDataInProject(List<Data.NutItem> itm)
+        {
+
+        }
     }
 }

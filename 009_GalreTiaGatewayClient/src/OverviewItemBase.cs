@@ -3,7 +3,6 @@ using GalreTia.MVVM;
 using GalreTia.MVVM.GARNONIX.General;
 using GalreTia.GARNONIX.General;
 using AliasedString = GalreTia.MVVM.GARNONIX.General.AliasedString;
-using IR = GalreTia.Instrumentation.Contracts.IResult;
 
 namespace GalreTia.Gateway.Client
 {

@@ -1,7 +1,6 @@
 using GalreTia.Gateway.Client.Data;
 using GalreTia.Gateway.Client.Services;
 using GalreTia.MVVM;
-using GalreTia.MVVM.Log;
 using GalreTia.GARNONIX.General;
 using System;
 using System.Collections.Generic;
@@ -18,7 +17,7 @@ namespace GalreTia.Gateway.Client {
         // https://stackoverflow.com/questions/10176311/blockingcollection-vs-concurrentqueue/10176498
         // This solves the issue (and probably problems with delay between send and receive)
         RequestQueue _requestqueue;
-        IDataProvider<ParametricSectionOverviewItem, ParametricSectionItem> _provider;
+        IDataProvider<ParametricSectionOverviewItem, Data.ParametricSectionItem> _provider;
 
         string _title;
         bool _databaseLoaded, _programLoaded, _projectLoaded, _updatesComplete;
@@ -42,7 +41,7 @@ namespace GalreTia.Gateway.Client {
 
         public bool UpdatesComplete { get => _updatesComplete; private set { _updatesComplete = value; OnPropertyChanged(nameof(UpdatesComplete)); } }
 
-        public ParametricSectionDataContainer(IDataProvider<ParametricSectionOverviewItem, ParametricSectionItem> provider, DataContainerItemOptions itemmode = DataContainerItemOptions.Complete) {
+        public ParametricSectionDataContainer(IDataProvider<ParametricSectionOverviewItem, Data.ParametricSectionItem> provider, DataContainerItemOptions itemmode = DataContainerItemOptions.Complete) {
             _requestqueue = new RequestQueue();
             _provider = provider;
             Items = new ObservableCollection<Item>();
@@ -56,7 +55,7 @@ namespace GalreTia.Gateway.Client {
         /// <summary>
         /// Add a detected conflict to a list that should be view-able to the user
         /// </summary>
-        private void AddConflict(ConflictType descr, ParametricSectionOverviewItem itm, ParametricSectionItem dt, List<ContainerConflict.Candidate> cand) {
+        private void AddConflict(ConflictType descr, ParametricSectionOverviewItem itm, Data.ParametricSectionItem dt, List<ContainerConflict.Candidate> cand) {
             lock (_conflictlock) {
                 UnresolvedConflicts.Add(new ContainerConflict(descr, itm, dt, cand));
             }
@@ -122,7 +121,7 @@ namespace GalreTia.Gateway.Client {
                         if (Items[i].Overview.ID == dbitem.ID) {
                             ind = i;
                             if (Items[i].Overview.Version == dbitem.Version) {
-                                ParametricSectionItem dbitemdata = _provider.GetDatabaseItemData(dbitem.ID, dbitem.Version); //This check guarantees that we should not download data twice, because GetBackgroundData uses the same method
+                                Data.ParametricSectionItem dbitemdata = _provider.GetDatabaseItemData(dbitem.ID, dbitem.Version); //This check guarantees that we should not download data twice, because GetBackgroundData uses the same method
                                 done = Items[i].GetBackgroundData(Items[i].Overview.Version).Equals(dbitemdata); //If automatic conflict solving is implemented one should only compare critical data.
                             }
                         }
@@ -148,7 +147,7 @@ namespace GalreTia.Gateway.Client {
                             // In Complete mode the item data is downloaded now. Otherwise null is
                             // passed and the data is fetched later on demand through
                             // GetBackgroundData.
-                            ParametricSectionItem itmd = (ItemMode == DataContainerItemOptions.Complete ? _provider.GetDatabaseItemData(dbitem.ID, dbitem.Version) : null);
+                            Data.ParametricSectionItem itmd = (ItemMode == DataContainerItemOptions.Complete ? _provider.GetDatabaseItemData(dbitem.ID, dbitem.Version) : null);
                             AddToItemList(dbitem, itmd);
                         }
                     }
@@ -204,7 +203,7 @@ namespace GalreTia.Gateway.Client {
         /// <param name="newitm">Item to merge into the list</param>
         /// <param name="newitmdata">Item data</param>
         /// <param name="candidates">List to which any found candidates are added</param>
-        private void InspectContent(Item listitem, ParametricSectionOverviewItem newitm, ParametricSectionItem newitmdata, ref List<ContainerConflict.Candidate> candidates) {
+        private void InspectContent(Item listitem, ParametricSectionOverviewItem newitm, Data.ParametricSectionItem newitmdata, ref List<ContainerConflict.Candidate> candidates) {
             // Null data cannot be compared, so no candidates are produced and the item is never
             // taken for a possible duplicate.
             if (newitmdata != null) {
@@ -239,7 +238,7 @@ namespace GalreTia.Gateway.Client {
         /// </summary>
         /// <param name="itm">Overview item to add</param>
         /// <param name="itmdata">Data for the item, (can be set to null)</param>
-        private void AddToItemList(ParametricSectionOverviewItem itm, ParametricSectionItem itmdata) {
+        private void AddToItemList(ParametricSectionOverviewItem itm, Data.ParametricSectionItem itmdata) {
             // Background data is stored under the overview's version so later lookups by that
             // version find it without another download.
             Item toadd = new Item(itm, _provider);
@@ -261,7 +260,7 @@ namespace GalreTia.Gateway.Client {
             ParametricSectionOverviewItem itm = _provider.GetDatabaseItem(ID);
             if (itm != null) {
                 Item toadd = new Item(itm, _provider);
-                ParametricSectionItem itmd = _provider.GetDatabaseItemData(itm.ID, itm.Version);
+                Data.ParametricSectionItem itmd = _provider.GetDatabaseItemData(itm.ID, itm.Version);
                 toadd.BackgroundData.Add(new DataVersion(itm.Version, itmd));
                 toadd.Overview.Edited = (toadd.Overview.State == ItemState.New);
                 Items.Add(toadd);
@@ -273,7 +272,7 @@ namespace GalreTia.Gateway.Client {
         /// </summary>
         /// <param name="itm">Overview of new item</param>
         /// <param name="itmdata">Data of the new item</param>
-        private void TryAddOrMergeItem(ParametricSectionOverviewItem itm, ParametricSectionItem itmdata) {
+        private void TryAddOrMergeItem(ParametricSectionOverviewItem itm, Data.ParametricSectionItem itmdata) {
             bool isdone = false;
             int i = 0;
             // Stops at the first item with the same ID: TryMergeItem returns true on an ID match
@@ -297,14 +296,14 @@ namespace GalreTia.Gateway.Client {
         /// <param name="listitem">Item in the container to verify</param>
         /// <param name="newitm">Definition of the new item to merge</param>
         /// <param name="newitmdata">Data of the new item to merge</param>
-        private void TryMergeItemBothWithHistory(Item listitem, ParametricSectionOverviewItem newitm, ParametricSectionItem newitmdata) {
+        private void TryMergeItemBothWithHistory(Item listitem, ParametricSectionOverviewItem newitm, Data.ParametricSectionItem newitmdata) {
             ObservableCollection<VersionInformation> listhistory = listitem.Overview.History;
             ObservableCollection<VersionInformation> newhistory = newitm.History;
 
             // equalcount is the length of the common prefix of both histories. Setting i to
             // maxsize ends the loop at the first mismatch. Example: list [v1,v2] and new
             // [v1,v2,v3] gives equalcount 2.
-            int equalcount = 0, i = 0, maxsize = Math.Min(listhistory.Count, newhistory.Count);
+            int equalcount = 0, i = 0, maxsize = System.Math.Min(listhistory.Count, newhistory.Count);
             while (i < maxsize) {
                 VersionInformation itm1 = listhistory[i], itm2 = newhistory[i];
                 if (listhistory[i].Equals(newhistory[i++])) {
@@ -407,7 +406,7 @@ namespace GalreTia.Gateway.Client {
         /// <param name="listitem">Item in the container to verify</param>
         /// <param name="newitm">Definition of the new item to merge</param>
         /// <param name="newitmdata">Data of the new item to merge</param>
-        private void TryMergeItemListItemWithHistory(Item listitem, ParametricSectionOverviewItem newitm, ParametricSectionItem newitmdata) {
+        private void TryMergeItemListItemWithHistory(Item listitem, ParametricSectionOverviewItem newitm, Data.ParametricSectionItem newitmdata) {
             // Builds history info for the new item from its data so it can be compared with each
             // entry of the list item's history.
             var newversion = new VersionInformation(newitm.Version, newitm.LastSaved, newitmdata.GetStaticHashCode(), newitmdata.GetContentHashCode(), newitmdata.GetCriticalContentHashCode());
@@ -448,7 +447,7 @@ namespace GalreTia.Gateway.Client {
                 if (newitm.Version > 0 && newitm.Version <= listitem.Overview.History.Count) { // Check for equivalent in temporal info
                     VersionInformation histitem = listitem.Overview.History[newitm.Version - 1];
                     if (histitem.ContentHashCode == newitmdata.GetContentHashCode()) {  // Versions start at 1, thus index 0
-                        ParametricSectionItem itmd = listitem.GetBackgroundData(newitm.Version);
+                        Data.ParametricSectionItem itmd = listitem.GetBackgroundData(newitm.Version);
                         // When the background data for that version is not loaded, nothing
                         // happens: no location is added and no conflict is raised.
                         if (itmd != null) {
@@ -479,7 +478,7 @@ namespace GalreTia.Gateway.Client {
                         VersionInformation histitem = listitem.Overview.History[i++];
                         done = histitem.ContentHashCode == newitmdata.GetContentHashCode();
                         if (done) { // If the hash codes are similar a more thorough comparison is executed. (Identical hashcodes doesn't inherently insure identical content)
-                            ParametricSectionItem itmd = listitem.GetBackgroundData(histitem.Version);
+                            Data.ParametricSectionItem itmd = listitem.GetBackgroundData(histitem.Version);
                             if (itmd != null) { //This should always be true
                                 done = itmd.HasEqualContent(newitmdata);
                             }
@@ -514,7 +513,7 @@ namespace GalreTia.Gateway.Client {
         /// <param name="listitem">Item in the container to verify</param>
         /// <param name="newitm">Definition of the new item to merge</param>
         /// <param name="newitmdata">Data of the new item to merge</param>
-        private void TryMergeItemNewItemWithHistory(Item listitem, ParametricSectionOverviewItem newitm, ParametricSectionItem newitmdata) {
+        private void TryMergeItemNewItemWithHistory(Item listitem, ParametricSectionOverviewItem newitm, Data.ParametricSectionItem newitmdata) {
             // The container item has no history and the new one has, so the local item's current
             // edit is compared with the incoming data. This throws if no edit model was created
             // for the list item.
@@ -549,7 +548,7 @@ namespace GalreTia.Gateway.Client {
         /// <param name="listitem">Item in the container to verify</param>
         /// <param name="newitm">Definition of the new item to merge</param>
         /// <param name="newitmdata">Data of the new item to merge</param>
-        private void TryMergeItemWithoutHistory(Item listitem, ParametricSectionOverviewItem newitm, ParametricSectionItem newitmdata) {
+        private void TryMergeItemWithoutHistory(Item listitem, ParametricSectionOverviewItem newitm, Data.ParametricSectionItem newitmdata) {
             // Neither side has history, so content equality decides. BackgroundData[0] must exist
             // here.
             if (listitem.BackgroundData[0].Data.HasEqualContent(newitmdata)) {
@@ -569,7 +568,7 @@ namespace GalreTia.Gateway.Client {
         /// <param name="newitm">Definition of the new item</param>
         /// <param name="newitmdata">Data of the new item</param>
         /// <returns>True if merge occured (i.e. IDs can be assumed the same), False if IDs identifies as different</returns>
-        private bool TryMergeItem(Item listitem, ParametricSectionOverviewItem newitm, ParametricSectionItem newitmdata) {
+        private bool TryMergeItem(Item listitem, ParametricSectionOverviewItem newitm, Data.ParametricSectionItem newitmdata) {
             bool ismerged = false;
             // Returns true on any ID match, even when the merge ended in a conflict. This stops
             // TryAddOrMergeItem from adding a second item with the same ID.
@@ -592,7 +591,7 @@ namespace GalreTia.Gateway.Client {
             }
             return ismerged;
         }
-        bool TryFindPossibleDuplicates(ParametricSectionOverviewItem newitm, ParametricSectionItem newitmdata) {
+        bool TryFindPossibleDuplicates(ParametricSectionOverviewItem newitm, Data.ParametricSectionItem newitmdata) {
             List<ContainerConflict.Candidate> cand = new List<ContainerConflict.Candidate>();
             // Every container item is checked for content matches, which also covers items under
             // other IDs.
@@ -640,7 +639,7 @@ namespace GalreTia.Gateway.Client {
             if (ExternalDatabaseUpdates.Count == 0) {
                 try {
                     bool cancommit = true;
-                    ParametricSectionItem comparedata = _provider.GetDatabaseItemData(itm.Overview.ID);
+                    Data.ParametricSectionItem comparedata = _provider.GetDatabaseItemData(itm.Overview.ID);
                     // Equal static hashes mean the same version line, so only real data changes
                     // are saved. Equal data means nothing to commit.
                     if (comparedata != null && itm.Model.CurrentState.Item.Data.GetStaticHashCode() == comparedata.GetStaticHashCode()) { // This stat hash is true for all instances that is not an increment in the version
@@ -697,11 +696,11 @@ namespace GalreTia.Gateway.Client {
                 // The three lists stay index-aligned: entry i of lstofitems, lstofdt and
                 // lastsaveevent all belong to the same item.
                 List<Item> lstofitems = new List<Item>(); // Hold all items that need a received response (i.e. results in something new on the database)
-                List<ParametricSectionItem> lstofdt = new List<ParametricSectionItem>();
+                List<Data.ParametricSectionItem> lstofdt = new List<Data.ParametricSectionItem>();
                 List<DateTime> lastsaveevent = new List<DateTime>();
                 foreach (Item i in itm) {
                     bool cancommit = true;
-                    ParametricSectionItem comparedata = _provider.GetDatabaseItemData(i.Overview.ID);
+                    Data.ParametricSectionItem comparedata = _provider.GetDatabaseItemData(i.Overview.ID);
                     if (comparedata != null && i.Model.CurrentState.Item.Data.GetStaticHashCode() == comparedata.GetStaticHashCode()) { // This stat hash is true for all instances that is not an increment in the version
                         cancommit = !(i.Model.CurrentState.Item.Data.Equals(comparedata));
                     }
@@ -729,14 +728,14 @@ namespace GalreTia.Gateway.Client {
                         try {
                             for (int i = 0; i < lstofitems.Count; i++) { // Check for the database updates corresponding to the items to identify job complete
                                 DatabaseResult res;
-                                ParametricSectionItem comparedata = _provider.GetDatabaseItemData(lstofitems[i].Overview.ID, out res);
+                                Data.ParametricSectionItem comparedata = _provider.GetDatabaseItemData(lstofitems[i].Overview.ID, out res);
                                 done[i] |= comparedata == null ? false : comparedata.LastSaved > lastsaveevent[i];
                             }
                             var t = DateTime.Now;
                             double delay = t.Subtract(t0).TotalSeconds;
                             // The timeout is 15 s per item, capped at 60 s. Example: 3 items wait
                             // up to 45 s, and 5 or more wait up to 60 s.
-                            if (delay > Math.Min(15 * lstofitems.Count, 60)) { // Add a linear and capped timeout (a single file has 15s to comple. Each additional adds 15s, however limited total to <= 60s)
+                            if (delay > System.Math.Min(15 * lstofitems.Count, 60)) { // Add a linear and capped timeout (a single file has 15s to comple. Each additional adds 15s, however limited total to <= 60s)
                                 wait = false;
                             }
                             else { // Only compute truth values if no timeout has occured
@@ -795,7 +794,7 @@ namespace GalreTia.Gateway.Client {
                 ParametricSectionOverviewItem locitem = itm.Overview;
                 // Uses the edit model's current data when a model exists, otherwise the latest
                 // stored background data.
-                ParametricSectionItem curitem = (itm.HasModel ? itm.Model.CurrentState.Data.Item : itm.BackgroundData[itm.BackgroundData.Count - 1].Data);
+                Data.ParametricSectionItem curitem = (itm.HasModel ? itm.Model.CurrentState.Data.Item : itm.BackgroundData[itm.BackgroundData.Count - 1].Data);
                 // Program and Project are checked separately, so an item at both locations is
                 // written to both.
                 if (ContainsLocation(locitem.Location, ItemLocation.Program)) {
@@ -837,13 +836,13 @@ namespace GalreTia.Gateway.Client {
         /// <summary>
         /// Adds an item of valid type to the container
         /// </summary>
-        /// <param name="data">Item to add to the container - must be ParametricSectionItem type</param>
+        /// <param name="data">Item to add to the container - must be Data.ParametricSectionItem type</param>
         /// <param name="loc">Location of the item</param>
         public void AddItem(Object data, ItemLocation loc = ItemLocation.Unused) {
-            // Only the exact type ParametricSectionItem is accepted, not derived types. The loc
+            // Only the exact type Data.ParametricSectionItem is accepted, not derived types. The loc
             // argument is not passed on.
-            if (data.GetType() == typeof(ParametricSectionItem)) {
-                AddItem((ParametricSectionItem)data, false, ItemLocation.Unused);
+            if (data.GetType() == typeof(Data.ParametricSectionItem)) {
+                AddItem((Data.ParametricSectionItem)data, false, ItemLocation.Unused);
             }
             else {
                 throw new ArgumentException("Not correct type");
@@ -855,7 +854,7 @@ namespace GalreTia.Gateway.Client {
         /// <param name="data">Item data to add to the container</param>
         /// <param name="wait">Set to true for instant processing in queue</param>
         /// <param name="loc">Location of the item</param>
-        public void AddItem(ParametricSectionItem data, bool wait = false, ItemLocation loc = ItemLocation.Unused) {
+        public void AddItem(Data.ParametricSectionItem data, bool wait = false, ItemLocation loc = ItemLocation.Unused) {
             // wait = true runs the add through WaitFor; otherwise the add is queued and this
             // returns at once.
             if (wait) {
@@ -1187,10 +1186,10 @@ namespace GalreTia.Gateway.Client {
         /// Duplicates the selected item
         /// </summary>
         /// <param name="itm">Item to duplicate</param>
-        public void DuplicateItem(ParametricSectionItem itm) {
+        public void DuplicateItem(Data.ParametricSectionItem itm) {
             // Works on a clone, so the passed item is not changed. The new ID and version 0 make
             // it a fresh item.
-            itm = itm.Clone() as ParametricSectionItem;
+            itm = itm.Clone() as Data.ParametricSectionItem;
             itm.Definition.ID = Guid.NewGuid();
             itm.Definition.Version = 0;
             itm.Definition.Name.Default += "(Copy)";
@@ -1274,7 +1273,7 @@ namespace GalreTia.Gateway.Client {
                                 // The proposed content takes the chosen item's ID, version and
                                 // LastSaved, so it becomes an edit of that item. It is set as
                                 // current data but not committed, so it shows as unsaved.
-                                ParametricSectionItem newItemData = (ParametricSectionItem)conflict.ProposedItemData.Clone();
+                                Data.ParametricSectionItem newItemData = (Data.ParametricSectionItem)conflict.ProposedItemData.Clone();
                                 newItemData.ID = cand.ListItem.Overview.ID;
                                 newItemData.Version = cand.ListItem.Overview.Version;
                                 newItemData.LastSaved = cand.ListItem.Overview.LastSaved;
@@ -1308,8 +1307,8 @@ namespace GalreTia.Gateway.Client {
         /// </summary>
         public class DataVersion {
             public int Version { get; private set; }
-            public ParametricSectionItem Data { get; private set; }
-            public DataVersion(int v, ParametricSectionItem dt) {
+            public Data.ParametricSectionItem Data { get; private set; }
+            public DataVersion(int v, Data.ParametricSectionItem dt) {
                 Version = v;
                 Data = dt;
             }
@@ -1369,7 +1368,7 @@ namespace GalreTia.Gateway.Client {
             StateProvider _oldversioncontainer;
 
             int _selversion;
-            Func<int, ParametricSectionItem> _getversion;
+            Func<int, Data.ParametricSectionItem> _getversion;
 
             /// <summary>
             /// _en starts true so a new model is enabled before anything disables it.
@@ -1384,11 +1383,11 @@ namespace GalreTia.Gateway.Client {
             /// Container edit model provider so that an item can be given more advanced data i.e. <see cref="SavedState"/>
             /// </summary>
             public class DataProvider : ICloneable, IEquatable<DataProvider> {
-                public ParametricSectionItem Item { get; set; }
+                public Data.ParametricSectionItem Item { get; set; }
                 public ItemLocation Location { get; set; }
 
                 public object Clone() {
-                    return new DataProvider() { Item = (ParametricSectionItem)Item.Clone(), Location = Location };
+                    return new DataProvider() { Item = (Data.ParametricSectionItem)Item.Clone(), Location = Location };
                 }
                 public bool Equals(DataProvider other) {
                     return (Item.Equals(other.Item) && (Location == other.Location));
@@ -1432,7 +1431,7 @@ namespace GalreTia.Gateway.Client {
                     }
                     else {
                         IsEnabled = false;
-                        ParametricSectionItem a = _getversion.Invoke(_selversion);
+                        Data.ParametricSectionItem a = _getversion.Invoke(_selversion);
                         var p2 = new DataProvider() { Item = a, Location = ItemLocation.Database };
                         _oldversioncontainer.Data = p2; // need to restore data providerinstance since the containter is still used for sesible undo operations
                         return _oldversioncontainer;
@@ -1506,7 +1505,7 @@ namespace GalreTia.Gateway.Client {
             /// </summary>
             /// <param name="overview">Container overviewitem</param>
             /// <param name="getversion">Method for getting versionized data - should access data prior to request it from the data provider</param>
-            public EditModel(ParametricSectionOverviewItem overview, Func<int, ParametricSectionItem> getversion) {
+            public EditModel(ParametricSectionOverviewItem overview, Func<int, Data.ParametricSectionItem> getversion) {
                 Errors = new ObservableCollection<Error>();
 
                 _getversion = getversion;
@@ -1601,7 +1600,7 @@ namespace GalreTia.Gateway.Client {
             /// </summary>
             /// <param name="data">Item data to replace current data</param>
             /// <param name="loc">Location of the item</param>
-            public void ReplaceCurrentData(ParametricSectionItem data, ItemLocation loc) {
+            public void ReplaceCurrentData(Data.ParametricSectionItem data, ItemLocation loc) {
                 // Nothing changes when the data and location are already equal.
                 if (!data.Equals(CurrentState.Data.Item) || loc != CurrentState.Location) { // Just compare against location if the user have changed the location, versions might have changed without the user updating the fields
                     int cntv = (CurrentState.Item).Data.Version; // Get container version
@@ -1612,11 +1611,11 @@ namespace GalreTia.Gateway.Client {
                         _undoredoactive = false; //disable undo  
                         // The data is cloned so later edits to the state do not change the
                         // caller's instance.
-                        CurrentState.Data = new DataProvider() { Item = (ParametricSectionItem)data.Clone(), Location = loc }; // Need to clone data since it also can be summited to the entry edit and thereby actively edited
+                        CurrentState.Data = new DataProvider() { Item = (Data.ParametricSectionItem)data.Clone(), Location = loc }; // Need to clone data since it also can be summited to the entry edit and thereby actively edited
                         _undoredoactive = rstore; //restore undo state
                     }
                     else {
-                        CurrentState.Data = new DataProvider() { Item = (ParametricSectionItem)data.Clone(), Location = loc }; // Need to clone data since it also can be summited to the entry edit and thereby actively edited
+                        CurrentState.Data = new DataProvider() { Item = (Data.ParametricSectionItem)data.Clone(), Location = loc }; // Need to clone data since it also can be summited to the entry edit and thereby actively edited
                     }
                     _undoredo.UpdateVersionInformation(data.Version, data.LastSaved);
                     // A new item's placeholder version 0 is replaced by the saved version, then
@@ -1725,7 +1724,7 @@ namespace GalreTia.Gateway.Client {
             ParametricSectionOverviewItem _ov;
             EditModel _v;
 
-            IDataProvider<ParametricSectionOverviewItem, ParametricSectionItem> _prov;
+            IDataProvider<ParametricSectionOverviewItem, Data.ParametricSectionItem> _prov;
             private object _backgrounddatalock = new object();
 
             #endregion
@@ -1747,7 +1746,7 @@ namespace GalreTia.Gateway.Client {
             }
             public bool HasModel => !(_v == null);
 
-            public Item(ParametricSectionOverviewItem overview, IDataProvider<ParametricSectionOverviewItem, ParametricSectionItem> prov) {
+            public Item(ParametricSectionOverviewItem overview, IDataProvider<ParametricSectionOverviewItem, Data.ParametricSectionItem> prov) {
                 BackgroundData = new ObservableCollection<DataVersion>();
                 Overview = overview;
                 _prov = prov;
@@ -1757,13 +1756,13 @@ namespace GalreTia.Gateway.Client {
             /// </summary>
             /// <param name="version">Version to request in background data</param>
             /// <returns>Background data for requested request</returns>
-            public ParametricSectionItem GetBackgroundData(int version) {
+            public Data.ParametricSectionItem GetBackgroundData(int version) {
                 // The lock makes the search and the provider fetch one step per item. The first
                 // fetch of a missing version is cached, and a null result is not cached, so it is
                 // requested again next time.
                 lock (_backgrounddatalock) {
                     int i = 0;
-                    ParametricSectionItem dt = null;
+                    Data.ParametricSectionItem dt = null;
                     while (i < BackgroundData.Count && dt == null) {
                         DataVersion check = BackgroundData[i++];
                         if (check.Version == version) {
@@ -1824,7 +1823,7 @@ namespace GalreTia.Gateway.Client {
             public Guid ID { get; private set; } // Constant for the conflict - enables GUI positioning
             public ConflictType Description { get; private set; } // What type of conflict
             public ParametricSectionOverviewItem ProposedItem { get; private set; } // The item that is in conflict
-            public ParametricSectionItem ProposedItemData { get; private set; } // Data for the item that is in conflict
+            public Data.ParametricSectionItem ProposedItemData { get; private set; } // Data for the item that is in conflict
             public List<Candidate> Candidates { get; private set; } // Optional candidates to resolve the issue (if candidates exist the item data is already present in the list)
             /// <summary>
             /// Used as an index into Candidates when resolving, so it must stay within its range.
@@ -1833,7 +1832,7 @@ namespace GalreTia.Gateway.Client {
 
             #endregion
 
-            public ContainerConflict(ConflictType d, ParametricSectionOverviewItem pi, ParametricSectionItem pid, List<Candidate> cand) {
+            public ContainerConflict(ConflictType d, ParametricSectionOverviewItem pi, Data.ParametricSectionItem pid, List<Candidate> cand) {
                 ID = Guid.NewGuid();
                 Description = d;
                 ProposedItem = pi;

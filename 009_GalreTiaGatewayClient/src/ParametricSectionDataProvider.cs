@@ -13,7 +13,7 @@ namespace GalreTia.Gateway.Client
     /// Gives access to parametric section definitions stored in the central database; the program
     /// and project stores hold nothing here.
     /// </summary>
-    public class ParametricSectionDataProvider : IDataProvider<ParametricSectionOverviewItem, ParametricSectionItem>
+    public class ParametricSectionDataProvider : IDataProvider<ParametricSectionOverviewItem, Data.ParametricSectionItem>
     {
         public Database Database { get; set; }
 
@@ -70,7 +70,7 @@ namespace GalreTia.Gateway.Client
 
         public ParametricSectionOverviewItem GetDatabaseItem(Guid ID)
         {
-            ParametricSectionItem itmdata = GetDatabaseItemData(ID);
+            Data.ParametricSectionItem itmdata = GetDatabaseItemData(ID);
 
             if (itmdata != null)
             {
@@ -103,22 +103,22 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public List<ParametricSectionItem> GetProgramItemDatas()
+        public List<Data.ParametricSectionItem> GetProgramItemDatas()
         {
-            return new List<ParametricSectionItem>();
+            return new List<Data.ParametricSectionItem>();
         }
 
-        public List<ParametricSectionItem> GetProjectItemDatas()
+        public List<Data.ParametricSectionItem> GetProjectItemDatas()
         {
-            return new List<ParametricSectionItem>();
+            return new List<Data.ParametricSectionItem>();
         }
 
-        public ParametricSectionItem GetDatabaseItemData(Guid id)
+        public Data.ParametricSectionItem GetDatabaseItemData(Guid id)
         {
             DatabaseResult dbresult;
             // Missing data is reported as an exception only while the database is still being
             // filled; an ordinary miss returns null.
-            ParametricSectionItem origindata = GetDatabaseItemData(id, out dbresult);
+            Data.ParametricSectionItem origindata = GetDatabaseItemData(id, out dbresult);
             if (dbresult == DatabaseResult.UpdateInProgress)
             {
                 throw new Exception("Data currently not found on Gateway: Gateway database is updating");
@@ -127,9 +127,9 @@ namespace GalreTia.Gateway.Client
             return origindata;
         }
 
-        public ParametricSectionItem GetDatabaseItemData(Guid id, int version)
+        public Data.ParametricSectionItem GetDatabaseItemData(Guid id, int version)
         {
-            ParametricSectionItem origindata = null;
+            Data.ParametricSectionItem origindata = null;
             if (Database != null)
             {
                 origindata = Database.GetParametricSectionItem(id, version);
@@ -157,7 +157,7 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public ParametricSectionOverviewItem CreateItem(ParametricSectionItem data, ItemLocation loc, ItemState itmstate)
+        public ParametricSectionOverviewItem CreateItem(Data.ParametricSectionItem data, ItemLocation loc, ItemState itmstate)
         {
             ParametricSectionOverviewItem itm = new ParametricSectionOverviewItem()
             {
@@ -169,21 +169,21 @@ namespace GalreTia.Gateway.Client
             return itm;
         }
 
-        public ParametricSectionItem CreateNewData()
+        public Data.ParametricSectionItem CreateNewData()
         {
-            return new ParametricSectionItem()
+            return new Data.ParametricSectionItem()
             {
                 Definition = new ParametricSection(),
                 Properties = new SectionProperties(),
             };
         }
 
-        public bool TryResolveContentClash(ParametricSectionItem referencedata, ParametricSectionItem newdata, out ParametricSectionItem proposedresolution)
+        public bool TryResolveContentClash(Data.ParametricSectionItem referencedata, Data.ParametricSectionItem newdata, out Data.ParametricSectionItem proposedresolution)
         {
             throw new NotImplementedException();
         }
 
-        public void SaveItemDataInDatabase(ParametricSectionItem itm)
+        public void SaveItemDataInDatabase(Data.ParametricSectionItem itm)
         {
             if (Database != null)
             {
@@ -191,15 +191,15 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void SaveItemDataInProgram(ParametricSectionItem itm)
+        public void SaveItemDataInProgram(Data.ParametricSectionItem itm)
         {
         }
 
-        public void SaveItemDataInProject(ParametricSectionItem itm)
+        public void SaveItemDataInProject(Data.ParametricSectionItem itm)
         {
         }
 
-        public void DeleteItemDataInDatabase(ParametricSectionItem itm)
+        public void DeleteItemDataInDatabase(Data.ParametricSectionItem itm)
         {
             if (Database != null)
             {
@@ -210,11 +210,11 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void DeleteItemDataInProgram(ParametricSectionItem itm)
+        public void DeleteItemDataInProgram(Data.ParametricSectionItem itm)
         {
         }
 
-        public void DeleteItemDataInProject(ParametricSectionItem itm)
+        public void DeleteItemDataInProject(Data.ParametricSectionItem itm)
         {
         }
 
@@ -222,10 +222,10 @@ namespace GalreTia.Gateway.Client
         /// Result stays NotFound when the database is complete but the id is unknown, and becomes
         /// NoDatabase when no database is set.
         /// </summary>
-        public ParametricSectionItem GetDatabaseItemData(Guid id, out DatabaseResult result)
+        public Data.ParametricSectionItem GetDatabaseItemData(Guid id, out DatabaseResult result)
         {
             result = DatabaseResult.NotFound;
-            ParametricSectionItem itmdata = null;
+            Data.ParametricSectionItem itmdata = null;
             if (Database != null)
             {
                 ParametricSection def = Database.GetParametricSection(id);
@@ -234,7 +234,7 @@ namespace GalreTia.Gateway.Client
                     // Section properties are read through the same lookup used for custom
                     // sections, keyed by this item's id, and may be null.
                     SectionProperties props = Database.GetSectionProperties(id);
-                    itmdata = new ParametricSectionItem()
+                    itmdata = new Data.ParametricSectionItem()
                     {
                         Definition = def,
                         Properties = props == null ? null : props
@@ -258,7 +258,7 @@ namespace GalreTia.Gateway.Client
             return itmdata;
         }
 
-        public void SaveItemDataInDatabase(List<ParametricSectionItem> itm)
+        public void SaveItemDataInDatabase(List<Data.ParametricSectionItem> itm)
         {
             if (Database != null)
             {
@@ -267,7 +267,7 @@ namespace GalreTia.Gateway.Client
                 List<ParametricSection> definitions = new List<ParametricSection>();
                 List<SectionProperties> properties = new List<SectionProperties>();
 
-                foreach (ParametricSectionItem sec in itm)
+                foreach (Data.ParametricSectionItem sec in itm)
                 {
                     definitions.Add(sec.Definition);
                     properties.Add(sec.Properties);
@@ -277,12 +277,12 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void SaveItemDataInProgram(List<ParametricSectionItem> itm)
+        public void SaveItemDataInProgram(List<Data.ParametricSectionItem> itm)
         {
             throw new NotImplementedException();
         }
 
-        public void SaveItemDataInProject(List<ParametricSectionItem> itm)
+        public void SaveItemDataInProject(List<Data.ParametricSectionItem> itm)
         {
             throw new NotImplementedException();
         }

@@ -389,7 +389,7 @@ namespace GalreTia.Gateway.Client
 
             int curversion = 0;
             int histcount = 0;
-            int histmaxcount = Math.Min(listitemhistory.Count, newitemhistory.Count);
+            int histmaxcount = System.Math.Min(listitemhistory.Count, newitemhistory.Count);
 
             // curversion counts leading equal entries. After the first mismatch histcount jumps to
             // the end, so later equal entries are not counted. For histories [a,b,c] and [a,x,c],
@@ -865,7 +865,7 @@ namespace GalreTia.Gateway.Client
                             }
                             DateTime sec = DateTime.Now;
                             TimeSpan lapsed = sec.Subtract(first);
-                            if (lapsed.TotalSeconds > Math.Min(15 * items.Count, 60))
+                            if (lapsed.TotalSeconds > System.Math.Min(15 * items.Count, 60))
                             {
                                 savecheck = false;
                             }
@@ -1399,9 +1399,9 @@ namespace GalreTia.Gateway.Client
                                 // Takes a fresh GUID whenever the ID is already in use; the new
                                 // one is not checked again.
                                 var newitmid = conflict.ProposedItemData.ID;
-                                foreach (var itm in Items)
+                                foreach (var listed in Items)
                                 {
-                                    if (itm.Overview.ID == newitmid)
+                                    if (listed.Overview.ID == newitmid)
                                     {
                                         newitmid = System.Guid.NewGuid();
                                     }

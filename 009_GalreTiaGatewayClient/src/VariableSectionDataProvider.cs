@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GalreTia.MVVM;
 using GalreTia.GARNONIX.General;
-using GalreTia.GARNONIX.Logical;
 using GalreTia.Gateway.Client.Data;
 using GalreTia.GARNONIX.Physical;
 using GalreTia.Gateway.Client.Services;

@@ -14,7 +14,7 @@ using System.ServiceModel;
 namespace GalreTia.Gateway.Client {
     public class WasherDataContainer : Notifier, IDataContainer {
         RequestQueue _requestqueue;
-        IDataProvider<WasherOverviewItem, WasherItem> _provider;
+        IDataProvider<WasherOverviewItem, Data.WasherItem> _provider;
         string _title;
 
         bool _databaseLoaded;
@@ -36,7 +36,7 @@ namespace GalreTia.Gateway.Client {
 
         private readonly object _conflictlock = new object();
 
-        public WasherDataContainer(IDataProvider<WasherOverviewItem, WasherItem> provider, DataContainerItemOptions itemmode = DataContainerItemOptions.Complete) {
+        public WasherDataContainer(IDataProvider<WasherOverviewItem, Data.WasherItem> provider, DataContainerItemOptions itemmode = DataContainerItemOptions.Complete) {
             _requestqueue = new RequestQueue();
             _provider = provider;
             Items = new ObservableCollection<Item>();
@@ -45,7 +45,7 @@ namespace GalreTia.Gateway.Client {
             ExternalDatabaseUpdates = new ObservableCollection<Guid>();
         }
 
-        void AddConflict(ConflictType descr, WasherOverviewItem itm, WasherItem dt, List<ContainerConflict.Candidate> cand) {
+        void AddConflict(ConflictType descr, WasherOverviewItem itm, Data.WasherItem dt, List<ContainerConflict.Candidate> cand) {
             lock(_conflictlock) {
                 UnresolvedConflicts.Add(new ContainerConflict(descr, itm, dt, cand));
             }
@@ -156,7 +156,7 @@ namespace GalreTia.Gateway.Client {
             ProjectLoaded = true;
         }
 
-        void InspectContent(Item listitem, WasherOverviewItem newitm, WasherItem newitmdata, ref List<ContainerConflict.Candidate> candidates) {
+        void InspectContent(Item listitem, WasherOverviewItem newitm, Data.WasherItem newitmdata, ref List<ContainerConflict.Candidate> candidates) {
             //If there is data compare dynamic parts
             if(newitmdata != null) {
                 if(listitem.Overview.History != null && listitem.Overview.History.Count > 0) {
@@ -178,7 +178,7 @@ namespace GalreTia.Gateway.Client {
             }
         }
 
-        void AddToItemList(WasherOverviewItem itm, WasherItem itmdata) {
+        void AddToItemList(WasherOverviewItem itm, Data.WasherItem itmdata) {
             var listitem = new Item(itm, _provider);
             if(itmdata != null) listitem.BackgroundData.Add(new DataVersion(itm.Version, itmdata));
             // Only items in the New state start as edited, so they show up as needing a save.
@@ -196,7 +196,7 @@ namespace GalreTia.Gateway.Client {
                 Items.Add(listitem);
             }
         }
-        void TryAddOrMergeItem(WasherOverviewItem itm, WasherItem itmdata) {
+        void TryAddOrMergeItem(WasherOverviewItem itm, Data.WasherItem itmdata) {
             bool merged = false;
             int idx = 0;
             while(!merged && idx < Items.Count) {
@@ -211,12 +211,12 @@ namespace GalreTia.Gateway.Client {
             }
         }
 
-        void TryMergeItemBothWithHistory(Item listitem, WasherOverviewItem newitm, WasherItem newitmdata) {
+        void TryMergeItemBothWithHistory(Item listitem, WasherOverviewItem newitm, Data.WasherItem newitmdata) {
             ObservableCollection<VersionInformation> listitemhist = listitem.Overview.History, newitmhist = newitm.History;
             int sharedhistory = 0;
             // This counts the common leading part of both histories. For example, [1,2,3] against
             // [1,2,4,5] gives sharedhistory 2.
-            int maxindex = Math.Min(listitemhist.Count, newitmhist.Count);
+            int maxindex = System.Math.Min(listitemhist.Count, newitmhist.Count);
             int i = 0;
             while(i < maxindex) {
                 VersionInformation lv = listitemhist[i], nv = newitmhist[i];
@@ -292,7 +292,7 @@ namespace GalreTia.Gateway.Client {
             }
         }
 
-        void TryMergeItemListItemWithHistory(Item listitem, WasherOverviewItem newitm, WasherItem newitmdata) { //List Item defines history, newitm should always be latest
+        void TryMergeItemListItemWithHistory(Item listitem, WasherOverviewItem newitm, Data.WasherItem newitmdata) { //List Item defines history, newitm should always be latest
             // A VersionInformation built from the new item lets it be compared entry by entry with
             // the list item's history.
             VersionInformation vi = new VersionInformation(newitm.Version, newitm.LastSaved, newitmdata.GetStaticHashCode(), newitmdata.GetContentHashCode(), newitmdata.GetCriticalContentHashCode());
@@ -371,7 +371,7 @@ namespace GalreTia.Gateway.Client {
             }
         }
 
-        void TryMergeItemNewItemWithHistory(Item listitem, WasherOverviewItem newitm, WasherItem newitmdata) { //newitm defines history, listitem should never have any
+        void TryMergeItemNewItemWithHistory(Item listitem, WasherOverviewItem newitm, Data.WasherItem newitmdata) { //newitm defines history, listitem should never have any
             var ov = listitem.Overview;
             var dt = listitem.BackgroundData[0].Data;
             // This path needs the edit model's current data and throws when the model was never
@@ -399,7 +399,7 @@ namespace GalreTia.Gateway.Client {
         /// With no history on either side, only the first background entry is compared with the new
         /// data.
         /// </summary>
-        void TryMergeItemWithoutHistory(Item listitem, WasherOverviewItem newitm, WasherItem newitmdata) { //Both have no history and match by ID
+        void TryMergeItemWithoutHistory(Item listitem, WasherOverviewItem newitm, Data.WasherItem newitmdata) { //Both have no history and match by ID
             if(listitem.BackgroundData[0].Data.HasEqualContent(newitmdata)) {
                 listitem.Overview.Update(newitm);
                 listitem.Overview.Location |= newitm.Location;
@@ -408,7 +408,7 @@ namespace GalreTia.Gateway.Client {
                 AddConflict(ConflictType.ContentClash, newitm, newitmdata, pd);//version mismatch and both versions clash on content
             }
         }
-        bool TryMergeItem(Item listitem, WasherOverviewItem newitm, WasherItem newitmdata) {
+        bool TryMergeItem(Item listitem, WasherOverviewItem newitm, Data.WasherItem newitmdata) {
             var result = false;
             if(listitem.Overview.ID == newitm.ID) {
                 var liH = listitem.Overview.History != null && listitem.Overview.History.Count > 0;
@@ -429,7 +429,7 @@ namespace GalreTia.Gateway.Client {
             return result;
         }
 
-        bool TryFindPossibleDuplicates(WasherOverviewItem newitm, WasherItem newitmdata) {
+        bool TryFindPossibleDuplicates(WasherOverviewItem newitm, Data.WasherItem newitmdata) {
             List<ContainerConflict.Candidate> candidates = new List<ContainerConflict.Candidate>();
             foreach(var itm in Items) {
                 InspectContent(itm, newitm, newitmdata, ref candidates);
@@ -527,7 +527,7 @@ namespace GalreTia.Gateway.Client {
             if(ExternalDatabaseUpdates.Count == 0) {
                 //Save main item to database
                 var targets = new List<Item>();
-                var commititems = new List<WasherItem>();
+                var commititems = new List<Data.WasherItem>();
                 var savestate = new List<System.DateTime>();
                 foreach(var i in itm) {
                     i.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Release;
@@ -576,7 +576,7 @@ namespace GalreTia.Gateway.Client {
                             var dt = curTime.Subtract(wt);
                             // The limit is 15 seconds per item, capped at 60. For example, 2 items
                             // wait up to 30 seconds and 5 items up to 60.
-                            if(dt.TotalSeconds > Math.Min(15 * targets.Count, 60)) {
+                            if(dt.TotalSeconds > System.Math.Min(15 * targets.Count, 60)) {
                                 dowait = false;
                             } else {
                                 dowait = false;
@@ -648,13 +648,13 @@ namespace GalreTia.Gateway.Client {
             AddItem(_provider.CreateNewData());
         }
         public void AddItem(object data, ItemLocation loc = ItemLocation.Unused) {
-            // Only an exact WasherItem is accepted; derived types throw. The loc argument is not
+            // Only an exact Data.WasherItem is accepted; derived types throw. The loc argument is not
             // passed on.
-            if(data.GetType() == typeof(WasherItem)) {
-                AddItem((WasherItem)data);
+            if(data.GetType() == typeof(Data.WasherItem)) {
+                AddItem((Data.WasherItem)data);
             } else throw new ArgumentException("Not correct type");
         }
-        public void AddItem(WasherItem data, bool wait = false, ItemLocation loc = ItemLocation.Unused) {
+        public void AddItem(Data.WasherItem data, bool wait = false, ItemLocation loc = ItemLocation.Unused) {
             if(wait) {
                 // wait runs the add through WaitFor instead of only enqueuing it.
                 _requestqueue.WaitFor(() => {
@@ -914,9 +914,9 @@ namespace GalreTia.Gateway.Client {
             SaveItems(itm);
         }
 
-        public void DuplicateItem(WasherItem itm) {
+        public void DuplicateItem(Data.WasherItem itm) {
             // The clone gets a new ID and version 0, so it is treated as a new, separate item.
-            itm = itm.Clone() as WasherItem;
+            itm = itm.Clone() as Data.WasherItem;
             itm.Definition.ID = Guid.NewGuid();
             itm.Definition.Version = 0;
             itm.Definition.Name.Default += "(Copy)";
@@ -983,13 +983,13 @@ namespace GalreTia.Gateway.Client {
                         case ConflictSolution.UpdateExisting:
                             if(conflict.Candidates.Count > 0) {
                                 var candidate = conflict.Candidates[conflict.SelectedCandidateIndex];
-                                var candDataItem = (WasherItem)conflict.ProposedItemData.Clone();
+                                var candDataItem = (Data.WasherItem)conflict.ProposedItemData.Clone();
                                 // ID, version and LastSaved come from the candidate, so the saved
                                 // result updates that item instead of creating a new one.
                                 candDataItem.ID = candidate.ListItem.Overview.ID; //Sync the ids for UPDATE
                                 candDataItem.Version = candidate.ListItem.Overview.Version; //Sync the ids for UPDATE
                                 candDataItem.LastSaved = candidate.ListItem.Overview.LastSaved;
-                                var dp = (Item.EditModel.DataProvider)candidate.ListItem.Model.CurrentState.Data.Clone();
+                                var dp = (EditModel.DataProvider)candidate.ListItem.Model.CurrentState.Data.Clone();
                                 dp.Item = candDataItem;
                                 dp.Location |= conflict.ProposedItem.Location; //add new location
                                 // Assigning CurrentState.Data goes through the edit model, so the
@@ -1010,8 +1010,8 @@ namespace GalreTia.Gateway.Client {
 
         public class DataVersion {
             public int Version { get; private set; }
-            public WasherItem Data { get; private set; }
-            public DataVersion(int v, WasherItem dt) {
+            public Data.WasherItem Data { get; private set; }
+            public DataVersion(int v, Data.WasherItem dt) {
                 Version = v;
                 Data = dt;
             }
@@ -1025,7 +1025,7 @@ namespace GalreTia.Gateway.Client {
             DataProvider _ss;
             StateProvider _oldversioncontainer;
             int _selversion;
-            Func<int, WasherItem> _getversion;
+            Func<int, Data.WasherItem> _getversion;
             bool _undoredoactive;
             #endregion
             public DataProvider SavedState { get { return _ss; } set { _ss = value; OnPropertyChanged(nameof(SavedState)); } }
@@ -1076,7 +1076,7 @@ namespace GalreTia.Gateway.Client {
             }
             public ObservableCollection<Error> Errors { get; private set; }
 
-            public EditModel(WasherOverviewItem overview, Func<int, WasherItem> getversion) {
+            public EditModel(WasherOverviewItem overview, Func<int, Data.WasherItem> getversion) {
                 #region Initializers
                 Errors = new ObservableCollection<Error>();
                 _getversion = getversion;
@@ -1150,17 +1150,17 @@ namespace GalreTia.Gateway.Client {
                 }
             }
 
-            public void ReplaceCurrentData(WasherItem data, ItemLocation loc) {
+            public void ReplaceCurrentData(Data.WasherItem data, ItemLocation loc) {
                 if(!data.Equals(CurrentState.Data.Item) || loc != CurrentState.Location) {
                     var od = CurrentState.Item.Data.Version;
                     if(data.HasEqualContent(CurrentState.Data.Item) && loc == CurrentState.Data.Location) {
                         // When the content and location are unchanged, the replacement is kept out
                         // of the undo history.
                         bool ta = _undoredoactive; _undoredoactive = false;
-                        CurrentState.Data = new DataProvider() { Item = data.Clone() as WasherItem, Location = loc };
+                        CurrentState.Data = new DataProvider() { Item = data.Clone() as Data.WasherItem, Location = loc };
                         _undoredoactive = ta;
                     } else {
-                        CurrentState.Data = new DataProvider() { Item = data.Clone() as WasherItem, Location = loc };
+                        CurrentState.Data = new DataProvider() { Item = data.Clone() as Data.WasherItem, Location = loc };
                     }
                     // Version data is rewritten in every stored memento, so undo and redo do not
                     // bring back an old version number.
@@ -1229,10 +1229,10 @@ namespace GalreTia.Gateway.Client {
             }
 
             public class DataProvider : ICloneable, IEquatable<DataProvider> {
-                public WasherItem Item { get; set; }
+                public Data.WasherItem Item { get; set; }
                 public ItemLocation Location { get; set; }
                 public object Clone() {
-                    return new DataProvider() { Item = this.Item.Clone() as WasherItem, Location = this.Location };
+                    return new DataProvider() { Item = this.Item.Clone() as Data.WasherItem, Location = this.Location };
                 }
 
                 public bool Equals(DataProvider other) {
@@ -1282,7 +1282,7 @@ namespace GalreTia.Gateway.Client {
         public class Item : Notifier {
             WasherOverviewItem _ov;
             EditModel _v;
-            IDataProvider<WasherOverviewItem, WasherItem> _prov;
+            IDataProvider<WasherOverviewItem, Data.WasherItem> _prov;
             public WasherOverviewItem Overview { get { return _ov; } private set { _ov = value; OnPropertyChanged(nameof(Overview)); } }
             public ObservableCollection<DataVersion> BackgroundData { get; private set; }
             /// <summary>
@@ -1291,7 +1291,7 @@ namespace GalreTia.Gateway.Client {
             /// </summary>
             public EditModel Model { get { if(_v == null) { _v = new EditModel(_ov, GetBackgroundData); } return _v; } }
             public bool HasModel { get { return !(_v == null); } }
-            public Item(WasherOverviewItem overview, IDataProvider<WasherOverviewItem, WasherItem> prov) {
+            public Item(WasherOverviewItem overview, IDataProvider<WasherOverviewItem, Data.WasherItem> prov) {
                 BackgroundData = new ObservableCollection<DataVersion>();
                 Overview = overview;
                 _prov = prov;
@@ -1302,10 +1302,10 @@ namespace GalreTia.Gateway.Client {
             /// The cached version is returned first; a miss is fetched from the database and
             /// cached. The result is null when neither source has it.
             /// </summary>
-            public WasherItem GetBackgroundData(int version) {
+            public Data.WasherItem GetBackgroundData(int version) {
                 lock(_backgrounddatalock) {
                     int i = 0;
-                    WasherItem itmdt = null;
+                    Data.WasherItem itmdt = null;
                     while(i < BackgroundData.Count && itmdt == null) {
                         var t = BackgroundData[i++];
                         if(t.Version == version) {
@@ -1331,14 +1331,14 @@ namespace GalreTia.Gateway.Client {
             public Guid ID { get; private set; }
             public ConflictType Description { get; private set; }
             public WasherOverviewItem ProposedItem { get; private set; }
-            public WasherItem ProposedItemData { get; private set; }
+            public Data.WasherItem ProposedItemData { get; private set; }
             int _selcandidateIndex;
             public List<Candidate> Candidates { get; private set; }
             public int SelectedCandidateIndex {
                 get { return _selcandidateIndex; }
                 set { _selcandidateIndex = value; OnPropertyChanged(nameof(SelectedCandidateIndex)); }
             }
-            public ContainerConflict(ConflictType d, WasherOverviewItem pi, WasherItem pid, List<Candidate> cand) {
+            public ContainerConflict(ConflictType d, WasherOverviewItem pi, Data.WasherItem pid, List<Candidate> cand) {
                 ID = Guid.NewGuid();
                 Description = d;
                 ProposedItem = pi;

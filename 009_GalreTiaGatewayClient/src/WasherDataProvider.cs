@@ -259,5 +259,20 @@ namespace GalreTia.Gateway.Client
                 Database.SaveWashers(defs);
             }
         }
+        public bool TryResolveContentClash(Data.WasherItem referencedata, Data.WasherItem newdata, out Data.WasherItem proposedresolution)
+        {
+            proposedresolution = null;
+            return false;
+        }
+
+        public void SaveItemDataInProgram(List<Data.WasherItem> itm)
+        {
+
+        }
+
+        public void SaveItemDataInProject(List<Data.WasherItem> itm)
+        {
+
+        }
     }
 }

@@ -15,6 +15,7 @@ using Language;
 using GalreTia.Units;
 using GalreTia.GARNONIX;
 using GalreTia.GARNONIX.SectionTools;
+using ConflictSolution = GalreTia.ConflictSolution;
 
 namespace Frm_ConflictResolution
 {
@@ -57,7 +58,7 @@ namespace Frm_ConflictResolution
 			Result.Margins.Right = 5;
 			Result.Margins.Left = 5;
 			// Centres the button vertically in its row.
-			Result.Top = (int)Math.Round((float)((float)(container.Height - Result.Height) / 2f));
+			Result.Top = (int)System.Math.Round((float)((float)(container.Height - Result.Height) / 2f));
 			switch (res)
 			{
 				case ConflictSolution.KeepExistingVersion:
@@ -83,7 +84,7 @@ namespace Frm_ConflictResolution
 			// With AllowAllUp off, one button in the group always stays down.
 			Result.AllowAllUp = false;
 			Result.Down = res == item.solution;
-			Result.OnClick = OnSolutionClick;
+			Result.OnClick += OnSolutionClick;
 			return Result;
 		}
 		// -----------------------------------------------------------------------------

@@ -8,6 +8,7 @@ using GalreTia.Units;
 using GalreTia.GARNONIX.SectionTools;
 using GalreTia.Gateway.Client;
 using GalreTia.Gateway.Client.Delphi;
+using Model = GalreTia.Gateway.Client.Delphi.Model;
 
 namespace GalreTia
 {

@@ -77,7 +77,7 @@ namespace Galretia
             // Equality requires the same runtime type name, so a subclass instance never equals a
             // base instance even when every shared field matches. Comparing Name instead of the
             // full type name means same-named types in different namespaces pass this step.
-            bool result = System.Equals(this.GetType().Name, item.GetType().Name);
+            bool result = object.Equals(this.GetType().Name, item.GetType().Name);
             // Each step keeps false once it is false, so one mismatch anywhere makes the whole
             // result false. A new field needs its own step written the same way, or a mismatch in
             // it is ignored.

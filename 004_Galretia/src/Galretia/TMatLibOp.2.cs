@@ -10,7 +10,7 @@ namespace Galretia
     /// <summary>
     /// Summary description for TMatLibOp.
     /// </summary>
-    public class TMatLibOp
+    public partial class TMatLibOp
     {
 
         /// <summary>

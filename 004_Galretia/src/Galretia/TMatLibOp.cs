@@ -4,7 +4,7 @@ using Borland.Delphi;
 namespace Galretia
 {
 	[TUnitName("Galretia.MaterialLibraryOperations")]
-	public class TMatLibOp
+	public partial class TMatLibOp
 	{
 		/// <summary>
 		/// Holds no state, so construction does nothing.

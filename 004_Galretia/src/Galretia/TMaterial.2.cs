@@ -9,13 +9,12 @@ namespace Galretia
     /// <summary>
     /// Summary description for TMaterial.
     /// </summary>
-    [Serializable]
     public partial class TMaterial : IDisposable
     {
         /// <summary>
-        /// Parent is accepted but not used here.
+        /// Parent is accepted but not used here; the material starts as TMaterial() makes it.
         /// </summary>
-        public TMaterial(object Parent)
+        public TMaterial(object Parent) : this()
         {
             
         }

@@ -614,7 +614,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
             else if (notifyData == null)
                 item.SetData((MaterialItem)data.Clone());
             else
-                item.SetData(notifyData.Data);
+                item.SetData((MaterialItem)notifyData.Data.Clone());
             // The material version is not part of the data item, so it is copied by hand.
             item.FMaterialVersion = FMaterialVersion;
             result = item;
@@ -1527,7 +1527,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
 
     /// <summary>Schrijf de XML informatie weg naar het bestand.</summary>
-    public void WriteToXMLDocument(IXMLNode Objet,[DefaultParameterValue(true)] bool complete)
+    public void WriteToXMLDocument(IXMLNode Objet,[Optional, DefaultParameterValue(true)] bool complete)
     {
         try {
             // With complete false nothing is written. Errors are shown in a message and are not
@@ -1548,7 +1548,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
 
     /// <summary>Schrijf de XML informatie weg naar het bestand.</summary>
-    public void WriteToXMLDoc(TXmlNode Objet,[DefaultParameterValue(true)] bool complete) {
+    public void WriteToXMLDoc(TXmlNode Objet,[Optional, DefaultParameterValue(true)] bool complete) {
         try {
             if (complete)
             {

@@ -320,6 +320,8 @@ namespace GalreTia
 					UserDatabase.RunChangeQuery(SQLCommandList);
 					UserDatabase.RunChangeQuery("SELECT * INTO NewPolygon FROM TempTable");
 					UserDatabase.RunChangeQuery("ALTER TABLE NewPolygon DROP Id");
+					UserDatabase.RunChangeQuery("UPDATE NewPolygon INNER JOIN NewIndexes ON NewPolygon.SectionID = NewIndexes.OldID SET NewPolygon.SectionID = NewIndexes.NewID;");
+					UserDatabase.RunChangeQuery("SELECT IIF(MAX(Id) IS NULL, 0, MAX(Id)) AS LastID INTO PolygonLast FROM Polygon");
 
 					FieldNamesS = UserDatabase.GetCommonFieldNames("Polygon", "NewPolygon");
 					SQLCommandList = CreateInsertQuery(Self, FieldNamesS, "Polygon", "NewPolygon");
@@ -331,14 +333,14 @@ namespace GalreTia
 
 					SQLCommandList.Clear();
 					SQLCommandList.Add("SELECT TempTable.Id as OldID, Polygon.Id as NewID INTO NewPolygonIDs ");
-					SQLCommandList.Add("FROM Polygon, TempTable ");
-					// NewPolygonIDs pairs polygons by SectionID, which at this point still holds
-					// the section id from the standard database; the polygons' SectionID is
-					// remapped only afterward.
-					SQLCommandList.Add("WHERE Polygon.SectionID = TempTable.SectionID");
+					SQLCommandList.Add("FROM Polygon, TempTable, NewIndexes, PolygonLast ");
+					// NewPolygonIDs pairs each copied polygon (Id past LastID, section already
+					// remapped) with its source: same section, same place among that section's polygons.
+					SQLCommandList.Add("WHERE Polygon.Id > PolygonLast.LastID AND Polygon.SectionID = NewIndexes.NewID AND TempTable.SectionID = NewIndexes.OldID");
+					SQLCommandList.Add("AND (SELECT COUNT(*) FROM TempTable T WHERE T.SectionID = TempTable.SectionID AND T.Id < TempTable.Id) = (SELECT COUNT(*) FROM Polygon P WHERE P.SectionID = Polygon.SectionID AND P.Id > PolygonLast.LastID AND P.Id < Polygon.Id)");
 
 					UserDatabase.RunChangeQuery(SQLCommandList);
-					UserDatabase.RunChangeQuery("UPDATE Polygon INNER JOIN NewIndexes ON Polygon.SectionID = NewIndexes.OldID SET Polygon.SectionID = NewIndexes.NewID;");
+					UserDatabase.RunChangeQuery("DROP TABLE PolygonLast");
 
 					UserDatabase.RunChangeQuery("DROP TABLE NewPolygon");
 					UserDatabase.RunChangeQuery("DROP TABLE TempTable");

@@ -380,7 +380,7 @@ namespace Galretia
     /// point count differs, the result is empty.
     /// </summary>
     public static List<TTriangle> GetElement3D(TSection sBegin, TSection sEnd, doublexyz refB,
-      doublexyz refE, doublexyz X, doublexyz Y, doublexyz Z, SectionQuality quality = SectionQuality.Performance)
+      doublexyz refE, doublexyz X, doublexyz Y, doublexyz Z, SectionQuality quality = SectionQuality.Low)
     {
       var result = new List<TTriangle>();
 
@@ -484,7 +484,7 @@ namespace Galretia
       List<TTriangle2D> result;
       if (useCache)
       {
-        result = value.get_Mesh(quality);
+        result = new List<TTriangle2D>(value.get_Mesh(quality));
       }
       else
       {
@@ -521,8 +521,8 @@ namespace Galretia
           }
         }
       }
-      // Scaling happens after the mesh is obtained, so in the cached case the list returned by
-      // get_Mesh has its elements replaced in place.
+      // Scaling happens after the mesh is obtained, on a copy in the cached case, so the
+      // section's own mesh keeps its units.
       if (unitType == EUnitType.uSectionDimension)
       {
         for (int i = 0; i <= result.Count - 1; i++)
@@ -937,7 +937,7 @@ namespace Galretia
     /// openings subtracted.
     /// </summary>
     public static void GetExtremeDimensions(TCustomSection section, ref double hMin, ref double hMax,
-     ref double wMin, ref double wMax, SectionQuality quality = SectionQuality.Performance)
+     ref double wMin, ref double wMax, SectionQuality quality = SectionQuality.Low)
     {
       int i = 0;
       int j = 0;

@@ -162,11 +162,11 @@ namespace GalreTia.Gateway.Client.Services
         /// <param name="id">The ID of the material.</param>
         /// <param name="version">The version of the material.</param>
         /// <returns>The material.</returns>
-        public MaterialItem GetMaterialItem(Guid id, int version)
+        public Data.MaterialItem GetMaterialItem(Guid id, int version)
         {
             // Loads the definition and its properties in one service call.
             return _dbProxy.ServiceRequest(proxy => {
-                MaterialItem item = new MaterialItem();
+                Data.MaterialItem item = new Data.MaterialItem();
                 MaterialProperties properties = new MaterialProperties();
                 // The properties arrive through the out parameter; the definition is the return
                 // value.
@@ -297,11 +297,11 @@ namespace GalreTia.Gateway.Client.Services
         /// <param name="id">The ID of the ParametricSection.</param>
         /// <param name="version">The version of the ParametricSection.</param>
         /// <returns>The ParametricSection.</returns>
-        public ParametricSectionItem GetParametricSectionItem(Guid id, int version)
+        public Data.ParametricSectionItem GetParametricSectionItem(Guid id, int version)
         {
             // Same pattern as GetMaterialItem, using SectionProperties and linking by SectionID.
             return _dbProxy.ServiceRequest(proxy => {
-                ParametricSectionItem item = new ParametricSectionItem();
+                Data.ParametricSectionItem item = new Data.ParametricSectionItem();
                 SectionProperties properties;
                 // The section properties come back through the out parameter.
                 item.Definition = proxy.GetParametricSectionItem(id, version, out properties);
@@ -423,11 +423,11 @@ namespace GalreTia.Gateway.Client.Services
         /// <param name="id">The ID of the section.</param>
         /// <param name="version">The version of the section.</param>
         /// <returns>The section.</returns>
-        public CustomSectionItem GetCustomSectionItem(Guid id, int version)
+        public Data.CustomSectionItem GetCustomSectionItem(Guid id, int version)
         {
             // Same pattern as GetParametricSectionItem, for custom sections.
             return _dbProxy.ServiceRequest(proxy => {
-                CustomSectionItem item = new CustomSectionItem();
+                Data.CustomSectionItem item = new Data.CustomSectionItem();
                 SectionProperties properties;
                 item.Definition = proxy.GetCustomSectionItem(id, version, out properties);
                 if (item != null && properties != null)

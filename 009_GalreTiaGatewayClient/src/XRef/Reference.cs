@@ -94,11 +94,11 @@ namespace GalreTia.Gateway.Client.XRef {
         [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Contracts.AuthenticationFault), Action="GalreTia.Gateway/IExchangeService/UploadAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Contracts.DataSourceFault), Action="GalreTia.Gateway/IExchangeService/UploadDataSourceFaultFault", Name="DataSourceFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Contracts.RequestFault), Action="GalreTia.Gateway/IExchangeService/UploadRequestFaultFault", Name="RequestFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
-        void Upload(System.ServiceModel.Channels.Message msg, byte[] file);
+        void Upload(GalreTia.Gateway.Client.XRef.Message msg, byte[] file);
         
         /// <remarks/>
         [System.ServiceModel.OperationContractAttribute(Action="GalreTia.Gateway/IExchangeService/Upload", ReplyAction="GalreTia.Gateway/IExchangeService/UploadResponse")]
-        System.Threading.Tasks.Task UploadAsync(System.ServiceModel.Channels.Message msg, byte[] file);
+        System.Threading.Tasks.Task UploadAsync(GalreTia.Gateway.Client.XRef.Message msg, byte[] file);
         
         /// <remarks/>
         [System.ServiceModel.OperationContractAttribute(Action="GalreTia.Gateway/IExchangeService/Download", ReplyAction="GalreTia.Gateway/IExchangeService/DownloadResponse")]

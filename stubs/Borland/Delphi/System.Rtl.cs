@@ -113,3 +113,12 @@ namespace Borland.Delphi.Units
 		}
 	}
 }
+
+namespace Borland.Delphi.Units
+{
+	public static partial class System
+	{
+		public static double Sqrt(double X) { return Math.Sqrt(X); }
+		public static double ArcTan(double X) { return Math.Atan(X); }
+	}
+}

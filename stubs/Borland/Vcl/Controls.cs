@@ -10,7 +10,7 @@ namespace Borland.Vcl
 	public delegate void TNotifyEvent(object Sender);
 
 	public enum TAlign { alNone, alTop, alBottom, alLeft, alRight, alClient, alCustom }
-	[Flags] public enum TAnchors { akLeft = 1, akTop = 2, akRight = 4, akBottom = 8 }
+	[Flags] public enum TAnchors { akLeft = 1, akTop = 2, akRight = 4, akBottom = 8, Left = akLeft, Top = akTop, Right = akRight, Bottom = akBottom }
 	public enum TBiDiMode { bdLeftToRight, bdRightToLeft, bdRightToLeftNoAlign, bdRightToLeftReadingOnly }
 	[Flags] public enum TControlStyle { csAcceptsControls = 1, csCaptureMouse = 2, csClickEvents = 4, csOpaque = 8, csDoubleClicks = 16, csReflector = 32 }
 	public enum TButtonState { bsUp, bsDisabled, bsDown, bsExclusive }
@@ -36,7 +36,7 @@ namespace Borland.Vcl
 		public void Assign(TSizeConstraints Source) { FControl.MinimumSize = Source.FControl.MinimumSize; FControl.MaximumSize = Source.FControl.MaximumSize; }
 	}
 
-	public class TControl : Component
+	public partial class TControl : Component
 	{
 		private static readonly ToolTip Tips = new ToolTip();
 		/// <summary>The System.Windows.Forms control that shows this one.</summary>
@@ -205,7 +205,7 @@ namespace Borland.Vcl
 		}
 	}
 
-	public class TWinControl : TControl
+	public partial class TWinControl : TControl
 	{
 		/// <summary>The window style CreateParams gave when the window was made.</summary>
 		internal uint FStyle;
@@ -258,7 +258,7 @@ namespace Borland.Vcl
 		}
 	}
 
-	public class TPanel : TWinControl
+	public partial class TPanel : TWinControl
 	{
 		public TPanel(Component AOwner) : base(AOwner) { }
 		protected override Control CreateControl() { return new TCaptionPanel { BorderStyle = BorderStyle.Fixed3D }; }
@@ -411,7 +411,7 @@ namespace Borland.Vcl
 		}
 	}
 
-	public class TSpeedButton : TControl
+	public partial class TSpeedButton : TControl
 	{
 		public TSpeedButton(Component AOwner) : base(AOwner) { }
 		protected override Control CreateControl() { return new Button { FlatStyle = FlatStyle.Flat }; }

@@ -16,6 +16,8 @@ namespace Borland.Vcl
 	public interface IXMLNode
 	{
 		string NodeName { get; }
+		/// <summary>The name without its namespace prefix.</summary>
+		string GetLocalName();
 		/// <summary>The text of an element without child elements.</summary>
 		string Text { get; set; }
 		IXMLNodeList GetChildNodes();
@@ -30,6 +32,7 @@ namespace Borland.Vcl
 		public TXMLNode(XmlElement Element) { FElement = Element; }
 		public XmlElement DOMNode { get { return FElement; } }
 		public string NodeName { get { return FElement.Name; } }
+		public string GetLocalName() { return FElement.LocalName; }
 		public string Text { get { return FElement.InnerText; } set { FElement.InnerText = value ?? ""; } }
 		public IXMLNodeList GetChildNodes() { return this; }
 		public IXMLNode AddChild(string TagName)

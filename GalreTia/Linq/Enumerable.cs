@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace GalreTia.Linq
+{
+	/// <summary>Sequence helpers.</summary>
+	public static class EnumerableExtensions
+	{
+		/// <summary>True when the sequence has no element.</summary>
+		public static bool IsEmpty<T>(this IEnumerable<T> source)
+		{
+			return !source.Any();
+		}
+	}
+}

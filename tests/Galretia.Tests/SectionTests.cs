@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using Galretia;
+using Galretia.Units;
+using GalreTia;
+using GalreTia.GARNONIX.Physical;
+using GalreTia.Math.Geometry;
+using GalreTia.Math.LinAlg;
+using Xunit;
+using SectionQuality = GalreTia.GARNONIX.Tools.Sections.SectionQuality;
+
+public class SectionTests
+{
+	static TParametricSection Rectangle(double b, double h)
+	{
+		ParametricSection d = new ParametricSection { ID = Guid.NewGuid(), SectionType = ParametricSectionType.ARectangularProfile };
+		d.Measurements.Add(new Measurement("B", b));
+		d.Measurements.Add(new Measurement("H", h));
+		return new TParametricSection(d);
+	}
+
+	static TCustomSection Custom(TSection part)
+	{
+		CustomSection c = new CustomSection { ID = Guid.NewGuid() };
+		c.Parts.Add(new CustomSectionPart { SectionID = ((TParametricSection)part).Definition.ID });
+		return new TCustomSection(c, part);
+	}
+
+	[Fact]
+	public void OutlinesAreClockwiseAroundTheCentre()
+	{
+		List<Polygon<Vector2>> outlines = null, openings = null;
+		TSectionTools.GetOutlines(Rectangle(0.2, 0.1), ref outlines, ref openings, SectionQuality.Low, false);
+		Polygon<Vector2> p = Assert.Single(outlines);
+		Assert.Empty(openings);
+		double area = 0, xMin = 1, xMax = -1;
+		for (int i = 0; i < p.PointsCount; i++)
+		{
+			Vector2 a = p.GetPoint(i), b = p.GetPoint((i + 1) % p.PointsCount);
+			area += (a.X * b.Y - b.X * a.Y) / 2;
+			xMin = Math.Min(xMin, a.X); xMax = Math.Max(xMax, a.X);
+		}
+		Assert.Equal(-0.02, area, 9);
+		Assert.Equal(-0.1, xMin, 9);
+		Assert.Equal(0.1, xMax, 9);
+	}
+
+	[Fact]
+	public void ExtremeDimensionsOfARectangleInMillimetres()
+	{
+		double hMin = 0, hMax = 0, wMin = 0, wMax = 0;
+		TSectionTools.GetExtremeDimensions(Custom(Rectangle(0.2, 0.1)), ref hMin, ref hMax, ref wMin, ref wMax);
+		Assert.Equal(100, hMax, 6);
+		Assert.Equal(200, wMax, 6);
+		Assert.Equal(100, hMin, 6);
+		Assert.Equal(200, wMin, 6);
+	}
+
+	[Fact]
+	public void MeshCoversTheSectionAndIsCached()
+	{
+		TParametricSection s = Rectangle(0.2, 0.1);
+		double xMin = 0, xMax = 0, yMin = 0, yMax = 0;
+		List<TTriangle2D> mesh = TSectionTools.GetMesh(s, ref xMin, ref xMax, ref yMin, ref yMax, SectionQuality.Low);
+		double area = 0;
+		foreach (TTriangle2D t in mesh)
+			area += SectionTools.CalculSurfaceTriangleAvec3Points2D(t.S1.x, t.S1.y, t.S2.x, t.S2.y, t.S3.x, t.S3.y);
+		Assert.Equal(0.02, area, 9);
+		Assert.Equal(0.2, xMax - xMin, 9);
+		Assert.Same(s.get_Mesh(SectionQuality.Low), s.get_Mesh(SectionQuality.Low));
+		double x = mesh[0].S1.x;
+		TSectionTools.GetMesh(s, SectionQuality.Low, true, EUnitType.uSectionDimension);
+		List<TTriangle2D> mm = TSectionTools.GetMesh(s, SectionQuality.Low, true, EUnitType.uSectionDimension);
+		Assert.Equal(x * 1000, mm[0].S1.x, 9);
+		Assert.Equal(x, s.get_Mesh(SectionQuality.Low)[0].S1.x, 9);
+	}
+
+	[Fact]
+	public void TriangleIntegrals()
+	{
+		doublexy a = new doublexy(0, 0), b = new doublexy(3, 0), c = new doublexy(0, 3);
+		doublexy g = SectionTools.GetTriangleCenter(a, b, c);
+		Assert.Equal(4.5, SectionTools.CalculSurfaceTriangleAvec3Points2D(0, 0, 3, 0, 0, 3), 9);
+		Assert.Equal(6.75, SectionTools.CalculateIxTriangle(a, b, c, g, 0), 9);
+		Assert.Equal(4.5, SectionTools.CalculateStaticMomentXTriangle(a, b, c, g, 0), 9);
+		Assert.True(SectionTools.PointTriangleDansSensHorlogique(a, c, b));
+	}
+
+	[Fact]
+	public void MaterialsAreFoundAndReplacedInSections()
+	{
+		Guid steel = Guid.NewGuid(), other = Guid.NewGuid();
+		TParametricSection s = Rectangle(0.2, 0.1);
+		s.Definition.MaterialID = steel;
+		TCustomSection c = Custom(s);
+		Assert.True(TSectionTools.ContainsMaterial(s, steel));
+		TSectionTools.ChangeMaterial(c, steel, other);
+		Assert.Equal(other, s.Definition.MaterialID);
+	}
+}
