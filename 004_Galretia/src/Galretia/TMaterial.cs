@@ -1425,6 +1425,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     {
         // The version goes back to -1, the same state a freshly built material has.
         FMaterialVersion = -1;
+        DefaultMaterial = NotToKeepInLib = false;
         ClearProperties();
     }
 

@@ -15,7 +15,7 @@ namespace MaterialLibraryInterface {
 
 	// Component: TMaterialLibraryForm
 	[TUnitName("MaterialLibraryInterface")]
-	public class TMaterialLibraryForm : TForm
+	public partial class TMaterialLibraryForm : TForm
 	{
 		public TPanel Panel1;
 		public TButton Button1;
@@ -214,7 +214,7 @@ namespace MaterialLibraryInterface {
 		/// </summary>
 		public void Button3Click(object Sender)
 		{
-			switch (TempActiveMaterial.MaterialType)
+			switch (TempActiveMaterial.MaterialTypeIndex)
 			{
 				case 1 :
 					AdvancedSteelParameters.Units.AdvancedSteelParameters.ShowAdvandedSteelParametersForm(ref TempActiveMaterial, steelNorm, steelNAD, unitParameters, steelNormsUsed, language);
@@ -223,7 +223,7 @@ namespace MaterialLibraryInterface {
 					AdvancedConcreteParameters.Units.AdvancedConcreteParameters.ShowAdvandedConcreteParametersForm(ref TempActiveMaterial, concreteNorm, concreteNAD, unitParameters, concreteNormsUsed, language);
 					// Only the concrete dialog can change YoungModulus, so only that branch
 					// refreshes Edit2.
-					Edit2.Text = unitParameters.BDGetUserUnit(17, TempActiveMaterial.YoungModulus, false);
+					Edit2.Text = unitParameters.BDGetUserUnit(17, TempActiveMaterial.YoungModulus_E, false);
 					Edit2.Color = (TColor)(-16777211);
 					break;
 				case 3 :
@@ -242,13 +242,14 @@ namespace MaterialLibraryInterface {
 				made = false;
 				if (RadioButton5.Checked)
 				{
-					Index = TempActiveMaterial.MaterialType;
-					TempActiveMaterial.MaterialType = 0;
+					Index = TempActiveMaterial.MaterialTypeIndex;
+					TempActiveMaterial.MaterialTypeIndex = 0;
+					CheckBox1.Checked = false;
 					ListBox1.Items.set_Strings(ListBox1.ItemIndex, TempActiveMaterial.GetCompleteName(language));
 					// When a material that was the default for its old type changes type, the
 					// first other material still of the old type becomes that type's default, so
 					// the type keeps one default when another material exists.
-					if (Index != TempActiveMaterial.MaterialType && TempActiveMaterial.DefaultMaterial)
+					if (Index != TempActiveMaterial.MaterialTypeIndex && TempActiveMaterial.DefaultMaterial)
 					{
 						TempActiveMaterial.DefaultMaterial = false;
 						i = 0;
@@ -256,7 +257,7 @@ namespace MaterialLibraryInterface {
 						System.Array arrayTemp;
 						while (!(i >= ((arrayTemp = TempListWithMaterial) != null ? arrayTemp.Length : 0) || OK))
 						{
-							if (TempListWithMaterial[i].MaterialType == Index)
+							if (TempListWithMaterial[i].MaterialTypeIndex == Index)
 							{
 								TempListWithMaterial[i].DefaultMaterial = true;
 								OK = true;
@@ -281,11 +282,11 @@ namespace MaterialLibraryInterface {
 				made = false;
 				if (RadioButton4.Checked)
 				{
-					Index = TempActiveMaterial.MaterialType;
-					TempActiveMaterial.MaterialType = 4;
+					Index = TempActiveMaterial.MaterialTypeIndex;
+					TempActiveMaterial.MaterialTypeIndex = 4;
 					CheckBox1.Checked = false;
 					ListBox1.Items.set_Strings(ListBox1.ItemIndex, TempActiveMaterial.GetCompleteName(language));
-					if (Index != TempActiveMaterial.MaterialType && TempActiveMaterial.DefaultMaterial)
+					if (Index != TempActiveMaterial.MaterialTypeIndex && TempActiveMaterial.DefaultMaterial)
 					{
 						TempActiveMaterial.DefaultMaterial = false;
 						i = 0;
@@ -293,7 +294,7 @@ namespace MaterialLibraryInterface {
 						System.Array arrayTemp;
 						while (!(i >= ((arrayTemp = TempListWithMaterial) != null ? arrayTemp.Length : 0) || OK))
 						{
-							if (TempListWithMaterial[i].MaterialType == Index)
+							if (TempListWithMaterial[i].MaterialTypeIndex == Index)
 							{
 								TempListWithMaterial[i].DefaultMaterial = true;
 								OK = true;
@@ -318,11 +319,11 @@ namespace MaterialLibraryInterface {
 				made = false;
 				if (RadioButton3.Checked)
 				{
-					Index = TempActiveMaterial.MaterialType;
-					TempActiveMaterial.MaterialType = 3;
+					Index = TempActiveMaterial.MaterialTypeIndex;
+					TempActiveMaterial.MaterialTypeIndex = 3;
 					CheckBox1.Checked = false;
 					ListBox1.Items.set_Strings(ListBox1.ItemIndex, TempActiveMaterial.GetCompleteName(language));
-					if (Index != TempActiveMaterial.MaterialType)
+					if (Index != TempActiveMaterial.MaterialTypeIndex)
 					{
 						if (TempActiveMaterial.DefaultMaterial)
 						{
@@ -332,7 +333,7 @@ namespace MaterialLibraryInterface {
 							System.Array arrayTemp;
 							while (!(i >= ((arrayTemp = TempListWithMaterial) != null ? arrayTemp.Length : 0) || OK))
 							{
-								if (TempListWithMaterial[i].MaterialType == Index)
+								if (TempListWithMaterial[i].MaterialTypeIndex == Index)
 								{
 									TempListWithMaterial[i].DefaultMaterial = true;
 									OK = true;
@@ -345,7 +346,7 @@ namespace MaterialLibraryInterface {
 						// values when there is no default.
 						if (TempActiveMaterial.GetLengthListWithTimberParameters() == 0)
 						{
-							i = GetDefaultMaterialIndex(TempActiveMaterial.MaterialType);
+							i = GetDefaultMaterialIndex(TempActiveMaterial.MaterialTypeIndex);
 							if (i != -1)
 							{
 								TempActiveMaterial.AssignTimberParameters(TempListWithMaterial[i]);
@@ -373,11 +374,11 @@ namespace MaterialLibraryInterface {
 				made = false;
 				if (RadioButton2.Checked)
 				{
-					Index = TempActiveMaterial.MaterialType;
-					TempActiveMaterial.MaterialType = 2;
+					Index = TempActiveMaterial.MaterialTypeIndex;
+					TempActiveMaterial.MaterialTypeIndex = 2;
 					CheckBox1.Checked = false;
 					ListBox1.Items.set_Strings(ListBox1.ItemIndex, TempActiveMaterial.GetCompleteName(language));
-					if (Index != TempActiveMaterial.MaterialType)
+					if (Index != TempActiveMaterial.MaterialTypeIndex)
 					{
 						if (TempActiveMaterial.DefaultMaterial)
 						{
@@ -387,7 +388,7 @@ namespace MaterialLibraryInterface {
 							System.Array arrayTemp;
 							while (!(i >= ((arrayTemp = TempListWithMaterial) != null ? arrayTemp.Length : 0) || OK))
 							{
-								if (TempListWithMaterial[i].MaterialType == Index)
+								if (TempListWithMaterial[i].MaterialTypeIndex == Index)
 								{
 									TempListWithMaterial[i].DefaultMaterial = true;
 									OK = true;
@@ -397,7 +398,7 @@ namespace MaterialLibraryInterface {
 						}
 						if (TempActiveMaterial.GetLengthListWithConcreteParameters() == 0)
 						{
-							i = GetDefaultMaterialIndex(TempActiveMaterial.MaterialType);
+							i = GetDefaultMaterialIndex(TempActiveMaterial.MaterialTypeIndex);
 							if (i != -1)
 							{
 								TempActiveMaterial.AssignConcreteParameters(TempListWithMaterial[i]);
@@ -424,10 +425,10 @@ namespace MaterialLibraryInterface {
 				made = false;
 				if (RadioButton1.Checked)
 				{
-					Index = TempActiveMaterial.MaterialType;
-					TempActiveMaterial.MaterialType = 1;
+					Index = TempActiveMaterial.MaterialTypeIndex;
+					TempActiveMaterial.MaterialTypeIndex = 1;
 					ListBox1.Items.set_Strings(ListBox1.ItemIndex, TempActiveMaterial.GetCompleteName(language));
-					if (Index != TempActiveMaterial.MaterialType)
+					if (Index != TempActiveMaterial.MaterialTypeIndex)
 					{
 						if (TempActiveMaterial.DefaultMaterial)
 						{
@@ -438,7 +439,7 @@ namespace MaterialLibraryInterface {
 							System.Array arrayTemp;
 							while (!(i >= ((arrayTemp = TempListWithMaterial) != null ? arrayTemp.Length : 0) || OK))
 							{
-								if (TempListWithMaterial[i].MaterialType == Index)
+								if (TempListWithMaterial[i].MaterialTypeIndex == Index)
 								{
 									TempListWithMaterial[i].DefaultMaterial = true;
 									OK = true;
@@ -448,7 +449,7 @@ namespace MaterialLibraryInterface {
 						}
 						if (TempActiveMaterial.GetLengthListWithSteelParameters() == 0)
 						{
-							i = GetDefaultMaterialIndex(TempActiveMaterial.MaterialType);
+							i = GetDefaultMaterialIndex(TempActiveMaterial.MaterialTypeIndex);
 							if (i != -1)
 							{
 								TempActiveMaterial.AssignSteelParameters(TempListWithMaterial[i]);
@@ -538,7 +539,7 @@ namespace MaterialLibraryInterface {
 			if (made)
 			{
 				made = false;
-				RV = checked((long) Math.Round(TempActiveMaterial.YoungModulus / (2 * (TempActiveMaterial.PoissonRatio
+				RV = checked((long) Math.Round(TempActiveMaterial.YoungModulus_E / (2 * (TempActiveMaterial.PoissonRatio
 					 + 1))));
 				TempActiveMaterial.TransversalYoungModulus_G = RV;
 				// Writing Edit3 here would fire Edit3Change, but made is false at this point, so
@@ -614,7 +615,7 @@ namespace MaterialLibraryInterface {
 					number = GeneralTools.StringToFloat(Edit2.Text);
 					if (number > (float) 0.0)
 					{
-						TempActiveMaterial.YoungModulus = unitParameters.BDGetProgramUnit(17, number);
+						TempActiveMaterial.YoungModulus_E = unitParameters.BDGetProgramUnit(17, number);
 						Edit2.Color = (TColor)(-16777211);
 					}
 					else
@@ -724,7 +725,7 @@ namespace MaterialLibraryInterface {
 			if (slChoice == 1)
 			{
 				Actual = new TAdvList();
-				Galretia.TMatLibOp.GiveAllMaterialsFromLibrary(Borland.Vcl.Units.SysUtils.ExtractFilePath(Borland.Vcl.Units.Forms.Application.ExeName)
+				new Galretia.TMatLibOp().GiveAllMaterialsFromLibrary(Borland.Vcl.Units.SysUtils.ExtractFilePath(Borland.Vcl.Units.Forms.Application.ExeName)
 					 + "Material_Library.bml", ref Actual);
 			}
 			else
@@ -740,19 +741,19 @@ namespace MaterialLibraryInterface {
 						Actual.Add(tempMat);
 					}
 					Standard = new TAdvList();
-					Galretia.TMatLibOp.GiveAllMaterialsFromLibrary(Borland.Vcl.Units.SysUtils.ExtractFilePath(Borland.Vcl.Units.Forms.Application.ExeName)
+					new Galretia.TMatLibOp().GiveAllMaterialsFromLibrary(Borland.Vcl.Units.SysUtils.ExtractFilePath(Borland.Vcl.Units.Forms.Application.ExeName)
 						 + "Material_Library.bml", ref Standard);
 					switch (slChoice)
 					{
 						case 2 :
-							Galretia.TMatLibOp.OverWritePersonalMaterialLibWithStandardProperties(ref Actual, Standard, fromPowerConnect);
+							new Galretia.TMatLibOp().OverWritePersonalMaterialLibWithStandardProperties(ref Actual, Standard, fromPowerConnect);
 							break;
 						case 3 :
-							Galretia.TMatLibOp.ExtendPersonalMaterialLibWithNewStandardMaterials(ref Actual, Standard);
+							new Galretia.TMatLibOp().ExtendPersonalMaterialLibWithNewStandardMaterials(ref Actual, Standard);
 							break;
 						case 4 :
-							Galretia.TMatLibOp.OverWritePersonalMaterialLibWithStandardProperties(ref Actual, Standard, fromPowerConnect);
-							Galretia.TMatLibOp.ExtendPersonalMaterialLibWithNewStandardMaterials(ref Actual, Standard);
+							new Galretia.TMatLibOp().OverWritePersonalMaterialLibWithStandardProperties(ref Actual, Standard, fromPowerConnect);
+							new Galretia.TMatLibOp().ExtendPersonalMaterialLibWithNewStandardMaterials(ref Actual, Standard);
 							break;
 					}
 				}
@@ -767,15 +768,22 @@ namespace MaterialLibraryInterface {
 					TempListWithMaterial[i] = new Galretia.TMaterial(null);
 					TempListWithMaterial[i].Assign(tempMat, true);
 				}
-				// After a full replace the old initial indices no longer apply. DlgSetup rebuilds
-				// them as 0..n-1 for every choice.
+				// After a full replace the old initial indices no longer apply, so every row is new
+				// (-1). Otherwise the rows keep theirs and the added standard materials are new.
+				// DlgSetup numbers the rows 0..n-1, so the indices are put back after it.
 				if (slChoice == 1)
 				{
 					TempListWithInitialIndex = new int[0];
 				}
+				int[] InitialIndex = new int[Actual.Count];
+				for (i = 0; i <= upperbound; i++)
+				{
+					InitialIndex[i] = i < TempListWithInitialIndex.Length ? TempListWithInitialIndex[i] : -1;
+				}
 				// made is cleared before DlgSetup, which sets it again at the end.
 				made = false;
 				DlgSetup();
+				TempListWithInitialIndex = InitialIndex;
 			}
 		}
 
@@ -789,6 +797,11 @@ namespace MaterialLibraryInterface {
 			int[] SortedInitialIndex = null;
 			System.Array arrayTemp;
 
+			// An empty list has nothing to sort.
+			if (((arrayTemp = TempListWithMaterial) != null ? arrayTemp.Length : 0) == 0)
+			{
+				return;
+			}
 			System.Array.Resize(ref Label1, ((arrayTemp = TempListWithMaterial) != null ? arrayTemp.Length : 0));
 			System.Array.Resize(ref nieuw, ((arrayTemp = TempListWithMaterial) != null ? arrayTemp.Length : 0));
 			System.Array.Resize(ref InitialIndex, ((arrayTemp = TempListWithMaterial) != null ? arrayTemp.Length : 0));
@@ -898,7 +911,8 @@ namespace MaterialLibraryInterface {
 			int i, selIndex;
 			bool pre = false;
 
-			if (made)
+			// Without a selection (an empty list among others) there is nothing to copy.
+			if (made && ListBox1.ItemIndex > -1)
 			{
 				made = false;
 				string NewName;
@@ -912,8 +926,6 @@ namespace MaterialLibraryInterface {
 				{
 					selIndex = -1;
 				}
-				// This indexes with selIndex directly, so it expects a selection; on an empty list
-				// selIndex is -1.
 				NewName = TempListWithMaterial[selIndex].Name;
 				NewName = MaterialLibraryOperations.GetNextName(NewName, TempListWithMaterial, ref pre);
 				System.Array.Resize(ref TempListWithMaterial, ((arrayTemp = TempListWithMaterial) != null ? arrayTemp.Length : 0) + 1);
@@ -1013,7 +1025,8 @@ namespace MaterialLibraryInterface {
 			P.X = X;
 			P.Y = Y;
 			RegelNr = Y / ListBox1.ItemHeight;
-			index = ListBox1.ItemAtPos(P, true);
+			// Over the empty space below the last row ItemAtPos gives Count, where no drop is accepted.
+			index = ListBox1.ItemAtPos(P, false);
 			Accept = object.Equals(Source, ListBox1) && IndexToMove != -1
 				&& index < ((arrayTemp = TempListWithMaterial) != null ? arrayTemp.Length : 0) && index != IndexToMove ? true : false;
 			// Hovering on the first or twelfth visible row moves the selection one step up or
@@ -1284,7 +1297,7 @@ namespace MaterialLibraryInterface {
 				RadioButton5.Enabled = true;
 				Button3.Enabled = true;
 				Edit1.Text = TempActiveMaterial.Name;
-				Edit2.Text = unitParameters.BDGetUserUnit(17, TempActiveMaterial.YoungModulus, false);
+				Edit2.Text = unitParameters.BDGetUserUnit(17, TempActiveMaterial.YoungModulus_E, false);
 				Edit3.Text = unitParameters.BDGetUserUnit(17, TempActiveMaterial.TransversalYoungModulus_G
 					, false);
 				Edit4.Text = unitParameters.BDGetUserUnit(999, TempActiveMaterial.PoissonRatio, false
@@ -1297,7 +1310,7 @@ namespace MaterialLibraryInterface {
 				int index;
 				if (EditEnable)
 				{
-					index = TempActiveMaterial.MaterialType;
+					index = TempActiveMaterial.MaterialTypeIndex;
 					switch (index)
 					{
 						case 1 :
@@ -1332,7 +1345,7 @@ namespace MaterialLibraryInterface {
 					CheckBox1.Top = Panel1.ScreenToClient(Panel3.ClientToScreen(TPoint.Create(0, RadioButton1
 						.Top))).Y;
 				}
-				switch (TempActiveMaterial.MaterialType)
+				switch (TempActiveMaterial.MaterialTypeIndex)
 				{
 					case 1 :
 						// The advanced parameters button appears only when at least one design
@@ -1365,7 +1378,7 @@ namespace MaterialLibraryInterface {
 				else
 				{
 					ScreenOp.Units.ScreenOp.ConvertControlsToText(Panel2);
-					tempstring = tempstring + ": " + Galretia.Units.Material.GetMaterialTypeName(TempActiveMaterial.MaterialType, (int) Taalbox1.GetLanguageNumber())
+					tempstring = tempstring + ": " + Galretia.Units.Material.GetMaterialTypeName(TempActiveMaterial.MaterialTypeIndex, (int) Taalbox1.GetLanguageNumber())
 						.ToLower();
 				}
 				Label7.Caption = tempstring;
@@ -1514,7 +1527,7 @@ namespace MaterialLibraryInterface {
 			RV = -1;
 			for (i = 0; i <= ((arrayTemp = TempListWithMaterial) != null ? arrayTemp.Length : 0) - 1 && RV == -1; i++)
 			{
-				if (TempListWithMaterial[i].MaterialType == matType && TempListWithMaterial[i].DefaultMaterial)
+				if (TempListWithMaterial[i].MaterialTypeIndex == matType && TempListWithMaterial[i].DefaultMaterial)
 				{
 					RV = i;
 				}

@@ -442,12 +442,12 @@ namespace Borland.Vcl
 		public bool Checked { get { return ((RadioButton)FControl).Checked; } set { ((RadioButton)FControl).Checked = value; } }
 	}
 
-	public class TListBox : TWinControl
+	public partial class TListBox : TWinControl
 	{
 		public TStrings Items { get; }
 		public TListBox(Component AOwner) : base(AOwner) { Items = new TItemStrings(((ListBox)FControl).Items); }
 		protected override Control CreateControl() { return new ListBox { IntegralHeight = false }; }
-		public int ItemIndex { get { return ((ListBox)FControl).SelectedIndex; } set { ((ListBox)FControl).SelectedIndex = value; } }
+		public int ItemIndex { get { return ((ListBox)FControl).SelectedIndex; } set { ((ListBox)FControl).SelectedIndex = value >= 0 && value < Items.Count ? value : -1; } }
 	}
 
 	public class TComboBox : TWinControl

@@ -36,7 +36,7 @@ namespace Borland.Vcl
 		public TColor Color
 		{
 			get { return (TColor)ColorTranslator.ToWin32(FControl.BackColor); }
-			set { FControl.BackColor = ColorTranslator.FromWin32((int)value); }
+			set { FControl.BackColor = THandles.ToColor(value); }
 		}
 	}
 
@@ -49,7 +49,7 @@ namespace Borland.Vcl
 		public TControl get_Controls(int Index)
 		{
 			Control Child = FControl.Controls[Index];
-			return Find(this, Child) ?? throw new InvalidOperationException("Control " + Index + " is not a VCL control");
+			return Find(this, Child) ?? (TComponentHelper.get_Owner(this) is Component Owner ? Find(Owner, Child) : null) ?? throw new InvalidOperationException("Control " + Index + " is not a VCL control");
 		}
 
 		private static TControl Find(Component Owner, Control Child)

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Borland.Vcl
 {
-	public class TCustomForm : TWinControl
+	public partial class TCustomForm : TWinControl
 	{
 		public event TNotifyEvent OnCreate;
 		public event TNotifyEvent OnShow;
@@ -77,12 +77,12 @@ namespace Borland.Vcl
 		}
 	}
 
-	public class TForm : TCustomForm
+	public partial class TForm : TCustomForm
 	{
 		public TForm(Component AOwner) : base(AOwner) { InitInheritedComponent(); }
 	}
 
-	public class TApplication
+	public partial class TApplication : Component
 	{
 		public string ExeName
 		{

@@ -19,14 +19,14 @@ namespace Borland.Vcl
 
 	public enum TBrushStyle { bsSolid, bsClear, bsHorizontal, bsVertical, bsFDiagonal, bsBDiagonal, bsCross, bsDiagCross }
 
-	public struct TRect
+	public partial struct TRect
 	{
 		public int Left, Top, Right, Bottom;
 		public TRect(int ALeft, int ATop, int ARight, int ABottom) { Left = ALeft; Top = ATop; Right = ARight; Bottom = ABottom; }
 		internal Rectangle ToRectangle() { return Rectangle.FromLTRB(Left, Top, Right, Bottom); }
 	}
 
-	public struct TPoint
+	public partial struct TPoint
 	{
 		public int X, Y;
 		public TPoint(int AX, int AY) { X = AX; Y = AY; }
@@ -85,7 +85,7 @@ namespace Borland.Vcl
 		public virtual void Dispose() { }
 	}
 
-	public class TBitmap : TGraphic
+	public partial class TBitmap : TGraphic
 	{
 		internal Bitmap FImage;
 		private IntPtr FHandle;
@@ -124,7 +124,7 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>Draws on the device context in Handle: the System.Drawing.Graphics that the handle points at.</summary>
-	public class TCanvas : IDisposable
+	public partial class TCanvas : IDisposable
 	{
 		private TFont FFont = new TFont();
 		public IntPtr Handle;
@@ -238,7 +238,7 @@ namespace Borland.Vcl
 		}
 	}
 
-	public class TCustomImageList : Component
+	public partial class TCustomImageList : Component
 	{
 		private readonly List<Bitmap> FImages = new List<Bitmap>();
 		public int Width = 16;

@@ -176,8 +176,8 @@ namespace Borland.Vcl.Units
 	// Units the parts name only to run their class constructors.
 	public static class Messages { }
 	public static class StdCtrls { }
-	public static class Controls { }
-	public static class Graphics { }
+	public static partial class Controls { }
+	public static partial class Graphics { }
 	public static class Buttons { }
 	public static class CheckLst { }
 	public static class ImgList { }

@@ -76,6 +76,7 @@ namespace Galretia
 				SetValue(value, g.Standard, key);
 		}
 
+		public double YoungModulus_E { get { return Scalar("Young Modulus"); } set { SetScalar("Young Modulus", value); } }
 		public double TransversalYoungModulus_G { get { return Scalar("Transversal Young Modulus"); } set { SetScalar("Transversal Young Modulus", value); } }
 		public double PoissonRatio { get { return Scalar("Poisson Ratio"); } set { SetScalar("Poisson Ratio", value); } }
 		public double Density { get { return Scalar("Density"); } set { SetScalar("Density", value); } }
