@@ -141,7 +141,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
             // start client (library for individual functions)
             try
             {
-                _client = new Gateway.Client.Model(Client.HostType.ConfigurationTool);
+                _client = new Gateway.Client.Model(Client.HostType.Gateway);
                 _client.PropertyChanged += _client_PropertyChanged;
                 _client_PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs("IsRunning"));
                 _client.LoginService.MessageReceived += LoginService_MessageReceived;
@@ -627,7 +627,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
         {
             switch (e.Message.Title)
             {
-                case Gateway.Client.Message.Header.ChangedGatewaySettings: RefreshGatewaySettings(); break;
+                case Gateway.Client.Message.Header.GatewaySettingsChanged: RefreshGatewaySettings(); break;
             }
         }
 

@@ -2,7 +2,7 @@ using GalreTia.MVVM;
 using System;
 using System.ServiceModel;
 
-namespace GalreTia.Gateway.ConfigurationTool.Model
+namespace GalreTia.Gateway.ConfigurationTool.Model.Library
 {
     /// <summary>
     /// Server connection settings for the tool; each setter notifies so edits show up in bound

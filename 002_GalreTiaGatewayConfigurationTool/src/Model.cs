@@ -54,8 +54,8 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
             Clients = new Clients(Logger);
             Clients.PropertyChanged += Clients_PropertyChanged;
             Usernames = new ObservableCollection<string>();
-            UsersAndTeams = new TeamsAndUsers();
-            RestorePoints = new RestorePoints();
+            UsersAndTeams = new TeamsAndUsers() { Data = new Data.TeamsAndUsers() };
+            RestorePoints = new RestorePoints() { Data = new Data.RestorePoints() };
             _backupteams = new List<AdminRef.Team>();
             _backupusers = new List<AdminRef.User>();
             _backuprestore = new List<AdminRef.DatabaseBackup>();

@@ -1624,7 +1624,8 @@ namespace GalreTia.Gateway.Client
 
         public void DeleteItem(Item itm)
         {
-            itm.Overview.Location = ItemLocation.Unused;
+            // The model is opened first, so its saved state keeps the database location to delete from.
+            itm.Model.CurrentState.Location = itm.Overview.Location = ItemLocation.Unused;
             itm.Overview.State = ItemState.Deleted;
             SaveItem(itm);
         }
@@ -1632,7 +1633,7 @@ namespace GalreTia.Gateway.Client
         {
             foreach (var i in itm)
             {
-                i.Overview.Location = ItemLocation.Unused;
+                i.Model.CurrentState.Location = i.Overview.Location = ItemLocation.Unused;
                 i.Overview.State = ItemState.Deleted;
             }
             SaveItems(itm);

@@ -68,7 +68,7 @@ namespace GalreTia.WCF
 				}
 				catch (Exception ex)
 				{
-					client.Abort();
+					try { client.Abort(); } catch (Exception) { } // on Mono, aborting a client whose Open failed connects again and throws
 					_logger.TraceOrSkip("WCF: " + _endpointAddress + " not available: " + ex.Message);
 					return false;
 				}

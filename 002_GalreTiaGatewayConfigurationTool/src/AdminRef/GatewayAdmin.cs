@@ -404,7 +404,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef {
         }
 
         public System.Threading.Tasks.Task<System.Collections.Generic.List<User>> DownloadAllUsersAsync(string user, string password, string fixedSaltPassword) {
-            return base.Channel.DownloadAllUsersAsync(user, password, fixedSaltPassword);
+            return SyncOperation.Run(this, () => Channel.DownloadAllUsers(user, password, fixedSaltPassword));
         }
 
         public System.Collections.Generic.List<Team> DownloadAllTeams(string user, string password, string fixedSaltPassword) {
@@ -412,7 +412,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef {
         }
 
         public System.Threading.Tasks.Task<System.Collections.Generic.List<Team>> DownloadAllTeamsAsync(string user, string password, string fixedSaltPassword) {
-            return base.Channel.DownloadAllTeamsAsync(user, password, fixedSaltPassword);
+            return SyncOperation.Run(this, () => Channel.DownloadAllTeams(user, password, fixedSaltPassword));
         }
 
         public User UploadUser(User usr, string user, string password, string fixedSaltPassword) {
@@ -420,7 +420,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef {
         }
 
         public System.Threading.Tasks.Task<User> UploadUserAsync(User usr, string user, string password, string fixedSaltPassword) {
-            return base.Channel.UploadUserAsync(usr, user, password, fixedSaltPassword);
+            return SyncOperation.Run(this, () => Channel.UploadUser(usr, user, password, fixedSaltPassword));
         }
 
         public void UpdateUserPassword(User current, string oldPassword, string newPassword, string user, string password, string fixedSaltPassword) {
@@ -428,7 +428,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef {
         }
 
         public System.Threading.Tasks.Task UpdateUserPasswordAsync(User current, string oldPassword, string newPassword, string user, string password, string fixedSaltPassword) {
-            return base.Channel.UpdateUserPasswordAsync(current, oldPassword, newPassword, user, password, fixedSaltPassword);
+            return SyncOperation.Run(this, () => Channel.UpdateUserPassword(current, oldPassword, newPassword, user, password, fixedSaltPassword));
         }
 
         public Team UploadTeam(Team tm, string user, string password, string fixedSaltPassword) {
@@ -436,7 +436,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef {
         }
 
         public System.Threading.Tasks.Task<Team> UploadTeamAsync(Team tm, string user, string password, string fixedSaltPassword) {
-            return base.Channel.UploadTeamAsync(tm, user, password, fixedSaltPassword);
+            return SyncOperation.Run(this, () => Channel.UploadTeam(tm, user, password, fixedSaltPassword));
         }
 
         public void RemoveUser(User usr, string user, string password, string fixedSaltPassword) {
@@ -444,7 +444,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef {
         }
 
         public System.Threading.Tasks.Task RemoveUserAsync(User usr, string user, string password, string fixedSaltPassword) {
-            return base.Channel.RemoveUserAsync(usr, user, password, fixedSaltPassword);
+            return SyncOperation.Run(this, () => Channel.RemoveUser(usr, user, password, fixedSaltPassword));
         }
 
         public void RemoveTeam(Team tm, string user, string password, string fixedSaltPassword) {
@@ -452,7 +452,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef {
         }
 
         public System.Threading.Tasks.Task RemoveTeamAsync(Team tm, string user, string password, string fixedSaltPassword) {
-            return base.Channel.RemoveTeamAsync(tm, user, password, fixedSaltPassword);
+            return SyncOperation.Run(this, () => Channel.RemoveTeam(tm, user, password, fixedSaltPassword));
         }
 
         public Settings DownloadSettings(string user, string password, string fixedSaltPassword) {
@@ -460,7 +460,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef {
         }
 
         public System.Threading.Tasks.Task<Settings> DownloadSettingsAsync(string user, string password, string fixedSaltPassword) {
-            return base.Channel.DownloadSettingsAsync(user, password, fixedSaltPassword);
+            return SyncOperation.Run(this, () => Channel.DownloadSettings(user, password, fixedSaltPassword));
         }
 
         public void UploadSettings(Settings s, string user, string password, string fixedSaltPassword) {
@@ -468,7 +468,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef {
         }
 
         public System.Threading.Tasks.Task UploadSettingsAsync(Settings s, string user, string password, string fixedSaltPassword) {
-            return base.Channel.UploadSettingsAsync(s, user, password, fixedSaltPassword);
+            return SyncOperation.Run(this, () => Channel.UploadSettings(s, user, password, fixedSaltPassword));
         }
 
         public System.Collections.Generic.List<DatabaseBackup> DownloadBackupInformation(string user, string password, string fixedSaltPassword) {
@@ -476,7 +476,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef {
         }
 
         public System.Threading.Tasks.Task<System.Collections.Generic.List<DatabaseBackup>> DownloadBackupInformationAsync(string user, string password, string fixedSaltPassword) {
-            return base.Channel.DownloadBackupInformationAsync(user, password, fixedSaltPassword);
+            return SyncOperation.Run(this, () => Channel.DownloadBackupInformation(user, password, fixedSaltPassword));
         }
 
         public bool RestoreDatabase(DatabaseBackup dbb, bool createBackupFirst, string user, string password, string fixedSaltPassword) {
@@ -484,7 +484,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef {
         }
 
         public System.Threading.Tasks.Task<bool> RestoreDatabaseAsync(DatabaseBackup dbb, bool createBackupFirst, string user, string password, string fixedSaltPassword) {
-            return base.Channel.RestoreDatabaseAsync(dbb, createBackupFirst, user, password, fixedSaltPassword);
+            return SyncOperation.Run(this, () => Channel.RestoreDatabase(dbb, createBackupFirst, user, password, fixedSaltPassword));
         }
 
         public void CreateBackup(GalreTia.GARNONIX.General.AliasedString title, GalreTia.GARNONIX.General.AliasedString description, string user, string password, string fixedSaltPassword) {
@@ -492,7 +492,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef {
         }
 
         public System.Threading.Tasks.Task CreateBackupAsync(GalreTia.GARNONIX.General.AliasedString title, GalreTia.GARNONIX.General.AliasedString description, string user, string password, string fixedSaltPassword) {
-            return base.Channel.CreateBackupAsync(title, description, user, password, fixedSaltPassword);
+            return SyncOperation.Run(this, () => Channel.CreateBackup(title, description, user, password, fixedSaltPassword));
         }
 
         public bool UpdateBackup(DatabaseBackup dbb, string user, string password, string fixedSaltPassword) {
@@ -500,7 +500,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef {
         }
 
         public System.Threading.Tasks.Task<bool> UpdateBackupAsync(DatabaseBackup dbb, string user, string password, string fixedSaltPassword) {
-            return base.Channel.UpdateBackupAsync(dbb, user, password, fixedSaltPassword);
+            return SyncOperation.Run(this, () => Channel.UpdateBackup(dbb, user, password, fixedSaltPassword));
         }
 
         public bool DeleteBackup(DatabaseBackup dbb, string user, string password, string fixedSaltPassword) {
@@ -508,7 +508,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef {
         }
 
         public System.Threading.Tasks.Task<bool> DeleteBackupAsync(DatabaseBackup dbb, string user, string password, string fixedSaltPassword) {
-            return base.Channel.DeleteBackupAsync(dbb, user, password, fixedSaltPassword);
+            return SyncOperation.Run(this, () => Channel.DeleteBackup(dbb, user, password, fixedSaltPassword));
         }
 
         public bool RestoreFactoryDatabase(string user, string password, string fixedSaltPassword) {
@@ -516,7 +516,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef {
         }
 
         public System.Threading.Tasks.Task<bool> RestoreFactoryDatabaseAsync(string user, string password, string fixedSaltPassword) {
-            return base.Channel.RestoreFactoryDatabaseAsync(user, password, fixedSaltPassword);
+            return SyncOperation.Run(this, () => Channel.RestoreFactoryDatabase(user, password, fixedSaltPassword));
         }
     }
 }

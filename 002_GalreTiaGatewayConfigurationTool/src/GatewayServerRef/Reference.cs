@@ -1,4 +1,5 @@
 namespace GalreTia.Gateway.ConfigurationTool.Model.GatewayServerRef {
+#if GATEWAY_EXCHANGE_REFERENCE // the exchange proxies: nothing calls them, and their data contracts are absent (see README)
 
 
     [System.Diagnostics.DebuggerStepThrough()]
@@ -332,6 +333,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.GatewayServerRef {
             return ((GalreTia.Gateway.ConfigurationTool.Model.GatewayServerRef.IExchangeFileService)(this)).DownloadFileAsync(inValue);
         }
     }
+#endif
 
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -369,7 +371,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.GatewayServerRef {
         }
         
         public System.Threading.Tasks.Task<System.Collections.Generic.List<string>> GetAllAdministratorsAsync() {
-            return base.Channel.GetAllAdministratorsAsync();
+            return SyncOperation.Run(this, () => Channel.GetAllAdministrators());
         }
         
         public byte[] GetSalt(string name) {
@@ -401,7 +403,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.GatewayServerRef {
         }
         
         public System.Threading.Tasks.Task ResetUserPasswordAsync(string user) {
-            return base.Channel.ResetUserPasswordAsync(user);
+            return SyncOperation.Run(this, () => Channel.ResetUserPassword(user));
         }
         
         public bool PasswordNeeded(string name) {
@@ -417,7 +419,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.GatewayServerRef {
         }
         
         public System.Threading.Tasks.Task<bool> AutoLoginPossibleAsync() {
-            return base.Channel.AutoLoginPossibleAsync();
+            return SyncOperation.Run(this, () => Channel.AutoLoginPossible());
         }
     }
 }

@@ -28,14 +28,14 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
             GatewayServerServiceController = ServiceControl.Controller;
 
             // Initial read of the database and xml in a separate thread
-            if (ServiceControl.Status == ServiceControllerStatus.Stopped)
+            if (ServiceControl.Status == State.Stopped)
                 RefreshGatewayServerSettings();
 
             // Reread Gateway Server xml settings when the service changes status to Stopped
             ServiceControl.PropertyChanged += (s, e) => {
                 // Settings are reread only on a change to Stopped, and once at construction if
                 // already stopped; while the service runs the stored values are left as they are.
-                if (e.PropertyName == nameof(ServiceControl.Status) && ServiceControl.Status == ServiceControllerStatus.Stopped)
+                if (e.PropertyName == nameof(ServiceControl.Status) && ServiceControl.Status == State.Stopped)
                 {   // Refresh the Gateway Server settings
                     RefreshGatewayServerSettings();
                 }

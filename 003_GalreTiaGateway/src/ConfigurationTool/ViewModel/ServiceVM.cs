@@ -125,7 +125,7 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel {
 
         public void UpdateLanguage() {
             // The host list is rebuilt on the UI thread because the view binds to the collection.
-            Provider.Dispatcher.Invoke(new System.Action(() => {
+            MVVM.Services.Provider.Dispatcher.Invoke(new System.Action(() => {
                 RefreshServiceHosts();
             }));
             OnPropertyChanged(nameof(SelectedHost));

@@ -28,11 +28,11 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel {
             set {
                 _selUser = value;
                 // The password need and mail address are refreshed only while online; offline, the
-                // previous user's mail address stays in _mailAddress and drives the checks below.
+                // mail address is unknown.
                 if (Model.Clients.IsOnline) {
                     PasswordBoxVisible = Model.PasswordNeeded(_selUser);
                     _mailAddress = Model.GetUserMailAddress(value);
-                }
+                } else { _mailAddress = null; }
                 SelectedUserHasMailAddress = !string.IsNullOrWhiteSpace(_mailAddress);
                 // When the user has no address the confirmation text is left as it was, so the
                 // view should gate on SelectedUserHasMailAddress.
@@ -120,11 +120,11 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel {
         public RelayCommand ResetPasswordCommand {
             get {
                 if (_resetpasswcmd == null) {
-                    _resetpasswcmd = new RelayCommand((p) => {
+                    _resetpasswcmd = new RelayCommand(async (p) => {
                         try {
                             // Reset errors are caught here and shown through LoginException, the
                             // same way login errors are.
-                            Model.SetResetPasswordAsync(SelectedUser).RunSynchronously();
+                            await Model.SetResetPasswordAsync(SelectedUser);
                         } catch (Exception exc) {
                             LoginException = exc;
                             Model.Logger.ErrorOrSkip(exc);
