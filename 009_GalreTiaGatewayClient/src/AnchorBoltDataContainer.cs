@@ -1775,7 +1775,7 @@ namespace GalreTia.Gateway.Client
 
         public void DeleteItem(Item itm)
         {
-            itm.Overview.Location = ItemLocation.Unused;
+            itm.Model.CurrentState.Location = itm.Overview.Location = ItemLocation.Unused;
             itm.Overview.State = ItemState.Deleted;
             SaveItem(itm);
         }
@@ -1784,7 +1784,7 @@ namespace GalreTia.Gateway.Client
         {
             foreach (var v in itm)
             {
-                v.Overview.Location = ItemLocation.Unused;
+                v.Model.CurrentState.Location = v.Overview.Location = ItemLocation.Unused;
                 v.Overview.State = ItemState.Deleted;
             }
             SaveItems(itm);

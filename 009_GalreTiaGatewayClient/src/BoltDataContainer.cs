@@ -1514,14 +1514,14 @@ namespace GalreTia.Gateway.Client {
             // Deletion is expressed as location Unused plus state Deleted and then routed through
             // the normal save path, which removes it from the database when its saved state had
             // the database location.
-            itm.Overview.Location = ItemLocation.Unused;
+            itm.Model.CurrentState.Location = itm.Overview.Location = ItemLocation.Unused;
             itm.Overview.State = ItemState.Deleted;
             SaveItem(itm);
         }
 
         public void DeleteItems(List<Item> itm) {
             foreach (var val in itm) {
-                val.Overview.Location = ItemLocation.Unused;
+                val.Model.CurrentState.Location = val.Overview.Location = ItemLocation.Unused;
                 val.Overview.State = ItemState.Deleted;
             }
             SaveItems(itm);

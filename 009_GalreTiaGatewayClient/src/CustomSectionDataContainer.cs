@@ -1553,7 +1553,7 @@ namespace GalreTia.Gateway.Client
         public void DeleteItem(Item itm)
         {
             // Hook to locations here to make sure nothing in the correct save routines changes
-            itm.Overview.Location = ItemLocation.Unused;
+            itm.Model.CurrentState.Location = itm.Overview.Location = ItemLocation.Unused;
             itm.Overview.State = ItemState.Deleted;
             this.SaveItem(itm);
         }
@@ -1562,7 +1562,7 @@ namespace GalreTia.Gateway.Client
             // Hook to locations here to make sure nothing in the correct save routines changes
             foreach(var i in itm)
             {
-                i.Overview.Location = ItemLocation.Unused;
+                i.Model.CurrentState.Location = i.Overview.Location = ItemLocation.Unused;
                 i.Overview.State = ItemState.Deleted;
             }
             

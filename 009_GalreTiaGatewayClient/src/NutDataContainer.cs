@@ -1560,7 +1560,7 @@ namespace GalreTia.Gateway.Client
         {
             // Clearing the location and marking Deleted makes CanCommit true, so SaveItem goes on
             // to remove the item and delete its database copy when the saved state held one.
-            itm.Overview.Location = ItemLocation.Unused;
+            itm.Model.CurrentState.Location = itm.Overview.Location = ItemLocation.Unused;
             itm.Overview.State = ItemState.Deleted;
             SaveItem(itm);
         }
@@ -1572,7 +1572,7 @@ namespace GalreTia.Gateway.Client
         {
             foreach (var it in itm)
             {
-                it.Overview.Location = ItemLocation.Unused;
+                it.Model.CurrentState.Location = it.Overview.Location = ItemLocation.Unused;
                 it.Overview.State = ItemState.Deleted;
             }
             SaveItems(itm);

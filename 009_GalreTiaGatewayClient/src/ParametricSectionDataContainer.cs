@@ -1166,7 +1166,7 @@ namespace GalreTia.Gateway.Client {
         /// <param name="itm">Item to delete</param>
         public void DeleteItem(Item itm) {
             // Just change the container state identifiers. Target item deletion in this function, UserInputMethods and InputElement
-            itm.Overview.Location = ItemLocation.Unused;
+            itm.Model.CurrentState.Location = itm.Overview.Location = ItemLocation.Unused;
             // Unused location plus Deleted state are what SaveItem reads as a delete request.
             itm.Overview.State = ItemState.Deleted;
             SaveItem(itm); // This method automatically identifies if the item should be removed from the container sources
@@ -1177,7 +1177,7 @@ namespace GalreTia.Gateway.Client {
         /// <param name="itm">Items to delete</param>
         public void DeleteItems(List<Item> itm) {
             foreach (var indit in itm) {
-                indit.Overview.Location = ItemLocation.Unused;
+                indit.Model.CurrentState.Location = indit.Overview.Location = ItemLocation.Unused;
                 indit.Overview.State = ItemState.Deleted; // The state property triggers the re-evaluation of the UserInterfaceElements
             }
             SaveItems(itm); // This method automatically identifies if the item should be removed from the container sources

@@ -1335,7 +1335,7 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         public void DeleteItem(Item itm)
         {
-            itm.Overview.Location = ItemLocation.Unused;
+            itm.Model.CurrentState.Location = itm.Overview.Location = ItemLocation.Unused;
             itm.Overview.State = ItemState.Deleted;
             SaveItem(itm);
         }
@@ -1344,7 +1344,7 @@ namespace GalreTia.Gateway.Client
         {
             foreach (Item i in itm)
             {
-                i.Overview.Location = ItemLocation.Unused;
+                i.Model.CurrentState.Location = i.Overview.Location = ItemLocation.Unused;
                 i.Overview.State = ItemState.Deleted;
             }
             SaveItems(itm);

@@ -899,7 +899,7 @@ namespace GalreTia.Gateway.Client {
         }
 
         public void DeleteItem(Item itm) {
-            itm.Overview.Location = ItemLocation.Unused;
+            itm.Model.CurrentState.Location = itm.Overview.Location = ItemLocation.Unused;
             itm.Overview.State = ItemState.Deleted;
             // Location and state are set first, so SaveItem removes the item and deletes its
             // database copy.
@@ -908,7 +908,7 @@ namespace GalreTia.Gateway.Client {
 
         public void DeleteItems(List<Item> itm) {
             foreach(var i in itm) {
-                i.Overview.Location = ItemLocation.Unused;
+                i.Model.CurrentState.Location = i.Overview.Location = ItemLocation.Unused;
                 i.Overview.State = ItemState.Deleted;
             }
             SaveItems(itm);
