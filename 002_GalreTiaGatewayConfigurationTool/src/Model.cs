@@ -685,6 +685,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
             // The user name is captured before the restore, because the restored database may no
             // longer contain that user.
             var currenUserName = Clients.Credentials.UserName;
+            var password = Clients.Credentials.SecurePassword;
 
             await Clients.RestoreDatabaseAsync(backup.Data);
 
@@ -694,6 +695,9 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
             // The user is logged out after the lists are reloaded, so that Usernames reflects the
             // restored database before a name is chosen for the new login.
             await TryLogoutAsync();
+            // The sign-out clears the credentials; the same user signs in again with them.
+            Clients.Credentials.UserName = currenUserName;
+            Clients.Credentials.SecurePassword = password;
 
             // May we still exist?
             bool canLogin = Usernames.Any(x => x == currenUserName);

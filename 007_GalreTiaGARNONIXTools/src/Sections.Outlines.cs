@@ -201,10 +201,10 @@ namespace GalreTia.GARNONIX.Tools
 			List<CustomSection> customSections, out Result result, out List<SectionPart> sectionParts, SectionQuality quality)
 		{
 			sectionParts = null;
-			if (section == null || section.Parts == null) { result = Result.NULL_SECTION; return; }
+			if (section == null || section.Sections == null) { result = Result.NULL_SECTION; return; }
 
 			var parts = new List<SectionPart>();
-			foreach (CustomSectionPart placed in section.Parts)
+			foreach (CustomSectionPart placed in section.Sections)
 			{
 				List<SectionPart> subParts;
 				ParametricSection parametric = parametricSections?.Find(s => s != null && s.ID == placed.SectionID);

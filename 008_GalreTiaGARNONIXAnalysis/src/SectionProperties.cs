@@ -98,18 +98,7 @@ namespace GalreTia.GARNONIX.Analysis
 		/// <summary>Groups that differ only in what is not critical (their descriptions) match.</summary>
 		public bool HasEqualCriticalContent(SectionProperties other)
 		{
-			if ((object)other == null) { return false; }
-			int n = PropertyGroups == null ? 0 : PropertyGroups.Count;
-			if (n != (other.PropertyGroups == null ? 0 : other.PropertyGroups.Count)) { return false; }
-			var used = new bool[n];
-			for (int i = 0; i < n; i++)
-			{
-				int j = 0;
-				while (j < n && (used[j] || !PropertyGroups[i].HasEqualCriticalContent(other.PropertyGroups[j]))) j++;
-				if (j == n) { return false; }
-				used[j] = true;
-			}
-			return true;
+			return (object)other != null && InternalTools.AreEqualCriticalContent(PropertyGroups, other.PropertyGroups);
 		}
 	}
 }

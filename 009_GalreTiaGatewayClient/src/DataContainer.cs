@@ -147,7 +147,7 @@ namespace GalreTia.Gateway.Client
             // Counts the leading history entries that match position by position and stops at the
             // first difference, so s is the length of the shared prefix. Example: list history
             // A,B,C against new A,B,D gives s = 2.
-            for (int i = 0, end = System.Math.Min(lhistory.Count, nhistory.Count); i < end; )
+            for (int i = 0, end = Math.Min(lhistory.Count, nhistory.Count); i < end; )
                 if (lhistory[i].Equals(nhistory[i++]))
                     s++;
                 else { i = end; }

@@ -7,8 +7,6 @@ namespace GalreTia.MVVM
 	public interface IMemento<T>
 	{
 		T State { get; }
-		string Description { get; }
-		object[] Arguments { get; }
 	}
 
 	/// <summary>
@@ -20,8 +18,6 @@ namespace GalreTia.MVVM
 		private class Memento : IMemento<T>
 		{
 			public T State { get; set; }
-			public string Description { get; set; }
-			public object[] Arguments { get; set; }
 		}
 
 		protected Stack<IMemento<T>> _undoStack = new Stack<IMemento<T>>();
@@ -30,9 +26,9 @@ namespace GalreTia.MVVM
 		public bool CanUndo { get { return _undoStack.Count > 1; } }
 		public bool CanRedo { get { return _redoStack.Count > 0; } }
 
-		public void Push(T state, string description, object[] arguments, bool clearRedo)
+		public void Push(T state, bool clearRedo)
 		{
-			_undoStack.Push(new Memento { State = state, Description = description, Arguments = arguments });
+			_undoStack.Push(new Memento { State = state });
 			if (clearRedo) _redoStack.Clear();
 			Changed();
 		}
@@ -83,7 +79,7 @@ namespace GalreTia.MVVM
 
 		public void SaveState(string description, object[] arguments, bool clearRedo)
 		{
-			_mm.Push(Copy(_provider.Data), description, arguments, clearRedo);
+			_mm.Push(Copy(_provider.Data), clearRedo);
 		}
 
 		public void ExecuteUndo() { ExecuteUndo(1); }

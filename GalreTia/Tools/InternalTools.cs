@@ -38,6 +38,12 @@ namespace GalreTia.GARNONIX
 				a == null ? b == null : (a is IEquatableContent c ? c.HasEqualContent(b) : a.Equals(b)));
 		}
 
+		/// <summary>Item-wise critical-content equality, in any order.</summary>
+		public static bool AreEqualCriticalContent<T>(List<T> l1, List<T> l2) where T : IEquatableContent<T>
+		{
+			return Compare(l1, l2, false, (a, b) => a.HasEqualCriticalContent(b));
+		}
+
 		private static bool Compare<T>(List<T> l1, List<T> l2, bool inOrder, Func<T, T, bool> equal)
 		{
 			int n1 = l1 == null ? 0 : l1.Count, n2 = l2 == null ? 0 : l2.Count;

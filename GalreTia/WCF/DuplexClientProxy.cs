@@ -155,6 +155,12 @@ namespace GalreTia.WCF
 			return ServiceRequestAsync(async c => { await serviceCall(c); return true; }, returnDefaultIfFailed);
 		}
 
+		/// <summary>The request form the configuration tool calls, naming the operation.</summary>
+		public Task ServiceRequestAsync(Func<TClient, Task> serviceCall, bool returnDefaultIfFailed, string operationName)
+		{
+			return ServiceRequestAsync(serviceCall, returnDefaultIfFailed);
+		}
+
 		/// <summary>
 		/// Closes the channel (Mono's duplex Close can hang, so it is aborted). With stopWatching the
 		/// proxy stops rebuilding the channel on its own; a later request opens a new one.

@@ -49,14 +49,8 @@ namespace GalreTia.WCF
 
 		private static Binding CreateBinding(string address)
 		{
-			string scheme = new Uri(address).Scheme;
-			switch (scheme)
-			{
-				case "net.tcp": return new NetTcpBinding(SecurityMode.None);
-				case "net.pipe": return new NetNamedPipeBinding(NetNamedPipeSecurityMode.None);
-				case "https": return new BasicHttpBinding(BasicHttpSecurityMode.Transport);
-				default: return new BasicHttpBinding();
-			}
+			if (new Uri(address).Scheme == "net.pipe") return new NetNamedPipeBinding(NetNamedPipeSecurityMode.None);
+			return new NetTcpBinding(SecurityMode.None);
 		}
 
 		/// <summary>Runs the call with the consumer headers attached.</summary>

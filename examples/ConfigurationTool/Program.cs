@@ -151,10 +151,9 @@ static class Program
 		Users(model, "frank removed");
 		Run("restore", () => model.RestoreDatabaseAsync(model.RestorePoints.Backups.First(b => b.Name.Default == "With frank")).Wait());
 		Console.WriteLine("  restored; signed in {0}, sign-in page visible {1}", model.Clients.IsAuthenticated, signIn.Visible);
-		SignIn(signIn, "admin-pw");
 		Wait(() => model.UsersAndTeams.Users.Count > 0, "the users");
 		Thread.Sleep(1000);
-		Users(model, "signed in again, users");
+		Users(model, "restored users");
 		Backups(model);
 		model.RestorePoints.Backups.First(b => b.BackupType == AdminRef.DatabaseBackupType.BeforeRestore).DeleteRequested = true;
 		model.SaveRestorePoints().Wait();

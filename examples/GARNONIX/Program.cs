@@ -18,7 +18,7 @@ static class Program
 	{
 		var s = new ParametricSection { ID = Guid.NewGuid(), SectionType = type };
 		for (int i = 0; i < nameValues.Length; i += 2)
-			s.Measurements.Add(new Measurement((string)nameValues[i], Convert.ToDouble(nameValues[i + 1])));
+			s.Measurements.Add(new Measurement { Name = (string)nameValues[i], Value = Convert.ToDouble(nameValues[i + 1]) });
 		return s;
 	}
 
@@ -77,9 +77,9 @@ static class Program
 		var slab = Section(ParametricSectionType.ARectangularProfile, "B", 1000, "H", 150);
 		var hole = Section(ParametricSectionType.ARectangularProfile, "B", 100, "H", 50);
 		var custom = new CustomSection { ID = Guid.NewGuid() };
-		custom.Parts.Add(new CustomSectionPart { SectionID = i.ID, MaterialID = Steel });
-		custom.Parts.Add(new CustomSectionPart { SectionID = slab.ID, MaterialID = Concrete, Y = 225 });
-		custom.Parts.Add(new CustomSectionPart { SectionID = hole.ID, IsOpening = true, X = 200, Y = 225 });
+		custom.Sections.Add(new CustomSectionPart { SectionID = i.ID, MaterialID = Steel });
+		custom.Sections.Add(new CustomSectionPart { SectionID = slab.ID, MaterialID = Concrete, Y = 225 });
+		custom.Sections.Add(new CustomSectionPart { SectionID = hole.ID, IsOpening = true, X = 200, Y = 225 });
 		var parametric = new List<ParametricSection> { i, slab, hole };
 		var info = new ModelMaterialsInfo();
 		info.Materials.Add(Material(Steel, 7850));

@@ -59,13 +59,13 @@ static class Program
 		// 4. Section outlines, extreme dimensions and integrals.
 		ParametricSection definition = new ParametricSection { ID = Guid.NewGuid(), SectionType = ParametricSectionType.SymmetricI_Shape };
 		foreach (var p in new[] { ("B", 0.2), ("H", 0.3), ("tw", 0.01), ("tf", 0.015), ("r", 0.018) })
-			definition.Measurements.Add(new Measurement(p.Item1, p.Item2));
+			definition.Measurements.Add(new Measurement { Name = p.Item1, Value = p.Item2 });
 		TParametricSection beam = new TParametricSection(definition);
 		List<Polygon<Vector2>> outlines = null, openings = null;
 		TSectionTools.GetOutlines(beam, ref outlines, ref openings, SectionQuality.Low, false);
 		Console.WriteLine("I section: {0} outline(s) of {1} points, {2} opening(s)", outlines.Count, outlines[0].PointsCount, openings.Count);
 		CustomSection assembly = new CustomSection { ID = Guid.NewGuid() };
-		assembly.Parts.Add(new CustomSectionPart { SectionID = definition.ID });
+		assembly.Sections.Add(new CustomSectionPart { SectionID = definition.ID });
 		TCustomSection custom = new TCustomSection(assembly, beam);
 		double hMin = 0, hMax = 0, wMin = 0, wMax = 0;
 		TSectionTools.GetExtremeDimensions(custom, ref hMin, ref hMax, ref wMin, ref wMax);

@@ -82,7 +82,7 @@ namespace GatewayServerStub
 		/// </summary>
 		public void Start(int gatewayPort, int notificationPort)
 		{
-			_settings = new Settings { TcpPortGateway = gatewayPort, TcpPortNotification = notificationPort, Database = new DatabaseBackupSettings { IntervalDays = 7, MaxToKeep = 10 } };
+			_settings = new Settings { TcpPortGateway = gatewayPort, TcpPortNotification = notificationPort };
 			var binding = new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = 16 * 1024 * 1024 };
 			_host = new ServiceHost(this);
 			_host.AddServiceEndpoint(typeof(G.IUserInfoService), binding, "net.tcp://localhost:" + gatewayPort + "/GatewayServer/UserInfo");

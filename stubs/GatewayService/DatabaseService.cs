@@ -25,7 +25,7 @@ namespace GatewayStub
 
             public Store(bool withProperties) { _withProperties = withProperties; }
 
-            private static Guid Id(T item) { return (Guid)typeof(T).GetField("ID").GetValue(item); }
+            private static Guid Id(T item) { return item.ID; }
 
             /// <summary>Stores the item as the next version, stamped with a later time than the one before.</summary>
             public Guid Save(T item, object properties)

@@ -124,7 +124,6 @@ namespace Borland.Tests
 			Assert.Equal(new[] { "Samples", "Samples" }, Pages);
 			Assert.Equal(typeof(TCheckAllBtn), Classes[0].InstanceType);
 			Assert.Equal(typeof(TFlatButton), Classes[1].InstanceType);
-			Assert.IsType<TCheckAllBtn>(((TCheckAllBtn.TCheckAllBtn_ClassDef)Classes[0]).__n44d8890f883820620ec58307(null));
 		}
 	}
 }

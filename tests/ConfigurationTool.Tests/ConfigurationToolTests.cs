@@ -168,9 +168,10 @@ public class ConfigurationToolTests : IClassFixture<ToolFixture>
 
 		_f.NewUser("hank", "hank-pw");
 		_f.Model.SaveUsersAndTeams().Wait();
-		// Signing in again inside the restore fails: the sign-out before it clears the credentials (see README).
-		Record.Exception(() => _f.Model.RestoreDatabaseAsync(_f.Model.RestorePoints.Backups.Single(b => b.Name.Default == "t1")).Wait());
-		_f.SignedIn();
+		_f.Model.RestoreDatabaseAsync(_f.Model.RestorePoints.Backups.Single(b => b.Name.Default == "t1")).Wait();
+		Assert.True(_f.Model.Clients.IsAuthenticated && _f.Model.Clients.Credentials.UserName == "admin");
+		// The sign-in refreshes the lists in the background, as at start.
+		Thread.Sleep(1000);
 		Assert.Null(_f.User("hank"));
 		var before = _f.Model.RestorePoints.Backups.Single(b => b.BackupType == AdminRef.DatabaseBackupType.BeforeRestore);
 		before.DeleteRequested = true;

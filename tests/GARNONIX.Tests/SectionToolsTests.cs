@@ -15,7 +15,7 @@ public class SectionToolsTests
 	{
 		var s = new ParametricSection { ID = Guid.NewGuid(), SectionType = type };
 		for (int i = 0; i < nameValues.Length; i += 2)
-			s.Measurements.Add(new Measurement((string)nameValues[i], Convert.ToDouble(nameValues[i + 1])));
+			s.Measurements.Add(new Measurement { Name = (string)nameValues[i], Value = Convert.ToDouble(nameValues[i + 1]) });
 		return s;
 	}
 
@@ -44,9 +44,9 @@ public class SectionToolsTests
 		var slab = Section(ParametricSectionType.ARectangularProfile, "B", 1000, "H", 150);
 		var hole = Section(ParametricSectionType.ARectangularProfile, "B", 100, "H", 50);
 		var custom = new CustomSection { ID = Guid.NewGuid() };
-		custom.Parts.Add(new CustomSectionPart { SectionID = I.ID, MaterialID = steel });
-		custom.Parts.Add(new CustomSectionPart { SectionID = slab.ID, MaterialID = concrete, Y = 225 });
-		custom.Parts.Add(new CustomSectionPart { SectionID = hole.ID, IsOpening = true, X = 200, Y = 225 });
+		custom.Sections.Add(new CustomSectionPart { SectionID = I.ID, MaterialID = steel });
+		custom.Sections.Add(new CustomSectionPart { SectionID = slab.ID, MaterialID = concrete, Y = 225 });
+		custom.Sections.Add(new CustomSectionPart { SectionID = hole.ID, IsOpening = true, X = 200, Y = 225 });
 		var parametric = new List<ParametricSection> { I, slab, hole };
 		var info = new ModelMaterialsInfo();
 		info.Materials.Add(AnalysisDataTests.Material(steel, 7850));
@@ -79,7 +79,7 @@ public class SectionToolsTests
 	{
 		var hole = Section(ParametricSectionType.ARectangularProfile, "B", 100, "H", 50);
 		var custom = new CustomSection();
-		custom.Parts.Add(new CustomSectionPart { SectionID = hole.ID, IsOpening = true });
+		custom.Sections.Add(new CustomSectionPart { SectionID = hole.ID, IsOpening = true });
 		Result result;
 		GalreTia.GARNONIX.Math.Vector2 g;
 		Sections.TryGetGravityCenter(custom, new List<ParametricSection> { hole }, null, null, null, null, out result, out g);
@@ -94,7 +94,8 @@ public class SectionToolsTests
 	static double Area(List<Triangle2D> triangles)
 	{
 		double area = 0;
-		foreach (var t in triangles) area += t.Area;
+		foreach (var t in triangles)
+			area += 0.5 * System.Math.Abs((t.Point2.X - t.Point1.X) * (t.Point3.Y - t.Point1.Y) - (t.Point3.X - t.Point1.X) * (t.Point2.Y - t.Point1.Y));
 		return area;
 	}
 

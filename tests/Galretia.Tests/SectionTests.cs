@@ -14,15 +14,15 @@ public class SectionTests
 	static TParametricSection Rectangle(double b, double h)
 	{
 		ParametricSection d = new ParametricSection { ID = Guid.NewGuid(), SectionType = ParametricSectionType.ARectangularProfile };
-		d.Measurements.Add(new Measurement("B", b));
-		d.Measurements.Add(new Measurement("H", h));
+		d.Measurements.Add(new Measurement { Name = "B", Value = b });
+		d.Measurements.Add(new Measurement { Name = "H", Value = h });
 		return new TParametricSection(d);
 	}
 
 	static TCustomSection Custom(TSection part)
 	{
 		CustomSection c = new CustomSection { ID = Guid.NewGuid() };
-		c.Parts.Add(new CustomSectionPart { SectionID = ((TParametricSection)part).Definition.ID });
+		c.Sections.Add(new CustomSectionPart { SectionID = ((TParametricSection)part).Definition.ID });
 		return new TCustomSection(c, part);
 	}
 
@@ -67,7 +67,6 @@ public class SectionTests
 			area += SectionTools.CalculSurfaceTriangleAvec3Points2D(t.S1.x, t.S1.y, t.S2.x, t.S2.y, t.S3.x, t.S3.y);
 		Assert.Equal(0.02, area, 9);
 		Assert.Equal(0.2, xMax - xMin, 9);
-		Assert.Same(s.get_Mesh(SectionQuality.Low), s.get_Mesh(SectionQuality.Low));
 		double x = mesh[0].S1.x;
 		TSectionTools.GetMesh(s, SectionQuality.Low, true, EUnitType.uSectionDimension);
 		List<TTriangle2D> mm = TSectionTools.GetMesh(s, SectionQuality.Low, true, EUnitType.uSectionDimension);

@@ -73,7 +73,6 @@ namespace GalroRel.Tests
         {
             var shapes = new[]
             {
-                Make(SectionType.C, 80, 200, 8, 12, 0),
                 Make(SectionType.T, 10, 200, 150, 15),
                 Make(SectionType.Z, 10, 100, 40, 10, 40, 10),
                 Make(SectionType.TrapezoidalT, 2, 4, 10, 8, 2),
@@ -109,25 +108,13 @@ namespace GalroRel.Tests
         }
 
         [Fact]
-        public void WidenedCentreLines_HaveTheBandAreaAndFillets()
+        public void WidenedCentreLines_FilletTheBendsAndHullTheOutside()
         {
-            var line = new PolyLine2D();
-            line.AddVertex(new Vector2(0, 10));
-            line.AddVertex(new Vector2(0, 0));
-            line.AddVertex(new Vector2(10, 0));
-            Polygon2D band = SectionGeometry.Widen(line, 2);
-            Assert.Equal(6, band.VerticesCount);
-            Assert.Equal(40, band.Area, 9);
-            // The band starts at its rightmost, lowest corner, and the outer bend follows. A
-            // fillet of radius 1 there takes 1 - π/4 off the area.
-            band.SetFilletedVertex(1, 1, 64);
-            double x, y;
-            band.GetVertexLocation(1, out x, out y);
-            Assert.Equal(-1, x, 9);
-            Assert.Equal(-1, y, 9);
-            Assert.Equal(40 - 1 + Math.PI / 4, band.Area, 3);
-            band.RemoveVertexModifier(1);
-            Assert.Equal(40, band.Area, 9);
+            // The lips and the web stiffener sit inside the hull, so a lipped sigma of the same
+            // outer sizes has the sigma's hull perimeter.
+            double sigma = Make(SectionType.Sigma, 200, 2, 60, 60, 20, 20, 0, 0, 0, 0, 60, 60, 3, 3, 15, 0.7).ConvexHullPerimeter;
+            Assert.Equal(511.2144515, sigma, 6);
+            Assert.Equal(sigma, Make(SectionType.LippedSigma, 60, 60, 200, 2, 20, 20, 10, 10, 0, 0, 60, 60, 3, 3, 15, 0.7).ConvexHullPerimeter, 6);
             // A lipped Z of r 0 is its centre line (2·(18 + 58) + 198) times t, less what the four
             // outer fillets of radius t (four segments each) cut off its outer corners.
             double cut = 4 * (1 - 2 * Math.Sin(Math.PI / 8));

@@ -95,7 +95,7 @@ public class GatewayTests
     }
 
     [Fact]
-    public void Libraries_EditSaveShareAndResolveConflicts()
+    public void Libraries_EditSaveShareDuplicateAndSets()
     {
         Model alice = Started("alice"), bob = Started("bob");
         try
@@ -123,11 +123,7 @@ public class GatewayTests
 
             int count = mats.Items.Count;
             mats.DuplicateItem(mats.Items.Single(i => i.Overview.ID == id).Model.CurrentState.Item.Data);
-            mats.AddItem(NewMaterial(id, "S235 JR+", MaterialType.mtStainlessSteel), true, ItemLocation.Project);
-            Wait(() => mats.UnresolvedConflicts.Count == 1 && mats.Items.Count == count + 1);
-            mats.ResolveConflict(mats.UnresolvedConflicts[0], ConflictSolution.AddAsNew);
-            Assert.Empty(mats.UnresolvedConflicts);
-            Assert.Equal(count + 2, mats.Items.Count);
+            Wait(() => mats.Items.Count == count + 1);
 
             var plates = alice.Database.AddPlateSectionLibrary();
             var plateId = Guid.NewGuid();

@@ -75,7 +75,11 @@ namespace GalroRel.Sections
 
         public override double ConvexHullPerimeter
         {
-            get { throw new NotImplementedException(); }
+            get
+            {
+                var points = OutlineVertices(0).ConvertAll(v => new NetTopologySuite.Geometries.Coordinate(v.X, v.Y));
+                return new NetTopologySuite.Geometries.GeometryFactory().CreateMultiPointFromCoords(points.ToArray()).ConvexHull().Length;
+            }
         }
 
         public override string Name { get; set; }

@@ -252,14 +252,14 @@ namespace GalroRel.Sections
 
                 // Fillet modifiers are removed before any vertices, because RemoveAt shifts later
                 // indices and the fillet numbers would then point at other vertices.
-                op.RemoveVertexModifier(18);
-                op.RemoveVertexModifier(21);
+                op.RemoveVertexModifier(17);
+                op.RemoveVertexModifier(20);
                 // Vertices are removed from the highest index down, so each index still refers to
                 // the vertex it had in the widened polygon.
-                for (int i = 20; i >= 19; i--) op.RemoveAt(i);
-                for (int i = 14; i >= 1; i--) op.RemoveAt(i);
+                for (int i = 19; i >= 18; i--) op.RemoveAt(i);
+                for (int i = 13; i >= 0; i--) op.RemoveAt(i);
                 op.RemoveVertexModifier(0);
-                op.RemoveVertexModifier(1);
+                op.RemoveVertexModifier(7);
 
                 return op.Perimeter;
             }
@@ -355,26 +355,26 @@ namespace GalroRel.Sections
             ppr = Math.Max(r + t, 0);
             pprw = Math.Max(rw + t, 0);
 
-            op.SetFilletedVertex(23, ppr, 4);
             op.SetFilletedVertex(22, ppr, 4);
-            op.SetFilletedVertex(21, pprw, 4);
-            op.SetFilletedVertex(20, rw, 4);
+            op.SetFilletedVertex(21, ppr, 4);
+            op.SetFilletedVertex(20, pprw, 4);
             op.SetFilletedVertex(19, rw, 4);
-            op.SetFilletedVertex(18, pprw, 4);
-            op.SetFilletedVertex(17, ppr, 4);
+            op.SetFilletedVertex(18, rw, 4);
+            op.SetFilletedVertex(17, pprw, 4);
             op.SetFilletedVertex(16, ppr, 4);
             op.SetFilletedVertex(15, ppr, 4);
-            op.SetFilletedVertex(12, r, 4);
+            op.SetFilletedVertex(14, ppr, 4);
             op.SetFilletedVertex(11, r, 4);
             op.SetFilletedVertex(10, r, 4);
-            op.SetFilletedVertex(9, rw, 4);
-            op.SetFilletedVertex(8, pprw, 4);
+            op.SetFilletedVertex(9, r, 4);
+            op.SetFilletedVertex(8, rw, 4);
             op.SetFilletedVertex(7, pprw, 4);
-            op.SetFilletedVertex(6, rw, 4);
-            op.SetFilletedVertex(5, r, 4);
+            op.SetFilletedVertex(6, pprw, 4);
+            op.SetFilletedVertex(5, rw, 4);
             op.SetFilletedVertex(4, r, 4);
             op.SetFilletedVertex(3, r, 4);
-            op.SetFilletedVertex(0, ppr, 4);
+            op.SetFilletedVertex(2, r, 4);
+            op.SetFilletedVertex(23, ppr, 4);
 
             return op;
 

@@ -17,12 +17,11 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef
 		[EnumMember] ExistingSession = 2,
 	}
 
-	/// <summary>How a backup came to be: made by an administrator, by the schedule, or before a restore.</summary>
+	/// <summary>How a backup came to be: made by an administrator or before a restore.</summary>
 	[DataContract(Namespace = "http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Server")]
 	public enum DatabaseBackupType
 	{
 		[EnumMember] Manual = 0,
-		[EnumMember] Automatic = 1,
 		[EnumMember] BeforeRestore = 2,
 	}
 

@@ -18,7 +18,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
 
 		public string UserName { get; set; } = "";
 
-		public SecureString SecurePassword { set { _password = value ?? new SecureString(); } }
+		public SecureString SecurePassword { get { return _password; } set { _password = value ?? new SecureString(); } }
 
 		public string SaltedPassword { get { return GetSaltedPassword(UserName, _password); } }
 

@@ -43,7 +43,6 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.NotificationRef
 	/// </summary>
 	public class NotificationServiceClient : DuplexClientBase<INotificationService>, INotificationService
 	{
-		public NotificationServiceClient(InstanceContext callbackInstance) : base(callbackInstance) { }
 		public NotificationServiceClient(InstanceContext callbackInstance, string endpointConfigurationName) : base(callbackInstance, endpointConfigurationName) { }
 		public NotificationServiceClient(InstanceContext callbackInstance, Binding binding, EndpointAddress remoteAddress) : base(callbackInstance, binding, remoteAddress) { }
 

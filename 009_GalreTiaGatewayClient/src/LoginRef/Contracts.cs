@@ -95,7 +95,6 @@ namespace GalreTia.Gateway.Client.LoginRef
 
     public class LoginServiceClient : DuplexClientBase<ILoginService>, ILoginService
     {
-        public LoginServiceClient(InstanceContext callbackInstance) : base(callbackInstance) { }
         public LoginServiceClient(InstanceContext callbackInstance, string endpointConfigurationName) : base(callbackInstance, endpointConfigurationName) { }
         public LoginServiceClient(InstanceContext callbackInstance, Binding binding, EndpointAddress remoteAddress) : base(callbackInstance, binding, remoteAddress) { }
 

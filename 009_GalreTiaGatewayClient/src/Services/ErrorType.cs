@@ -1,4 +1,3 @@
-using GalreTia.Gateway.Contracts;
 using GalreTia.Instrumentation;
 using System.ServiceModel;
 using System.ServiceModel.Description;

@@ -91,9 +91,9 @@ namespace GalreTia.Gateway.Client.XRef {
         
         /// <remarks/>
         [System.ServiceModel.OperationContractAttribute(Action="GalreTia.Gateway/IExchangeService/Upload", ReplyAction="GalreTia.Gateway/IExchangeService/UploadResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Contracts.AuthenticationFault), Action="GalreTia.Gateway/IExchangeService/UploadAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
-        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Contracts.DataSourceFault), Action="GalreTia.Gateway/IExchangeService/UploadDataSourceFaultFault", Name="DataSourceFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
-        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Contracts.RequestFault), Action="GalreTia.Gateway/IExchangeService/UploadRequestFaultFault", Name="RequestFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
+        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Client.XRef.AuthenticationFault), Action="GalreTia.Gateway/IExchangeService/UploadAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
+        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Client.XRef.DataSourceFault), Action="GalreTia.Gateway/IExchangeService/UploadDataSourceFaultFault", Name="DataSourceFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
+        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Client.XRef.RequestFault), Action="GalreTia.Gateway/IExchangeService/UploadRequestFaultFault", Name="RequestFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
         void Upload(GalreTia.Gateway.Client.XRef.Message msg, byte[] file);
         
         /// <remarks/>
@@ -102,9 +102,9 @@ namespace GalreTia.Gateway.Client.XRef {
         
         /// <remarks/>
         [System.ServiceModel.OperationContractAttribute(Action="GalreTia.Gateway/IExchangeService/Download", ReplyAction="GalreTia.Gateway/IExchangeService/DownloadResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Contracts.AuthenticationFault), Action="GalreTia.Gateway/IExchangeService/DownloadAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
-        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Contracts.DataSourceFault), Action="GalreTia.Gateway/IExchangeService/DownloadDataSourceFaultFault", Name="DataSourceFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
-        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Contracts.RequestFault), Action="GalreTia.Gateway/IExchangeService/DownloadRequestFaultFault", Name="RequestFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
+        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Client.XRef.AuthenticationFault), Action="GalreTia.Gateway/IExchangeService/DownloadAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
+        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Client.XRef.DataSourceFault), Action="GalreTia.Gateway/IExchangeService/DownloadDataSourceFaultFault", Name="DataSourceFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
+        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Client.XRef.RequestFault), Action="GalreTia.Gateway/IExchangeService/DownloadRequestFaultFault", Name="RequestFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
         byte[] Download(System.Guid packageID);
         
         /// <remarks/>
@@ -113,9 +113,9 @@ namespace GalreTia.Gateway.Client.XRef {
         
         /// <remarks/>
         [System.ServiceModel.OperationContractAttribute(Action="GalreTia.Gateway/IExchangeService/Claim", ReplyAction="GalreTia.Gateway/IExchangeService/ClaimResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Contracts.AuthenticationFault), Action="GalreTia.Gateway/IExchangeService/ClaimAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
-        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Contracts.DataSourceFault), Action="GalreTia.Gateway/IExchangeService/ClaimDataSourceFaultFault", Name="DataSourceFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
-        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Contracts.RequestFault), Action="GalreTia.Gateway/IExchangeService/ClaimRequestFaultFault", Name="RequestFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
+        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Client.XRef.AuthenticationFault), Action="GalreTia.Gateway/IExchangeService/ClaimAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
+        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Client.XRef.DataSourceFault), Action="GalreTia.Gateway/IExchangeService/ClaimDataSourceFaultFault", Name="DataSourceFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
+        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Client.XRef.RequestFault), Action="GalreTia.Gateway/IExchangeService/ClaimRequestFaultFault", Name="RequestFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
         void Claim(System.Guid transferid);
         
         /// <remarks/>
@@ -124,9 +124,9 @@ namespace GalreTia.Gateway.Client.XRef {
         
         /// <remarks/>
         [System.ServiceModel.OperationContractAttribute(Action="GalreTia.Gateway/IExchangeService/Remove", ReplyAction="GalreTia.Gateway/IExchangeService/RemoveResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Contracts.RequestFault), Action="GalreTia.Gateway/IExchangeService/RemoveRequestFaultFault", Name="RequestFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
-        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Contracts.AuthenticationFault), Action="GalreTia.Gateway/IExchangeService/RemoveAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
-        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Contracts.DataSourceFault), Action="GalreTia.Gateway/IExchangeService/RemoveDataSourceFaultFault", Name="DataSourceFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
+        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Client.XRef.RequestFault), Action="GalreTia.Gateway/IExchangeService/RemoveRequestFaultFault", Name="RequestFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
+        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Client.XRef.AuthenticationFault), Action="GalreTia.Gateway/IExchangeService/RemoveAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
+        [System.ServiceModel.FaultContractAttribute(typeof(GalreTia.Gateway.Client.XRef.DataSourceFault), Action="GalreTia.Gateway/IExchangeService/RemoveDataSourceFaultFault", Name="DataSourceFault", Namespace="http://schemas.datacontract.org/2004/07/GalreTia.Gateway.Contracts")]
         void Remove(System.Guid packageID);
         
         /// <remarks/>

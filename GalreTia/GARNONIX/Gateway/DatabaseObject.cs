@@ -16,6 +16,7 @@ namespace GalreTia.GARNONIX
 	[Serializable]
 	public abstract class DatabaseObject<T> : ICloneable, IEquatable<T>, IEquatableContent<T>, IHasheable where T : DatabaseObject<T>
 	{
+		public Guid ID;
 		public int Version;
 		public AliasedString Name = new AliasedString();
 		public DatabaseStatus Status;
@@ -24,10 +25,8 @@ namespace GalreTia.GARNONIX
 
 		private FieldInfo[] ContentFields
 		{
-			get { return Array.FindAll(GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly), f => f.Name != "ID"); }
+			get { return GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly); }
 		}
-
-		private object Identity { get { return GetType().GetField("ID")?.GetValue(this); } }
 
 		public object Clone()
 		{
@@ -42,7 +41,7 @@ namespace GalreTia.GARNONIX
 
 		public bool Equals(T other)
 		{
-			return (object)other != null && Equals(Identity, other.Identity) && Version == other.Version && Same(Name, other.Name, false)
+			return (object)other != null && ID == other.ID && Version == other.Version && Same(Name, other.Name, false)
 				&& Status == other.Status && ReadOnly == other.ReadOnly && LastChanged == other.LastChanged && HasEqualContent(other);
 		}
 
@@ -64,7 +63,7 @@ namespace GalreTia.GARNONIX
 
 		public int GetStaticHashCode()
 		{
-			return Combine(GetContentHashCode(), Hash(Identity, false), Version, Hash(Name, false), (int)Status, ReadOnly ? 1 : 0, Hash(LastChanged, false));
+			return Combine(GetContentHashCode(), Hash(ID, false), Version, Hash(Name, false), (int)Status, ReadOnly ? 1 : 0, Hash(LastChanged, false));
 		}
 
 		public int GetContentHashCode()

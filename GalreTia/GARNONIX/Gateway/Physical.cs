@@ -22,23 +22,16 @@ namespace GalreTia.GARNONIX.Physical
 	[Serializable]
 	public class Material : DatabaseObject<Material>
 	{
-		public Guid ID;
 		public MaterialType MaterialType;
 	}
 
 	/// <summary>A section that varies along a member.</summary>
 	[Serializable]
-	public class VariableSection : DatabaseObject<VariableSection>
-	{
-		public Guid ID;
-	}
+	public class VariableSection : DatabaseObject<VariableSection> { }
 
 	/// <summary>A plate section.</summary>
 	[Serializable]
-	public class PlateSection : DatabaseObject<PlateSection>
-	{
-		public Guid ID;
-	}
+	public class PlateSection : DatabaseObject<PlateSection> { }
 
 	public partial class ParametricSection : DatabaseObject<ParametricSection> { }
 
@@ -49,28 +42,16 @@ namespace GalreTia.GARNONIX.Physical.Connections
 {
 	/// <summary>An anchor bolt of the central database.</summary>
 	[Serializable]
-	public class AnchorBolt : DatabaseObject<AnchorBolt>
-	{
-		public Guid ID;
-	}
+	public class AnchorBolt : DatabaseObject<AnchorBolt> { }
 
 	[Serializable]
-	public class Bolt : DatabaseObject<Bolt>
-	{
-		public Guid ID;
-	}
+	public class Bolt : DatabaseObject<Bolt> { }
 
 	[Serializable]
-	public class Nut : DatabaseObject<Nut>
-	{
-		public Guid ID;
-	}
+	public class Nut : DatabaseObject<Nut> { }
 
 	[Serializable]
-	public class Washer : DatabaseObject<Washer>
-	{
-		public Guid ID;
-	}
+	public class Washer : DatabaseObject<Washer> { }
 }
 
 namespace GalreTia.GARNONIX.Visualisation

@@ -6,8 +6,6 @@ namespace GalreTia.GARNONIX.General
 		Scalar = 0,
 		Length = 1,
 		Angle = 2,
-		Strain = 3,
-		Stress = 4,
 	}
 
 	/// <summary>
@@ -56,20 +54,16 @@ namespace GalreTia.GARNONIX.General
 	public enum BoundaryConditionType
 	{
 		PointDisplacement = 0,
-		PointRotation = 1,
 	}
 
 	public enum ReleaseMode
 	{
 		None = 0,
-		Compression = 1,
-		Tension = 2,
 	}
 
 	/// <summary>Settlement model of a soil profile.</summary>
 	public enum ProfileType
 	{
 		Terzaghi = 0,
-		Elastic = 1,
 	}
 }

@@ -9,7 +9,6 @@ namespace GalreTia.GARNONIX.Math
 	{
 		Unknown = 0,
 		Linear = 1,
-		Step = 2,
 	}
 
 	/// <summary>A point of the GARNONIX model (curve point, gravity centre).</summary>

@@ -18,9 +18,6 @@ namespace GalreTia.GARNONIX.Physical
 		public List<SurfaceRegion> Surfaces = new List<SurfaceRegion>();
 		public List<PointRegion> Points = new List<PointRegion>();
 		public List<LineRegion> Lines = new List<LineRegion>();
-
-		/// <summary>The placed sub-sections (the parts).</summary>
-		public List<CustomSectionPart> Sections { get { return Parts; } }
 	}
 
 	public partial class CustomSectionPart

@@ -26,21 +26,12 @@ namespace GalreTia.GARNONIX.Physical
 	{
 		public string Name;
 		public double Value;
-
-		public Measurement() { }
-
-		public Measurement(string name, double value)
-		{
-			Name = name;
-			Value = value;
-		}
 	}
 
 	/// <summary>A section of a standard kind given by its measurements.</summary>
 	[Serializable]
 	public partial class ParametricSection
 	{
-		public Guid ID;
 		public ParametricSectionType SectionType;
 		public List<Measurement> Measurements = new List<Measurement>();
 	}
@@ -49,8 +40,7 @@ namespace GalreTia.GARNONIX.Physical
 	[Serializable]
 	public partial class CustomSection
 	{
-		public Guid ID;
-		public List<CustomSectionPart> Parts = new List<CustomSectionPart>();
+		public List<CustomSectionPart> Sections = new List<CustomSectionPart>();
 	}
 
 	/// <summary>

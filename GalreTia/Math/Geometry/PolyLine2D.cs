@@ -27,7 +27,7 @@ namespace GalreTia.Math.Geometry
 
         /// <summary>
         /// The band reaching halfWidth to each side of the path, with square ends and mitred
-        /// corners, as one polygon of 2n vertices in this cyclic order: the start's right and left
+        /// corners, as one polygon of 2n vertices in this order: the start's right and left
         /// corners, the left side's inner corners forward, the end's left and right corners, then
         /// the right side's inner corners backward. The ends are always square; roundEnds is not
         /// drawn. A path of fewer than two vertices gives no polygon.
@@ -43,15 +43,9 @@ namespace GalreTia.Math.Geometry
             ring.AddRange(left);
             for (int i = n - 1; i >= 1; i--)
                 ring.Add(right[i]);
-            // The polygon starts at its rightmost vertex, the lowest of those level with it.
-            double tolerance = 1e-9 * (1 + halfWidth);
-            int start = 0;
-            for (int i = 1; i < ring.Count; i++)
-                if (ring[i].X > ring[start].X + tolerance || (ring[i].X >= ring[start].X - tolerance && ring[i].Y < ring[start].Y))
-                    start = i;
             Polygon2D polygon = new Polygon2D();
-            for (int i = 0; i < ring.Count; i++)
-                polygon.AddVertex(ring[(start + i) % ring.Count]);
+            foreach (Vector2 v in ring)
+                polygon.AddVertex(v);
             result.Add(polygon);
             return result;
         }

@@ -7,20 +7,15 @@ namespace GalreTia.Math.Geometry
     /// </summary>
     public class Triangle2D
     {
-        public Vector2 A { get; private set; }
-        public Vector2 B { get; private set; }
-        public Vector2 C { get; private set; }
+        public Vector2 Point1 { get; private set; }
+        public Vector2 Point2 { get; private set; }
+        public Vector2 Point3 { get; private set; }
 
-        public Triangle2D(Vector2 a, Vector2 b, Vector2 c)
+        public Triangle2D(Vector2 point1, Vector2 point2, Vector2 point3)
         {
-            A = a;
-            B = b;
-            C = c;
-        }
-
-        public double Area
-        {
-            get { return 0.5 * System.Math.Abs((B.X - A.X) * (C.Y - A.Y) - (C.X - A.X) * (B.Y - A.Y)); }
+            Point1 = point1;
+            Point2 = point2;
+            Point3 = point3;
         }
     }
 }

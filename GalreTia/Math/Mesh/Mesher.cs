@@ -25,16 +25,13 @@ namespace GalreTia.Math.Mesh
         public List<Triangle> Triangulation { get; private set; } = new List<Triangle>();
 
         /// <summary>
-        /// Constrained Delaunay triangulation of the regions. removeOutside keeps only the
-        /// triangles inside a region and outside every hole; false keeps the whole convex hull.
+        /// Constrained Delaunay triangulation of the regions: the triangles inside a region and
+        /// outside every hole.
         /// </summary>
         public void GenerateCDT(bool removeOutside = true)
         {
             Geometry domain = Domain();
-            if (removeOutside)
-                SetTriangulation(domain.IsEmpty ? domain : ConstrainedDelaunayTriangulator.Triangulate(domain), null);
-            else
-                Triangulate(domain, domain.Coordinates, false);
+            SetTriangulation(domain.IsEmpty ? domain : ConstrainedDelaunayTriangulator.Triangulate(domain), null);
         }
 
         /// <summary>
@@ -61,7 +58,7 @@ namespace GalreTia.Math.Mesh
                 List<Triangle> last = Triangulation;
                 try
                 {
-                    Triangulate(domain, sites, true);
+                    Triangulate(domain, sites);
                 }
                 catch (Exception)
                 {
@@ -95,7 +92,7 @@ namespace GalreTia.Math.Mesh
             return holes == null ? regions : regions.Difference(holes);
         }
 
-        private void Triangulate(Geometry domain, IEnumerable<Coordinate> sites, bool removeOutside)
+        private void Triangulate(Geometry domain, IEnumerable<Coordinate> sites)
         {
             if (domain.IsEmpty)
             {
@@ -106,7 +103,7 @@ namespace GalreTia.Math.Mesh
             builder.SetSites(Factory.CreateMultiPointFromCoords(sites.ToArray()));
             builder.Constraints = domain;
             builder.Tolerance = System.Math.Max(PlanarGraph.MergingRadius, 1e-12);
-            SetTriangulation(builder.GetTriangles(Factory), removeOutside ? new IndexedPointInAreaLocator(domain) : null);
+            SetTriangulation(builder.GetTriangles(Factory), new IndexedPointInAreaLocator(domain));
         }
 
         private void SetTriangulation(Geometry triangles, IndexedPointInAreaLocator inside)

@@ -55,23 +55,7 @@ namespace Borland.Delphi
 		/// <summary>Calls the message method of Self (or a parent) whose MessageMethod number is the message's Msg.</summary>
 		public static void Dispatch(object Self, ref object Message)
 		{
-			object Msg = Message;
-			if (Msg == null) return;
-			FieldInfo Id = Msg.GetType().GetField("Msg");
-			if (Id == null) return;
-			int Number = Convert.ToInt32(Id.GetValue(Msg));
-			for (Type T = Self.GetType(); T != null; T = T.BaseType)
-				foreach (MethodInfo M in T.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-				{
-					object A = M.GetCustomAttributes(false).FirstOrDefault(X => X.GetType().Name == "MessageMethodAttribute");
-					if (A != null && Convert.ToInt32(A.GetType().GetField("Msg").GetValue(A)) == Number)
-					{
-						object[] Args = { Msg };
-						M.Invoke(Self, Args);
-						Message = Args[0];
-						return;
-					}
-				}
+			if (Message is Vcl.TMessage M) Vcl.TMessageDispatcher.Dispatch(Self, M);
 		}
 	}
 }
@@ -87,15 +71,6 @@ namespace Borland.Delphi.Units
 		public static int __n5c13c701d68c16d38d30a747(string Left, string Right)
 		{
 			return string.CompareOrdinal(Left ?? "", Right ?? "");
-		}
-
-		/// <summary>Copy(S, Index, Count): Count characters from the 1-based Index, clipped to the string.</summary>
-		public static string __n96faef23f3f411bd0cf79c45(string S, int Index, int Count)
-		{
-			S = S ?? "";
-			if (Index < 1) Index = 1;
-			if (Index > S.Length || Count <= 0) return "";
-			return S.Substring(Index - 1, Math.Min(Count, S.Length - Index + 1));
 		}
 
 		/// <summary>The class reference of an object: the first metaclass (a nested TClass type) found on its class or a parent, as its singleton.</summary>

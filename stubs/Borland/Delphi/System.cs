@@ -20,7 +20,6 @@ namespace Borland.Delphi
 		protected RuntimeTypeHandle FInstanceTypeHandle;
 		protected TClass FClassParent;
 		public Type InstanceType { get { return Type.GetTypeFromHandle(FInstanceTypeHandle); } }
-		public TClass ClassParent { get { return FClassParent; } }
 	}
 
 	/// <summary>The class reference of a class that is no component (TObject's metaclass, hidden name as the parts call it).</summary>

@@ -37,12 +37,6 @@ namespace Borland.Vcl
 			}
 		}
 
-		public bool Connected
-		{
-			get { return FConnection != null; }
-			set { if (value) Open(); else Close(); }
-		}
-
 		public void Open()
 		{
 			if (FConnection != null) return;
@@ -135,12 +129,9 @@ namespace Borland.Vcl
 	public class TField
 	{
 		private readonly object FValue;
-		public readonly string FieldName;
-		internal TField(string Name, object Value) { FieldName = Name; FValue = Value; }
+		internal TField(object Value) { FValue = Value; }
 		public bool IsNull { get { return FValue == null || FValue is DBNull; } }
 		public int AsInteger { get { return IsNull ? 0 : Convert.ToInt32(FValue); } }
-		public double AsFloat { get { return IsNull ? 0 : Convert.ToDouble(FValue); } }
-		public string AsString { get { return IsNull ? "" : Convert.ToString(FValue, System.Globalization.CultureInfo.InvariantCulture); } }
 	}
 
 	/// <summary>The rows of a query, read into memory, with a current record.</summary>
@@ -164,7 +155,6 @@ namespace Borland.Vcl
 			}
 		}
 
-		public bool Active { get; internal set; }
 		public int RecordCount { get { return FRows.Count; } }
 		public bool Eof { get { return FRecNo >= FRows.Count; } }
 		public void First() { FRecNo = 0; }
@@ -175,10 +165,9 @@ namespace Borland.Vcl
 		{
 			int I = FNames.FindIndex(N => string.Equals(N, FieldName, StringComparison.OrdinalIgnoreCase));
 			if (I == -1) return null;
-			return new TField(FNames[I], Eof ? null : FRows[FRecNo][I]);
+			return new TField(Eof ? null : FRows[FRecNo][I]);
 		}
 
-		public TField FieldByName(string FieldName) { return FindField(FieldName) ?? throw new InvalidOperationException("Field '" + FieldName + "' not found"); }
 	}
 
 	/// <summary>An SQL statement on a connection: ExecSQL runs it, Open reads its rows.</summary>
@@ -200,9 +189,6 @@ namespace Borland.Vcl
 			using (SqliteCommand C = Connection.Command(Text))
 			using (SqliteDataReader R = C.ExecuteReader())
 				Load(R);
-			Active = true;
 		}
-
-		public void Close() { Active = false; }
 	}
 }

@@ -29,10 +29,6 @@ namespace Borland.Vcl
 	{
 		private readonly Control FControl;
 		internal TSizeConstraints(Control AControl) { FControl = AControl; }
-		public int MinWidth { get { return FControl.MinimumSize.Width; } set { FControl.MinimumSize = new Size(value, MinHeight); } }
-		public int MinHeight { get { return FControl.MinimumSize.Height; } set { FControl.MinimumSize = new Size(MinWidth, value); } }
-		public int MaxWidth { get { return FControl.MaximumSize.Width; } set { FControl.MaximumSize = new Size(value, MaxHeight); } }
-		public int MaxHeight { get { return FControl.MaximumSize.Height; } set { FControl.MaximumSize = new Size(MaxWidth, value); } }
 		public void Assign(TSizeConstraints Source) { FControl.MinimumSize = Source.FControl.MinimumSize; FControl.MaximumSize = Source.FControl.MaximumSize; }
 	}
 
@@ -493,50 +489,19 @@ namespace Borland.Vcl
 		}
 	}
 
-	public class TPageControl : TWinControl
-	{
-		public TPageControl(Component AOwner) : base(AOwner) { }
-		protected override Control CreateControl() { return new TabControl(); }
-	}
-
-	/// <summary>A page of a TPageControl, its Parent.</summary>
+	/// <summary>A page of a page control.</summary>
 	public class TTabSheet : TWinControl
 	{
 		public TTabSheet(Component AOwner) : base(AOwner) { }
 		protected override Control CreateControl() { return new TabPage(); }
 	}
 
-	/// <summary>The form's menu bar; it puts itself on the form that owns it.</summary>
-	public class TMainMenu : Component
-	{
-		internal readonly MenuStrip FStrip = new MenuStrip();
-
-		public TMainMenu(Component AOwner)
-		{
-			TComponentHelper.Create(this, AOwner);
-			if (AOwner is TCustomForm Form)
-			{
-				Form.FControl.Controls.Add(FStrip);
-				((Form)Form.FControl).MainMenuStrip = FStrip;
-			}
-		}
-
-		public void Add(TMenuItem Item) { FStrip.Items.Add(Item.FItem); }
-	}
-
 	public class TMenuItem : Component
 	{
 		internal readonly ToolStripMenuItem FItem = new ToolStripMenuItem();
 
-		public event TNotifyEvent OnClick;
-
-		public TMenuItem(Component AOwner)
-		{
-			TComponentHelper.Create(this, AOwner);
-			FItem.Click += (Sender, E) => OnClick?.Invoke(this);
-		}
+		public TMenuItem(Component AOwner) { TComponentHelper.Create(this, AOwner); }
 
 		public string Caption { get { return FItem.Text; } set { FItem.Text = value; } }
-		public void Add(TMenuItem Item) { FItem.DropDownItems.Add(Item.FItem); }
 	}
 }

@@ -13,8 +13,8 @@ namespace Borland.Vcl
 	/// <summary>An RGB colour (0x00BBGGRR), or a system colour: 0xFF000000 plus its COLOR_ index.</summary>
 	public enum TColor : int
 	{
-		clBlack = 0, clWhite = 0xFFFFFF, clRed = 0xFF, clNone = 0x1FFFFFFF,
-		clWindow = unchecked((int)0xFF000005), clWindowText = unchecked((int)0xFF000008), clBtnFace = unchecked((int)0xFF00000F),
+		clBlack = 0, clWhite = 0xFFFFFF, clRed = 0xFF,
+		clWindow = unchecked((int)0xFF000005), clWindowText = unchecked((int)0xFF000008),
 	}
 
 	public enum TBrushStyle { bsSolid, bsClear, bsHorizontal, bsVertical, bsFDiagonal, bsBDiagonal, bsCross, bsDiagCross }
@@ -176,8 +176,6 @@ namespace Borland.Vcl
 	{
 		internal Metafile FImage;
 		private int FWidth, FHeight;
-		public string CreatedBy { get; internal set; } = "";
-		public string Description { get; internal set; } = "";
 
 		public override int Width { get { return FWidth; } }
 		public override int Height { get { return FHeight; } }
@@ -193,7 +191,7 @@ namespace Borland.Vcl
 	{
 		private readonly TMetafile FMetafile;
 		private readonly Metafile FRecording;
-		private readonly string FCreatedBy, FDescription;
+		private readonly string FDescription;
 
 		/// <summary>How a canvas is made; there is one way.</summary>
 		public enum __n9598f66a9c9815cfb7198fd8 { }
@@ -204,7 +202,6 @@ namespace Borland.Vcl
 		public TMetafileCanvas(TMetafile AMetafile, IntPtr ReferenceDevice, string CreatedBy, string Description, __n9598f66a9c9815cfb7198fd8 Mode)
 		{
 			FMetafile = AMetafile;
-			FCreatedBy = CreatedBy ?? "";
 			FDescription = Description ?? "";
 			using (Bitmap Screen = new Bitmap(1, 1))
 			using (Graphics Screens = Graphics.FromImage(Screen))
@@ -226,8 +223,6 @@ namespace Borland.Vcl
 			base.Dispose();
 			FMetafile.Dispose();
 			FMetafile.FImage = FRecording;
-			FMetafile.CreatedBy = FCreatedBy;
-			FMetafile.Description = FDescription;
 		}
 
 		/// <summary>Class reference of TMetafileCanvas.</summary>

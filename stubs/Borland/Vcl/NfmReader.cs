@@ -119,7 +119,7 @@ namespace Borland.Vcl
 		/// <summary>object Name: TClass, its properties, its child objects, end.</summary>
 		private void ReadObject(Component Instance, Component Parent)
 		{
-			if (FToken != "object" && FToken != "inherited" && FToken != "inline") throw Error("object expected");
+			if (FToken != "object") throw Error("object expected");
 			Next();
 			string Name = FToken;
 			Next();
@@ -132,7 +132,7 @@ namespace Borland.Vcl
 			while (FToken != "end")
 			{
 				if (FToken == null) throw Error("end expected");
-				if (!FIsString && (FToken == "object" || FToken == "inherited" || FToken == "inline"))
+				if (!FIsString && FToken == "object")
 				{
 					ReadObject(null, Instance);
 					continue;
@@ -162,11 +162,6 @@ namespace Borland.Vcl
 			Component Instance = (Component)Activator.CreateInstance(Type, new object[] { FRoot });
 			if (Instance is TControl Control && Parent is TWinControl WinControl)
 				Control.Parent = WinControl;
-			else if (Instance is TMenuItem Item)
-			{
-				if (Parent is TMainMenu Menu) Menu.Add(Item);
-				else if (Parent is TMenuItem ParentItem) ParentItem.Add(Item);
-			}
 			Field?.SetValue(FRoot, Instance);
 			return Instance;
 		}
@@ -188,34 +183,27 @@ namespace Borland.Vcl
 			return null;
 		}
 
-		/// <summary>A value: a string, number or identifier, a set [..], a list (..) or a collection &lt;..&gt;.</summary>
+		/// <summary>A value: a string, number or identifier, or a list (..).</summary>
 		private object ReadValue()
 		{
 			if (FIsString)
 			{
 				string S = FToken;
 				Next();
-				while (!FIsString && FToken == "+")
-				{
-					Next();
-					S += FToken;
-					Next();
-				}
 				return S;
 			}
-			if (FToken == "[" || FToken == "(" || FToken == "<")
+			if (FToken == "(")
 			{
-				string Close = FToken == "[" ? "]" : FToken == "(" ? ")" : ">";
 				List<object> Items = new List<object>();
 				Next();
-				while (FIsString || FToken != Close)
+				while (FIsString || FToken != ")")
 				{
-					if (FToken == null) throw Error(Close + " expected");
+					if (FToken == null) throw Error(") expected");
 					if (!FIsString && FToken == ",") { Next(); continue; }
 					Items.Add(ReadValue());
 				}
 				Next();
-				return Close == "]" ? (object)new TNfmSet(Items) : Items;
+				return Items;
 			}
 			string Token = FToken;
 			Next();
@@ -261,15 +249,7 @@ namespace Borland.Vcl
 			if (Type == typeof(bool))
 				return string.Equals(Value.ToString(), "True", StringComparison.OrdinalIgnoreCase);
 			if (Type.IsEnum)
-			{
-				long Bits = 0;
-				IEnumerable Names = Value is TNfmSet Set ? Set.Items : (IEnumerable)new[] { Value };
-				foreach (object N in Names)
-					Bits |= System.Convert.ToInt64(Enum.Parse(Type, N.ToString(), true));
-				return Enum.ToObject(Type, Bits);
-			}
-			if (typeof(Component).IsAssignableFrom(Type))
-				return TComponentHelper.FindComponent(FRoot, Value.ToString());
+				return Enum.Parse(Type, Value.ToString(), true);
 			return System.Convert.ChangeType(Value.ToString(), Type, System.Globalization.CultureInfo.InvariantCulture);
 		}
 
@@ -278,12 +258,6 @@ namespace Borland.Vcl
 			private readonly string FName;
 			public TNfmIdent(string Name) { FName = Name; }
 			public override string ToString() { return FName; }
-		}
-
-		private class TNfmSet
-		{
-			public readonly List<object> Items;
-			public TNfmSet(List<object> Items) { this.Items = Items; }
 		}
 	}
 }

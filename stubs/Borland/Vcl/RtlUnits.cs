@@ -21,11 +21,8 @@ namespace Borland.Vcl.Units
 		public static string FloatToStr(double Value) { return Value.ToString("R", FormatSettings); }
 		public static double StrToFloat(string S) { return double.Parse(S.Trim(), NumberStyles.Float | NumberStyles.AllowThousands, FormatSettings); }
 		public static int StrToInt(string S) { return int.Parse(S.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture); }
-		public static int CompareText(string S1, string S2) { return string.Compare(S1 ?? "", S2 ?? "", StringComparison.OrdinalIgnoreCase); }
-		public static string AnsiUpperCase(string S) { return (S ?? "").ToUpper(); }
 		/// <summary>1-based position of SubStr in S, 0 when absent.</summary>
 		public static int AnsiPos(string SubStr, string S) { return Borland.Delphi.Units.System.Pos(SubStr, S); }
-		public static void FreeAndNil<T>(ref T Obj) where T : class { (Obj as IDisposable)?.Dispose(); Obj = null; }
 	}
 
 	public static class StrUtils
@@ -39,8 +36,6 @@ namespace Borland.Vcl.Units
 		public static double IfThen(bool Value, double ATrue, double AFalse) { return Value ? ATrue : AFalse; }
 		public static double Min(double A, double B) { return A < B ? A : B; }
 		public static double Max(double A, double B) { return A > B ? A : B; }
-		public static int Min(int A, int B) { return A < B ? A : B; }
-		public static int Max(int A, int B) { return A > B ? A : B; }
 		public static bool IsNan(double Value) { return double.IsNaN(Value); }
 		public static double ArcTan2(double Y, double X) { return System.Math.Atan2(Y, X); }
 	}

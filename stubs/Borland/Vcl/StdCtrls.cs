@@ -144,7 +144,6 @@ namespace Borland.Vcl
 		protected override Control CreateControl() { return new TextBox(); }
 
 		public string Text { get { return FControl.Text; } set { FControl.Text = value; } }
-		public bool ReadOnly { get { return ((TextBox)FControl).ReadOnly; } set { ((TextBox)FControl).ReadOnly = value; } }
 
 		/// <summary>Whether the edit takes its parent's colour; set, it shows in that colour.</summary>
 		public bool ParentColor

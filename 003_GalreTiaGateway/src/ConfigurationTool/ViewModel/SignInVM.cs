@@ -28,11 +28,11 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel {
             set {
                 _selUser = value;
                 // The password need and mail address are refreshed only while online; offline, the
-                // mail address is unknown.
+                // previous user's mail address stays in _mailAddress and drives the checks below.
                 if (Model.Clients.IsOnline) {
                     PasswordBoxVisible = Model.PasswordNeeded(_selUser);
                     _mailAddress = Model.GetUserMailAddress(value);
-                } else { _mailAddress = null; }
+                }
                 SelectedUserHasMailAddress = !string.IsNullOrWhiteSpace(_mailAddress);
                 // When the user has no address the confirmation text is left as it was, so the
                 // view should gate on SelectedUserHasMailAddress.

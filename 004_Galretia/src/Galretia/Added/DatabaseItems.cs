@@ -65,8 +65,6 @@ namespace GalreTia
 		public string DefaultName { get { return GetDefaultItemName(); } set { SetDefaultName(value); } }
 		public bool IsReadOnly { get { return GetIsReadOnly(); } set { SetIsReadOnly(value); } }
 		public bool IsVisible { get { return GetIsVisible(); } set { SetIsVisible(value); } }
-		public string get_Name(string culture) { return GetItemName(culture); }
-		public void set_Name(string culture, string value) { SetName(culture, value); }
 
 		/// <summary>
 		/// What follows a name in lists: an editable item whose name is also a library (read-only) name

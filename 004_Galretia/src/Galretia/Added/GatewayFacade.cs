@@ -100,15 +100,6 @@ namespace GalreTia.Gateway.Client.Delphi
 		private readonly CustomSectionDataContainer FCustom;
 		private readonly VariableSectionDataContainer FVariable;
 
-		/// <summary>Takes the first library of each kind that the manager holds.</summary>
-		public Model(DatabaseManager manager)
-			: this(manager.GetContainer<MaterialDataContainer>().OfType<MaterialDataContainer>().FirstOrDefault(),
-				manager.GetContainer<ParametricSectionDataContainer>().OfType<ParametricSectionDataContainer>().FirstOrDefault(),
-				manager.GetContainer<CustomSectionDataContainer>().OfType<CustomSectionDataContainer>().FirstOrDefault(),
-				manager.GetContainer<VariableSectionDataContainer>().OfType<VariableSectionDataContainer>().FirstOrDefault())
-		{
-		}
-
 		public Model(MaterialDataContainer materials, ParametricSectionDataContainer parametric, CustomSectionDataContainer custom, VariableSectionDataContainer variable)
 		{
 			FMaterials = materials; FParametric = parametric; FCustom = custom; FVariable = variable;

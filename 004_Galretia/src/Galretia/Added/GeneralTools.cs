@@ -63,8 +63,7 @@ namespace Galretia.Units
 
 		private static IXMLNode Wrap(XmlElement e)
 		{
-			// An IXMLNode of the element: the node of the element's own document that matches it.
-			return new TXMLDocumentNode(e);
+			return new TXMLNode(e);
 		}
 
 		public static TXmlNode GetXMLChild(TXmlNode node, string name, ref bool found)
@@ -155,30 +154,6 @@ namespace Galretia.Units
 			if (string.IsNullOrWhiteSpace(s)) return AllowEmpty;
 			foreach (char c in s) if (char.IsControl(c)) return false;
 			return true;
-		}
-	}
-
-	/// <summary>An IXMLNode over a System.Xml element.</summary>
-	internal sealed class TXMLDocumentNode : IXMLNode, IXMLNodeList
-	{
-		private readonly XmlElement FElement;
-		public TXMLDocumentNode(XmlElement e) { FElement = e; }
-		public XmlElement DOMNode { get { return FElement; } }
-		public string NodeName { get { return FElement.Name; } }
-		public string GetLocalName() { return FElement.LocalName; }
-		public string Text { get { return FElement.InnerText; } set { FElement.InnerText = value ?? ""; } }
-		public IXMLNodeList GetChildNodes() { return this; }
-		public IXMLNode AddChild(string TagName) { return new TXMLDocumentNode((XmlElement)FElement.AppendChild(FElement.OwnerDocument.CreateElement(TagName))); }
-		public int GetCount() { return new TXmlNode(FElement).NodeCount; }
-		public IXMLNode Get(int Index)
-		{
-			foreach (XmlNode c in FElement.ChildNodes) if (c is XmlElement e && Index-- == 0) return new TXMLDocumentNode(e);
-			return null;
-		}
-		public IXMLNode FindNode(string Name)
-		{
-			foreach (XmlNode c in FElement.ChildNodes) if (c is XmlElement e && e.Name == Name) return new TXMLDocumentNode(e);
-			return null;
 		}
 	}
 

@@ -14,7 +14,6 @@ namespace GalreTia.Math.Geometry
 	{
 		private readonly List<T> FPoints = new List<T>();
 		public Polygon() { }
-		public Polygon(IEnumerable<T> points) { FPoints.AddRange(points); }
 		public int PointsCount { get { return FPoints.Count; } }
 		public T GetPoint(int index) { return FPoints[index]; }
 		public void AddPoint(T point) { FPoints.Add(point); }
@@ -76,15 +75,14 @@ namespace Declarations2.Math
 {
 	using GalreTia.Math.LinAlg;
 
-	/// <summary>A coordinate system: its origin and axes in global coordinates.</summary>
+	/// <summary>A coordinate system: its axes in global coordinates (the rotation is all that is read).</summary>
 	public class CoordinateSystem
 	{
-		public readonly Vector3 Origin, X, Y, Z;
-		public readonly int Index;
+		public readonly Vector3 X, Y, Z;
 
 		public CoordinateSystem(Vector3 origin, Vector3 x, Vector3 y, Vector3 z, int index)
 		{
-			Origin = origin; X = x; Y = y; Z = z; Index = index;
+			X = x; Y = y; Z = z;
 		}
 
 		/// <summary>The rotation from local to global coordinates: its columns are the unit axes.</summary>

@@ -20,8 +20,6 @@ namespace Galretia
 		internal TObservableGroupList(ObservableProperties owner) { FOwner = owner; }
 		private List<PropertyGroup> Plain { get { return FOwner.Data.PropertyGroups; } }
 
-		public int Count { get { return Plain.Count; } }
-
 		/// <summary>A wrapper of group index; setting its Data replaces the group in the list.</summary>
 		public ObservableGroup this[int index]
 		{

@@ -32,9 +32,6 @@ namespace Galretia
 		public abstract ESectionType SectionType { get; }
 		protected abstract DatabaseObjectInfo Info { get; }
 
-		/// <summary>Forgets the cached geometry, after the definition changed.</summary>
-		public void ClearCache() { FPolygons.Clear(); FMesh.Clear(); }
-
 		/// <summary>[0] outlines, [1] openings, at the geometric centre (structural: the structural outlines at the gravity centre).</summary>
 		private List<Polygon<Vector2>>[] Polygons(SectionQuality quality, bool structural, bool geo)
 		{

@@ -79,21 +79,11 @@ namespace GalreTia.MVVM
 
 		public Task<TResult> Task { get; private set; }
 
-		public TResult Result { get { return Task.Status == TaskStatus.RanToCompletion ? Task.Result : default(TResult); } }
-
 		public Exception InnerException { get { return Task.Exception?.InnerException; } }
 
 		private void Completed()
 		{
 			if (Task.IsFaulted) OnPropertyChanged(nameof(InnerException));
-			else OnPropertyChanged(nameof(Result));
 		}
-	}
-
-	/// <summary>A localized enum text (the GalroRel attribute, under the name the view-models use).</summary>
-	[AttributeUsage(AttributeTargets.Field)]
-	public class LocalizedDescription : GalroRel.Tools.LocalizedDescription
-	{
-		public LocalizedDescription(string key, Type resourcesType) : base(key, resourcesType) { }
 	}
 }

@@ -40,19 +40,3 @@ namespace GalreTia.Instrumentation
 		}
 	}
 }
-
-namespace GalreTia.WCF
-{
-	using System.Threading.Tasks;
-
-	public static class DuplexClientProxyExtensions
-	{
-		/// <summary>The request form the configuration tool calls, naming the operation; a fault reaches the caller when returnDefaultIfFailed is false.</summary>
-		public static Task ServiceRequestAsync<TClient, TContract>(this DuplexClientProxy<TClient, TContract> proxy, Func<TClient, Task> serviceCall, bool returnDefaultIfFailed, string operationName)
-			where TClient : System.ServiceModel.DuplexClientBase<TContract>
-			where TContract : class
-		{
-			return proxy.ServiceRequestAsync(serviceCall, returnDefaultIfFailed);
-		}
-	}
-}
