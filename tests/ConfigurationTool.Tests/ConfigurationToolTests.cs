@@ -16,7 +16,8 @@ using L = GalreTia.Gateway.ConfigurationTool.Model.Library;
 /// </summary>
 public class ToolFixture : IDisposable
 {
-	public const int LocalGatewayPort = 47531, GatewayPort = 47532, NotificationPort = 47533;
+	private static readonly System.Collections.Generic.Dictionary<string, int> Ports = FreePorts.PointEndpoints();
+	public static readonly int LocalGatewayPort = Ports["netPipeServer"], GatewayPort = Ports["netPipeAdmin"], NotificationPort = FreePorts.Get();
 	public readonly GatewayStub.GatewayService LocalGateway = new GatewayStub.GatewayService("Gateway.xml");
 	public readonly GatewayServerStub.GatewayServer Server = new GatewayServerStub.GatewayServer("GatewayServer.xml");
 	public readonly SignInVM SignIn;

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
-using System.ServiceModel.Configuration;
 using System.Text;
 using System.Threading;
 using GalreTia.GARNONIX.Analysis;
@@ -16,10 +14,10 @@ using GatewayStub;
 using Xunit;
 using Data = GalreTia.Gateway.Client.Data;
 
-/// <summary>The gateway stand-in on the port of the App.config endpoints, shared by the tests.</summary>
+/// <summary>The gateway stand-in on a free port that the App.config endpoints are moved to, shared by the tests.</summary>
 public sealed class Gateway : IDisposable
 {
-    public readonly int Port = ((ClientSection)ConfigurationManager.GetSection("system.serviceModel/client")).Endpoints[0].Address.Port;
+    public readonly int Port = FreePorts.PointEndpoints()["netPipeServer"];
     public readonly GatewayService Service = new GatewayService(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Gateway.xml"));
 
     public Gateway() { Service.Start(Port); }
