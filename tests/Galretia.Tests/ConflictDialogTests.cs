@@ -7,6 +7,9 @@ using Dlg_ConflictResolution.Units;
 using GalreTia;
 using Xunit;
 
+// Mono's WinForms wants one thread at a time: the test classes that make controls run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class ConflictDialogTests
 {
 	/// <summary>An import adapter over a list of conflict names; it records the resolutions.</summary>
