@@ -24,6 +24,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.GatewayServerRef {
         System.Threading.Tasks.Task<GalreTia.Gateway.ConfigurationTool.Model.GatewayServerRef.FileStream> DownloadFileAsync(GalreTia.Gateway.ConfigurationTool.Model.GatewayServerRef.UserFileDownloadRequest request);
     }
 
+#if GATEWAY_EXCHANGE_REFERENCE // the exchange contract: its data contracts UploadRequest, DownloadRequest, User and Team are absent (see README)
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="GalreTia.Gateway.Server", ConfigurationName="GatewayServerRef.IExchangeService")]
     public interface IExchangeService {
@@ -148,4 +149,5 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.GatewayServerRef {
         [System.ServiceModel.OperationContractAttribute(Action="GalreTia.Gateway.Server/IExchangeService/RemoveDownload", ReplyAction="GalreTia.Gateway.Server/IExchangeService/RemoveDownloadResponse")]
         System.Threading.Tasks.Task RemoveDownloadAsync(System.Guid transferid, string user, string password, string fixedsaltpw);
     }
+#endif
 }

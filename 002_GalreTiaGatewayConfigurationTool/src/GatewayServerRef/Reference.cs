@@ -1,5 +1,5 @@
 namespace GalreTia.Gateway.ConfigurationTool.Model.GatewayServerRef {
-#if GATEWAY_EXCHANGE_REFERENCE // the exchange proxies: nothing calls them, and their data contracts are absent (see README)
+#if GATEWAY_EXCHANGE_REFERENCE // the exchange proxy: its data contracts UploadRequest, DownloadRequest, User and Team are absent (see README)
 
 
     [System.Diagnostics.DebuggerStepThrough()]
@@ -137,6 +137,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.GatewayServerRef {
             return base.Channel.RemoveDownloadAsync(transferid, user, password, fixedsaltpw);
         }
     }
+#endif
 
     [System.ServiceModel.MessageContractAttribute(WrapperName="UserFileStream", WrapperNamespace="GalreTia.Gateway.Server", IsWrapped=true)]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -333,7 +334,6 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.GatewayServerRef {
             return ((GalreTia.Gateway.ConfigurationTool.Model.GatewayServerRef.IExchangeFileService)(this)).DownloadFileAsync(inValue);
         }
     }
-#endif
 
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
