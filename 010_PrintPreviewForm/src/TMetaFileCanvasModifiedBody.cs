@@ -13,8 +13,7 @@ namespace PrintPreviewForm
 			: base(AMetafile, ReferenceDevice)
 		{
 			Graphics G = THandles.Get<Graphics>(Handle);
-			G.PageUnit = GraphicsUnit.Inch;
-			G.PageScale = 1f / hResolutie;
+			G.ScaleTransform(G.DpiX / hResolutie, G.DpiY / hResolutie);
 		}
 
 		public TMetaFileCanvasModified(TMetafile AMetafile, IntPtr ReferenceDevice, string CreatedBy, string Description, TMetafileCanvas.__n9598f66a9c9815cfb7198fd8 Mode)

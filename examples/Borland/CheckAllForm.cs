@@ -12,6 +12,7 @@ namespace BorlandExample
 		public TCheckListBox CheckListBox1;
 		public TCheckAllBtn CheckAllBtn1;
 		public TButton Button1;
+		public TMetafileView MetafileView1;
 
 		public TCheckAllForm(System.ComponentModel.Component AOwner) : base(AOwner)
 		{
@@ -32,6 +33,21 @@ namespace BorlandExample
 			for (int I = 0; I < CheckListBox1.Count; I++)
 				S += CheckListBox1.Items[I] + "=" + (CheckListBox1.get_Checked(I) ? "checked" : "unchecked") + "  ";
 			return S + "button: " + (CheckAllBtn1.CheckedState == ECheckedState.csChecked ? "check all" : "uncheck all");
+		}
+	}
+
+	/// <summary>Shows a metafile, as a print preview's page does.</summary>
+	public class TMetafileView : TGraphicControl
+	{
+		public TMetafile Metafile;
+
+		public TMetafileView(System.ComponentModel.Component AOwner) : base(AOwner)
+		{
+		}
+
+		protected override void Paint()
+		{
+			Canvas.Draw(0, 0, Metafile);
 		}
 	}
 }

@@ -1,13 +1,12 @@
 using System;
 using System.Globalization;
-using System.IO;
 using System.Windows.Forms;
 using Galretia;
 using GalreTia.GARNONIX.Physical;
 using MaterialLibraryInterface;
 
-// Opens the material library dialog as a host program does, on three materials of its own, with a standard
-// library file (Material_Library.bml) beside the program for the Update button. With --close N the dialog
+// Opens the material library dialog as a host program does, on four materials of its own; the Update button reads
+// the standard library (Material_Library.bml) that 005 puts beside the program. With --close N the dialog
 // closes itself with OK after N seconds; --language N shows it in language N (2: Dutch). The result, the list and the index map are printed after it closes.
 static class Program
 {
@@ -24,13 +23,6 @@ static class Program
 	static void Main(string[] args)
 	{
 		Borland.Vcl.Units.Dialogs.MessageHandler = m => Console.WriteLine("message: " + m);
-		string standard = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Material_Library.bml");
-		if (!File.Exists(standard))
-		{
-			TMaterial s355 = Material(MaterialType.mtSteel, "S355", false);
-			s355.YoungModulus_E = 205000;
-			new TMatLibOp().WriteMaterialLibrary(new TAdvList { s355, Material(MaterialType.mtTimber, "GL24h", false) }, standard);
-		}
 		TAdvList list = new TAdvList { Material(MaterialType.mtSteel, "S235", true), Material(MaterialType.mtSteel, "S355", false),
 			Material(MaterialType.mtConcrete, "C30/37", true), Material(MaterialType.mtTimber, "C24", true) };
 		int[] map = { 0, 1, 2, 3 };

@@ -1,8 +1,11 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
 using Borland.Delphi;
 using Borland.Vcl;
 using CheckAllButton;
 using FlatButton;
+using PrintPreviewForm;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -124,6 +127,37 @@ namespace Borland.Tests
 			Assert.Equal(new[] { "Samples", "Samples" }, Pages);
 			Assert.Equal(typeof(TCheckAllBtn), Classes[0].InstanceType);
 			Assert.Equal(typeof(TFlatButton), Classes[1].InstanceType);
+		}
+	}
+
+	public class MetafileCanvasTests
+	{
+		/// <summary>Shows a metafile, as a print preview's page does, and gives what it shows.</summary>
+		private class TMetafileView : TGraphicControl
+		{
+			public TMetafile Metafile;
+			public TMetafileView() : base(null) { Width = 100; Height = 50; }
+			protected override void Paint() { Canvas.Draw(0, 0, Metafile); }
+
+			public Bitmap Shown()
+			{
+				Bitmap Result = new Bitmap(Width, Height);
+				FControl.DrawToBitmap(Result, new Rectangle(0, 0, Width, Height));
+				return Result;
+			}
+		}
+
+		[Fact]
+		public void LineDrawnOnTheCanvasShowsAtItsResolution()
+		{
+			TMetafileView View = new TMetafileView { Metafile = new TMetafile() };
+			View.Metafile.SetSize(View.Width, View.Height);
+			TMetaFileCanvasModified Canvas = (TMetaFileCanvasModified)new TMetaFileCanvasModified.c().__n44d8890f883820620ec58307(View.Metafile, IntPtr.Zero, 48);
+			Canvas.Pen.Color = TColor.clRed;
+			Canvas.MoveTo(5, 10);
+			Canvas.LineTo(40, 10);
+			Canvas.Free();
+			Assert.Equal(Color.Red.ToArgb(), View.Shown().GetPixel(40, 20).ToArgb());
 		}
 	}
 }

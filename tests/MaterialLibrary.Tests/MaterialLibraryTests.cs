@@ -118,7 +118,9 @@ public class MaterialLibraryTests
 	[Fact]
 	public void CopyPutsACopyAfterTheSelection()
 	{
-		TAdvList list = List(Material(MaterialType.mtSteel, "S235", true), Material(MaterialType.mtTimber, "C24", true));
+		TMaterial timber = Material(MaterialType.mtTimber, "C24", true);
+		timber.NotToKeepInLib = true;
+		TAdvList list = List(Material(MaterialType.mtSteel, "S235", true), timber);
 		int[] map = null;
 		Library(ref list, ref map, f => { Select(f, 0); f.Edit2.Text = "205000"; f.Button7.Click(); f.Button1.Click(); });
 		Assert.Equal(3, list.Count);
@@ -127,6 +129,8 @@ public class MaterialLibraryTests
 		Assert.StartsWith("S235", copy.Name);
 		Assert.Equal(205000, copy.YoungModulus_E, 6);
 		Assert.False(copy.DefaultMaterial);
+		Assert.False(copy.NotToKeepInLib);
+		Assert.True(((TMaterial)list[2]).NotToKeepInLib);
 		Assert.Equal(new[] { 0, -1, 1 }, map);
 	}
 

@@ -941,6 +941,7 @@ namespace MaterialLibraryInterface {
 					TempListWithInitialIndex[i] = TempListWithInitialIndex[i - 1];
 
 				}
+				TempListWithMaterial[selIndex + 1].Init();
 				TempListWithMaterial[selIndex + 1].Assign(TempListWithMaterial[selIndex], false);
 				TempListWithMaterial[selIndex + 1].DefaultMaterial = false;
 				TempListWithInitialIndex[selIndex + 1] = -1;

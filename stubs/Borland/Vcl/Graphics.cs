@@ -171,10 +171,13 @@ namespace Borland.Vcl
 		public virtual void Dispose() { Handle = IntPtr.Zero; }
 	}
 
-	/// <summary>A recorded picture (enhanced metafile) of Width x Height pixels, drawn with a TMetafileCanvas.</summary>
+	/// <summary>
+	/// A recorded picture of Width x Height pixels of its reference device, drawn with a TMetafileCanvas. The picture is
+	/// kept as a transparent bitmap: Mono's libgdiplus records no enhanced metafile.
+	/// </summary>
 	public class TMetafile : TGraphic
 	{
-		internal Metafile FImage;
+		internal Bitmap FImage;
 		private int FWidth, FHeight;
 
 		public override int Width { get { return FWidth; } }
@@ -190,8 +193,7 @@ namespace Borland.Vcl
 	public class TMetafileCanvas : TCanvas
 	{
 		private readonly TMetafile FMetafile;
-		private readonly Metafile FRecording;
-		private readonly string FDescription;
+		private readonly Bitmap FRecording;
 
 		/// <summary>How a canvas is made; there is one way.</summary>
 		public enum __n9598f66a9c9815cfb7198fd8 { }
@@ -202,14 +204,12 @@ namespace Borland.Vcl
 		public TMetafileCanvas(TMetafile AMetafile, IntPtr ReferenceDevice, string CreatedBy, string Description, __n9598f66a9c9815cfb7198fd8 Mode)
 		{
 			FMetafile = AMetafile;
-			FDescription = Description ?? "";
+			FRecording = new Bitmap(Math.Max(AMetafile.Width, 1), Math.Max(AMetafile.Height, 1), PixelFormat.Format32bppArgb);
 			using (Bitmap Screen = new Bitmap(1, 1))
 			using (Graphics Screens = Graphics.FromImage(Screen))
 			{
 				Graphics Reference = THandles.Get<Graphics>(ReferenceDevice) ?? Screens;
-				IntPtr DC = Reference.GetHdc();
-				try { FRecording = new Metafile(DC, new RectangleF(0, 0, Math.Max(AMetafile.Width, 1), Math.Max(AMetafile.Height, 1)), MetafileFrameUnit.Pixel, EmfType.EmfPlusDual, FDescription); }
-				finally { Reference.ReleaseHdc(DC); }
+				FRecording.SetResolution(Reference.DpiX, Reference.DpiY);
 			}
 			Handle = THandles.Alloc(Graphics.FromImage(FRecording));
 		}
