@@ -32,6 +32,23 @@ public class MaterialTests
 	}
 
 	[Fact]
+	public void EachFyRangeValueIsGetfyInsideTheRange()
+	{
+		TMaterial steel = New(MaterialType.mtSteel);
+		double[] en10025 = { 235, 225, 215, 215, 215, 195 };
+		TAdvListDouble zones = steel.GetRangeZones(Ec3, TSteelParameterType.sptFy);
+		Assert.Equal(2 * en10025.Length, zones.Count);
+		for (int i = 0; i < en10025.Length; i++)
+		{
+			Assert.Equal(en10025[i], steel.GetRangeValue(Ec3, i, TSteelParameterType.sptFy), 6);
+			Assert.Equal(en10025[i], steel.Getfy(Ec3, zones[2 * i + 1]), 6);
+		}
+		steel.SetRangeValue(Ec3, 1, TSteelParameterType.sptFy, 230);
+		Assert.Equal(230, steel.Getfy(Ec3, 30), 6);
+		Assert.Equal(235, steel.Getfy(Ec3, 16), 6);
+	}
+
+	[Fact]
 	public void CloneIsEqualAndIndependent()
 	{
 		TMaterial steel = New(MaterialType.mtSteel);

@@ -50,6 +50,31 @@ public class SectionDatabaseTests
 	}
 
 	[Fact]
+	public void OverwriteTakesTheStandardRowsOfTheUserSectionsAndDeletesTheOthersWithTheirRows()
+	{
+		string standard = Library(@"
+			INSERT INTO Sections VALUES (1, 'IPE100', 'IPE', 3); INSERT INTO Sections VALUES (2, 'IPE200', 'IPE', 4);
+			INSERT INTO Dimensions VALUES (1, 1, 'H', 100); INSERT INTO Dimensions VALUES (2, 2, 'H', 200);
+			INSERT INTO SectionProperties VALUES (1, 2, 'A', 28.5); INSERT INTO Triangle VALUES (1, 2, 0, 0, 1, 0, 0, 1);
+			INSERT INTO Polygon VALUES (1, 1, 0); INSERT INTO PolygonPoint VALUES (1, 1, 0, 0);
+			INSERT INTO Polygon VALUES (2, 2, 0); INSERT INTO PolygonPoint VALUES (2, 2, 1, 1)");
+		string user = Library(@"
+			INSERT INTO Sections VALUES (1, 'Mine', 'Own', 0); INSERT INTO Sections VALUES (2, 'IPE100', 'IPE', 0);
+			INSERT INTO Dimensions VALUES (1, 1, 'H', 55); INSERT INTO Dimensions VALUES (2, 2, 'H', 99)");
+		TSectionDB.OverwriteUserDBWithStandardDB(TSectionDB.dj.Instance, user, standard);
+		TDataBaseConnection db = new TDataBaseConnection(user);
+		Assert.Equal(2, Count(db, "SELECT * FROM Sections"));
+		Assert.Equal(1, Count(db, "SELECT * FROM Dimensions D JOIN Sections S ON D.SectionID = S.Id WHERE S.SectionName = 'IPE100' AND D.Value = 100"));
+		Assert.Equal(1, Count(db, "SELECT * FROM Dimensions D JOIN Sections S ON D.SectionID = S.Id WHERE S.SectionName = 'Mine' AND D.Value = 55"));
+		Assert.Equal(1, Count(db, "SELECT * FROM PolygonPoint P JOIN Polygon G ON P.PolygonID = G.Id JOIN Sections S ON G.SectionID = S.Id WHERE S.SectionName = 'IPE100'"));
+		string orphans = "SELECT Id FROM PolygonPoint WHERE PolygonID NOT IN (SELECT Id FROM Polygon)";
+		foreach (string table in new[] { "Dimensions", "SectionProperties", "Triangle", "Polygon" })
+			orphans += " UNION ALL SELECT Id FROM " + table + " WHERE SectionID NOT IN (SELECT Id FROM Sections)";
+		Assert.Equal(0, Count(db, orphans));
+		db.Free();
+	}
+
+	[Fact]
 	public void UpdateFileNamesCompareByDateThenVersion()
 	{
 		Assert.Equal(1, Invoke("IsNewerUpdate", "xSLDBU20120315v2.sql", "xSLDBU20120315.sql"));

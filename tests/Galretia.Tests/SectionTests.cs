@@ -11,12 +11,17 @@ using SectionQuality = GalreTia.GARNONIX.Tools.Sections.SectionQuality;
 
 public class SectionTests
 {
+	static TParametricSection Parametric(ParametricSectionType type, params (string Name, double Value)[] measurements)
+	{
+		ParametricSection d = new ParametricSection { ID = Guid.NewGuid(), SectionType = type };
+		foreach (var m in measurements)
+			d.Measurements.Add(new Measurement { Name = m.Name, Value = m.Value });
+		return new TParametricSection(d);
+	}
+
 	static TParametricSection Rectangle(double b, double h)
 	{
-		ParametricSection d = new ParametricSection { ID = Guid.NewGuid(), SectionType = ParametricSectionType.ARectangularProfile };
-		d.Measurements.Add(new Measurement { Name = "B", Value = b });
-		d.Measurements.Add(new Measurement { Name = "H", Value = h });
-		return new TParametricSection(d);
+		return Parametric(ParametricSectionType.ARectangularProfile, ("B", b), ("H", h));
 	}
 
 	static TCustomSection Custom(TSection part)
@@ -46,7 +51,7 @@ public class SectionTests
 	}
 
 	[Fact]
-	public void ExtremeDimensionsOfARectangleInMillimetres()
+	public void ExtremeDimensionsInMillimetres()
 	{
 		double hMin = 0, hMax = 0, wMin = 0, wMax = 0;
 		TSectionTools.GetExtremeDimensions(Custom(Rectangle(0.2, 0.1)), ref hMin, ref hMax, ref wMin, ref wMax);
@@ -54,6 +59,23 @@ public class SectionTests
 		Assert.Equal(200, wMax, 6);
 		Assert.Equal(100, hMin, 6);
 		Assert.Equal(200, wMin, 6);
+		// Cuts on the vertex levels run along the flange and web faces.
+		TSectionTools.GetExtremeDimensions(Custom(Parametric(ParametricSectionType.SymmetricI_Shape, ("B", 0.15), ("H", 0.25), ("tw", 0.008), ("tf", 0.012))), ref hMin, ref hMax, ref wMin, ref wMax);
+		Assert.Equal((250.0, 150.0), (Math.Round(hMax, 6), Math.Round(wMax, 6)));
+		TSectionTools.GetExtremeDimensions(Custom(Parametric(ParametricSectionType.TProfile, ("B", 0.12), ("H", 0.2), ("tw", 0.01), ("tf", 0.015))), ref hMin, ref hMax, ref wMin, ref wMax);
+		Assert.Equal((200.0, 120.0), (Math.Round(hMax, 6), Math.Round(wMax, 6)));
+		TSectionTools.GetExtremeDimensions(Custom(Parametric(ParametricSectionType.LProfile, ("B", 0.06), ("H", 0.1), ("t", 0.008))), ref hMin, ref hMax, ref wMin, ref wMax);
+		Assert.Equal((100.0, 60.0), (Math.Round(hMax, 6), Math.Round(wMax, 6)));
+	}
+
+	[Fact]
+	public void RotatingAMeshTurnsItsPoints()
+	{
+		List<TTriangle2D> mesh = new List<TTriangle2D> { new TTriangle2D { S1 = new doublexy(0.15, 0), S2 = new doublexy(0, 0.1), S3 = new doublexy(0, 0) } };
+		TTriangle2D turned = Assert.Single(TSectionTools.Rotate(mesh, Math.PI / 2));
+		Assert.Equal((0.0, 0.15), (Math.Round(turned.S1.x, 9), Math.Round(turned.S1.y, 9)));
+		Assert.Equal((-0.1, 0.0), (Math.Round(turned.S2.x, 9), Math.Round(turned.S2.y, 9)));
+		Assert.Equal(0.15, mesh[0].S1.x);
 	}
 
 	[Fact]

@@ -1256,10 +1256,11 @@ public partial class TMaterial : TDatabaseItem, IDisposable
                     // 80769 follows from E/(2(1+ν)): 210000/(2·1.3) = 80769.2.
                     SetTransversalYoungModulus(s, 80769);
                     // The yield strength is stored as a thickness table with thickness in metres
-                    // and stress in Pa. For example, 0.04 → 225000000 reads back through Getfy as
-                    // 225 for a 40 mm plate.
-                    tools.AddFunction(TCommonGARNONIX.CreatePropertyFunction(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(tools) as TCommonGARNONIX.fq, "f_yFunction", new doublexy[] { new(0, 235000000), new(0.016, 235000000), new(0.04, 225000000), new(0.063, 215000000), new(0.08, 215000000), new(0.1, 215000000), new(0.15, 195000000) }), s);
-                    tools.AddFunction(TCommonGARNONIX.CreatePropertyFunction(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(tools) as TCommonGARNONIX.fq, "f_uFunction", new doublexy[] { new(0, 360000000), new(0.016, 360000000), new(0.04, 360000000), new(0.063, 340000000), new(0.08, 340000000), new(0.1, 340000000), new(0.15, 340000000) }), s);
+                    // and stress in Pa, each point holding the value of the range that starts at
+                    // it. For example, 0.016 → 225000000 reads back through Getfy as 225 for a
+                    // 40 mm plate.
+                    tools.AddFunction(TCommonGARNONIX.CreatePropertyFunction(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(tools) as TCommonGARNONIX.fq, "f_yFunction", new doublexy[] { new(0, 235000000), new(0.016, 225000000), new(0.04, 215000000), new(0.063, 215000000), new(0.08, 215000000), new(0.1, 195000000), new(0.15, 195000000) }), s);
+                    tools.AddFunction(TCommonGARNONIX.CreatePropertyFunction(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(tools) as TCommonGARNONIX.fq, "f_uFunction", new doublexy[] { new(0, 360000000), new(0.016, 360000000), new(0.04, 340000000), new(0.063, 340000000), new(0.08, 340000000), new(0.1, 340000000), new(0.15, 340000000) }), s);
                     // Each listed standard gets its own set of gamma_M0..M7; any other standard
                     // gets 1 for all eight.
                     switch (s)

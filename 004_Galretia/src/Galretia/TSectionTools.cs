@@ -1104,9 +1104,13 @@ namespace Galretia
         Array.Resize(ref XArray, WaardenVector.Length);
 
         // XArray bepalen
+        // A cut on a vertex level can run along edges, where FindWidth counts the crossings wrongly,
+        // so the cut is taken 0.02 mm to either side of the level (beyond the tolerance of
+        // CompareReal) and the larger width kept.
         for (i = 0; i <= n - 1; i++)
         {
-          XArray[i] = FindFunctionValue(section.GetOutlines(quality, false, true), section.GetOpenings(quality, false, true), WaardenVector[i], false);
+          XArray[i] = Borland.Vcl.Units.Math.Max(FindFunctionValue(section.GetOutlines(quality, false, true), section.GetOpenings(quality, false, true), WaardenVector[i] - 2e-5, false),
+            FindFunctionValue(section.GetOutlines(quality, false, true), section.GetOpenings(quality, false, true), WaardenVector[i] + 2e-5, false));
         }
 
         cx = 1e30;
@@ -1168,9 +1172,11 @@ namespace Galretia
         Array.Resize(ref XArray, WaardenVector.Length);
 
         // XArray bepalen
+        // Beside the vertex level on both sides, as for the widths above.
         for (i = 0; i <= n - 1; i++)
         {
-          XArray[i] = FindFunctionValue(section.GetOutlines(quality, false, true), section.GetOpenings(quality, false, true), WaardenVector[i], true);
+          XArray[i] = Borland.Vcl.Units.Math.Max(FindFunctionValue(section.GetOutlines(quality, false, true), section.GetOpenings(quality, false, true), WaardenVector[i] - 2e-5, true),
+            FindFunctionValue(section.GetOutlines(quality, false, true), section.GetOpenings(quality, false, true), WaardenVector[i] + 2e-5, true));
         }
 
         cx = 1e30;

@@ -2,7 +2,8 @@
 // TADOConnection, TADOQuery and the TDataSet/TField they give, over SQLite (Microsoft.Data.Sqlite). The
 // engine's SQL dialect is turned into SQLite's: SELECT ... INTO, other databases named as
 // [;database=path].Table, UPDATE ... INNER JOIN ... SET, INSERT ... SELECT by field names, and the ALTER
-// TABLE forms (constraints are not enforced here, so adding or dropping one does nothing).
+// TABLE forms. Foreign keys are enforced, on attached databases too, with their ON DELETE CASCADE, as
+// the engine does; SQLite keeps a table's constraints as created, so adding or dropping one does nothing.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -41,7 +42,7 @@ namespace Borland.Vcl
 		{
 			if (FConnection != null) return;
 			if (!File.Exists(FileName)) throw new FileNotFoundException("Database not found", FileName);
-			FConnection = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = FileName, Mode = SqliteOpenMode.ReadWrite }.ToString());
+			FConnection = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = FileName, Mode = SqliteOpenMode.ReadWrite, ForeignKeys = true }.ToString());
 			FConnection.Open();
 		}
 

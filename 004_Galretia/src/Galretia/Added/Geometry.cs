@@ -8,11 +8,12 @@ namespace Galretia
 		public doublexy(double x, double y) { this.x = x; this.y = y; }
 		public static doublexy operator +(doublexy a, doublexy b) { return new doublexy(a.x + b.x, a.y + b.y); }
 		public static doublexy operator *(double f, doublexy a) { return new doublexy(f * a.x, f * a.y); }
-		/// <summary>This point turned by alpha radians about the origin.</summary>
-		public doublexy Rotate(double alpha)
+		/// <summary>Turns this point by alpha radians about the origin.</summary>
+		public void Rotate(double alpha)
 		{
-			double c = System.Math.Cos(alpha), s = System.Math.Sin(alpha);
-			return new doublexy(c * x - s * y, s * x + c * y);
+			double c = System.Math.Cos(alpha), s = System.Math.Sin(alpha), x0 = x;
+			x = c * x0 - s * y;
+			y = s * x0 + c * y;
 		}
 	}
 

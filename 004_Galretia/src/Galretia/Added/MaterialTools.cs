@@ -89,9 +89,10 @@ namespace GalreTia.GARNONIX
 		public string GetTextValue(string key, Standards s) { return Needed(key, s).Texts.First(v => v.Key == key).Value; }
 
 		/// <summary>
-		/// Table look-up in the function key: with mode '&lt;' the Y of the first point whose X is at
-		/// least x (a value for "x up to X"), the last point's Y beyond the table; otherwise linear
-		/// interpolation between the points around x.
+		/// Table look-up in the function key: with mode '&lt;' ranges as TMaterial.GetRangeValue reads
+		/// them, x above point i's X and up to the next X taking point i's Y (x up to the first X the
+		/// first Y, x beyond the last X the last Y); otherwise linear interpolation between the points
+		/// around x.
 		/// </summary>
 		public double GetValue(double x, string key, Standards s, char mode)
 		{
@@ -99,9 +100,10 @@ namespace GalreTia.GARNONIX
 			if (p.Count == 0) return 0;
 			if (mode == '<')
 			{
+				Vector2 start = p[0];
 				foreach (Vector2 v in p)
-					if (x <= v.X) return v.Y;
-				return p[p.Count - 1].Y;
+					if (v.X < x) start = v;
+				return start.Y;
 			}
 			if (x <= p[0].X) return p[0].Y;
 			for (int i = 1; i < p.Count; i++)
