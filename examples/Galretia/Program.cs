@@ -13,12 +13,14 @@ using GalreTia.Math.LinAlg;
 using SectionQuality = GalreTia.GARNONIX.Tools.Sections.SectionQuality;
 
 // Does the jobs of 004 as a host program does: material defaults, compare, clone, a material library
-// file written and read back, and section outlines and extreme dimensions.
+// file written and read back, section outlines and extreme dimensions, and the import conflict dialog
+// (--close N clicks its OK after N seconds).
 static class Program
 {
 	static string F(double v) { return v.ToString("0.###", CultureInfo.InvariantCulture); }
 
-	static void Main()
+	[STAThread]
+	static void Main(string[] args)
 	{
 		Borland.Vcl.Units.Dialogs.MessageHandler = m => Console.WriteLine("message: " + m);
 		Standards ec3 = Standards.snEN_1993_1_1_2005_NA_20140401;
@@ -74,6 +76,10 @@ static class Program
 		doublexy a = new doublexy(0, 0), b = new doublexy(3, 0), c = new doublexy(0, 3);
 		Console.WriteLine("triangle (0,0) (3,0) (0,3): area {0}, Ix about y = 0: {1}", F(SectionTools.CalculSurfaceTriangleAvec3Points2D(0, 0, 3, 0, 0, 3)),
 			F(SectionTools.CalculateIxTriangle(a, b, c, SectionTools.GetTriangleCenter(a, b, c), 0)));
+
+		// 5. The import conflict dialog over a gateway material library with two conflicts.
+		int close = Array.IndexOf(args, "--close");
+		ImportConflicts.Show(close >= 0 ? int.Parse(args[close + 1]) : 0);
 	}
 
 	static bool created;

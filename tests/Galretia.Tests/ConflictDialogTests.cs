@@ -1,10 +1,15 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Borland.Vcl;
-using Dlg_ConflictResolution;
-using Dlg_ConflictResolution.Units;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using GalreTia;
+using GalreTia.GARNONIX.Analysis;
+using GalreTia.GARNONIX.General;
+using GalreTia.GARNONIX.Physical;
 using Xunit;
 
 // Mono's WinForms wants one thread at a time: the test classes that make controls run one after another.
@@ -12,38 +17,91 @@ using Xunit;
 
 public class ConflictDialogTests
 {
-	/// <summary>An import adapter over a list of conflict names; it records the resolutions.</summary>
-	class Items : IImportItems
+	static void Wait(Func<bool> done)
 	{
-		public readonly ArrayList Conflicts = new ArrayList { "IPE100", "HEA200" };
-		public readonly Dictionary<object, ConflictSolution> Resolved = new Dictionary<object, ConflictSolution>();
-		public ArrayList GetAllConflicts() { return new ArrayList(Conflicts); }
-		public string GetItemName() { return "Section"; }
-		public ConflictSolution DefaultSolution() { return ConflictSolution.UseProposedVersion; }
-		public object GetConflictingItem(object conflict) { return conflict + " new"; }
-		public object GetExistingItem(object conflict) { return conflict; }
-		public string GetName(object item) { return (string)item; }
-		public Guid GetID(object item) { return Guid.Empty; }
-		public bool GetIsReadOnly(object item) { return false; }
-		public int GetVersion(object item) { return 1; }
-		public DateTime GetDateTime(object item) { return new DateTime(2020, 1, 1); }
-		public GalreTia.Gateway.Client.ConflictType GetConflictType(object conflict) { return GalreTia.Gateway.Client.ConflictType.ContentClash; }
-		public void ResolveConflict(object conflict, ConflictSolution solution) { Resolved[conflict] = solution; }
+		DateTime end = DateTime.Now.AddSeconds(20);
+		while (!done() && DateTime.Now < end) Thread.Sleep(50);
+		Assert.True(done());
+	}
+
+	static GalreTia.Gateway.Client.Data.MaterialItem NewMaterial(Guid id, MaterialType type)
+	{
+		return new GalreTia.Gateway.Client.Data.MaterialItem
+		{
+			Definition = new Material { ID = id, Name = new AliasedString { Default = id.ToString() }, MaterialType = type },
+			Properties = new MaterialProperties { ID = 1, MaterialID = id },
+		};
+	}
+
+	/// <summary>Where the named control of the dialog shows on the screen: its bounds clipped by the controls it lies in.</summary>
+	static Rectangle Shown(Form dialog, string name)
+	{
+		Control control = dialog.Controls.Find(name, true)[0];
+		Rectangle bounds = control.RectangleToScreen(control.ClientRectangle);
+		for (Control parent = control.Parent; parent != null; parent = parent.Parent)
+			bounds.Intersect(parent.RectangleToScreen(parent.ClientRectangle));
+		return bounds;
 	}
 
 	[Fact]
-	public void ChosenSolutionsReachTheAdapter()
+	public void AClickedSolutionReachesTheContainer()
 	{
-		Items items = new Items();
-		TConflictResolutionForm form = new TConflictResolutionForm(null);
-		Assert.True(Dlg_ConflictResolution.Units.Dlg_ConflictResolution.Fill(form, items));
-		TSpeedButton keep = Find(form.ConflictResolutionFrame1, "KeepExistingVersion1");
-		keep.Click();
-		Assert.True(keep.Down);
-		Dlg_ConflictResolution.Units.Dlg_ConflictResolution.Apply(form, items);
-		Assert.Equal(ConflictSolution.UseProposedVersion, items.Resolved["IPE100"]);
-		Assert.Equal(ConflictSolution.KeepExistingVersion, items.Resolved["HEA200"]);
-		form.Dispose();
+		// Mono's WCF hands duplex callbacks to the opening thread's synchronization context.
+		SynchronizationContext.SetSynchronizationContext(null);
+		var gateway = new GatewayStub.GatewayService(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Gateway.xml"));
+		gateway.Start(FreePorts.PointEndpoints()["netPipeServer"]);
+		var alice = new GalreTia.Gateway.Client.Model(GalreTia.Gateway.Client.HostType.Diamonds, "alice");
+		var bob = new GalreTia.Gateway.Client.Model(GalreTia.Gateway.Client.HostType.Diamonds, "bob");
+		try
+		{
+			// alice saves two steels; bob's project holds them as stainless steel: two conflicts in bob's library.
+			alice.Start();
+			bob.Start();
+			var shared = alice.Database.AddMaterialLibrary();
+			Wait(() => shared.DatabaseLoaded && shared.ProjectLoaded);
+			Guid[] ids = { Guid.NewGuid(), Guid.NewGuid() };
+			foreach (Guid id in ids)
+			{
+				shared.AddItem(NewMaterial(id, MaterialType.mtSteel), true, GalreTia.Gateway.Client.ItemLocation.Database);
+				shared.SaveItem(shared.Items.First(i => i.Overview.ID == id));
+			}
+			var mats = bob.Database.AddMaterialLibrary();
+			Wait(() => mats.DatabaseLoaded && mats.ProjectLoaded && ids.All(id => mats.Items.Any(i => i.Overview.ID == id)));
+			foreach (Guid id in ids)
+				mats.AddItem(NewMaterial(id, MaterialType.mtStainlessSteel), true, GalreTia.Gateway.Client.ItemLocation.Project);
+			Wait(() => mats.UnresolvedConflicts.Count == 2);
+
+			// In the modal dialog: the rows show one below the other; "Keep existing version" of the first, then OK.
+			Rectangle[] rows = null;
+			var timer = new System.Windows.Forms.Timer { Interval = 500 };
+			timer.Tick += (s, e) =>
+			{
+				timer.Stop();
+				Form dialog = Application.OpenForms["ConflictResolutionForm"];
+				try
+				{
+					rows = new[] { Shown(dialog, "KeepExistingVersion0"), Shown(dialog, "KeepExistingVersion1") };
+					((Button)dialog.Controls.Find("KeepExistingVersion0", true)[0]).PerformClick();
+					((Button)dialog.Controls.Find("Button1", true)[0]).PerformClick();
+				}
+				finally
+				{
+					if (dialog.DialogResult == DialogResult.None) dialog.DialogResult = DialogResult.Cancel;
+				}
+			};
+			timer.Start();
+			Assert.True(Dlg_ConflictResolution.Units.Dlg_ConflictResolution.ResolveConflicts(new TImportMaterialItems(new GalreTia.Gateway.Client.Delphi.Model(mats, null, null, null))));
+			Assert.True(rows[0].Height > 0 && rows[0].Bottom <= rows[1].Top, "rows at " + rows[0] + " and " + rows[1]);
+			Assert.Empty(mats.UnresolvedConflicts);
+			Assert.Equal(new[] { MaterialType.mtSteel, MaterialType.mtStainlessSteel },
+				ids.Select(id => mats.Items.First(i => i.Overview.ID == id).Model.CurrentState.Item.Data.Definition.MaterialType).ToArray());
+		}
+		finally
+		{
+			bob.Stop();
+			alice.Stop();
+			gateway.Stop();
+		}
 	}
 
 	[Fact]
@@ -72,16 +130,5 @@ public class ConflictDialogTests
 		definition.Definition.Name.Default = name;
 		definition.Definition.Version = version;
 		return new GalreTia.Gateway.Client.MaterialOverviewItem { Data = definition };
-	}
-
-	static TSpeedButton Find(System.ComponentModel.Component owner, string name)
-	{
-		for (int i = 0; i < TComponentHelper.get_ComponentCount(owner); i++)
-		{
-			System.ComponentModel.Component c = TComponentHelper.get_Components(owner, i);
-			if (c is TSpeedButton b && b.Name == name) return b;
-			if (Find(c, name) is TSpeedButton found) return found;
-		}
-		return null;
 	}
 }

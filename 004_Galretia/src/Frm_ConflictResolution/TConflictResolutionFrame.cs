@@ -175,7 +175,7 @@ namespace Frm_ConflictResolution
 				}
 				scrollContainer = new TScrollBox(TabControl1);
 				scrollContainer.Parent = TabControl1;
-				scrollContainer.Align = TAlign.alTop;
+				scrollContainer.Align = TAlign.alClient;
 				scrollContainer.Visible = false;
 				// Captions show the range of rows on the page: with no tabs yet it reads
 				// "1...100", and with one tab "101...200".

@@ -100,7 +100,25 @@ namespace Borland.Vcl
 		public TAlign Align
 		{
 			get { return FControl.Dock == DockStyle.None ? TAlign.alNone : (TAlign)FControl.Dock; }
-			set { FControl.Dock = value == TAlign.alCustom ? DockStyle.None : (DockStyle)value; }
+			set { FControl.Dock = value == TAlign.alCustom ? DockStyle.None : (DockStyle)value; AlignAfterSiblings(); }
+		}
+
+		/// <summary>
+		/// Aligns the control after its aligned siblings, as the VCL does with the control aligned last: an alTop
+		/// one goes below those already at the top, an alLeft one right of those already at the left; an alClient
+		/// one fills what they leave. (Windows Forms docks the last control of the list first.)
+		/// </summary>
+		private void AlignAfterSiblings()
+		{
+			if (FControl.Parent == null || FControl.Dock == DockStyle.None)
+				return;
+			FControl.BringToFront();
+			foreach (Control Sibling in FControl.Parent.Controls)
+				if (Sibling.Dock == DockStyle.Fill && Sibling != FControl)
+				{
+					Sibling.BringToFront();
+					return;
+				}
 		}
 
 		public TAnchors Anchors
@@ -162,7 +180,7 @@ namespace Borland.Vcl
 		public TWinControl Parent
 		{
 			get { return FParent; }
-			set { FParent = value; FControl.Parent = value?.FControl; }
+			set { FParent = value; FControl.Parent = value?.FControl; AlignAfterSiblings(); }
 		}
 
 		public void Invalidate() { FControl.Invalidate(); }

@@ -132,6 +132,8 @@ namespace Borland.Vcl
 			if (FOwner != null) FOwner.FQuiet++;
 			try { Change(); }
 			finally { if (FOwner != null) FOwner.FQuiet--; }
+			// Without tabs the control shows no row of tabs, only the page below.
+			FTabs.Visible = FTabs.TabPages.Count > 0;
 		}
 
 		public int AddObject(string S, object AObject)
@@ -176,7 +178,7 @@ namespace Borland.Vcl
 
 		public TCustomTabControl(Component AOwner) : base(AOwner)
 		{
-			FTabs = new TabControl { Dock = DockStyle.Top, Height = 24 };
+			FTabs = new TabControl { Dock = DockStyle.Top, Height = 24, Visible = false };
 			FControl.Controls.Add(FTabs);
 			Tabs = new TTabStrings(this, FTabs);
 			FTabs.SelectedIndexChanged += (Sender, E) => { if (FQuiet == 0) OnChange?.Invoke(this); };
@@ -196,10 +198,13 @@ namespace Borland.Vcl
 		public TTabControl(Component AOwner) : base(AOwner) { }
 	}
 
-	/// <summary>A frame: a form part laid out from its own .nfm, placed on a form.</summary>
+	/// <summary>
+	/// A frame: a form part laid out from its own .nfm, placed on a form. It is a plain container, not a window
+	/// of its own: a modal form disables every other open Form, and the frame takes clicks as the form does.
+	/// </summary>
 	public class TFrame : TCustomForm
 	{
-		public TFrame(Component AOwner) : base(AOwner) { InitInheritedComponent(); FControl.Visible = true; }
-		protected override Control CreateControl() { return new Form { TopLevel = false, FormBorderStyle = FormBorderStyle.None }; }
+		public TFrame(Component AOwner) : base(AOwner) { InitInheritedComponent(); }
+		protected override Control CreateControl() { return new UserControl(); }
 	}
 }

@@ -21,9 +21,11 @@ namespace Borland.Vcl
 		public TCustomForm(Component AOwner) : base(AOwner)
 		{
 			GlassFrame = new TGlassFrame(this);
-			Form Form = (Form)FControl;
-			Form.Shown += (Sender, E) => OnShow?.Invoke(this);
-			Form.Activated += (Sender, E) => OnActivate?.Invoke(this);
+			if (FControl is Form Form)
+			{
+				Form.Shown += (Sender, E) => OnShow?.Invoke(this);
+				Form.Activated += (Sender, E) => OnActivate?.Invoke(this);
+			}
 		}
 
 		protected override Control CreateControl() { return new Form { StartPosition = FormStartPosition.CenterScreen }; }
