@@ -9,15 +9,15 @@ namespace GalreTia.GARNONIX.Tools
 {
 	/// <summary>
 	/// The older mesher: triangulates the GalroRel shape of a section, with the gravity centre at
-	/// the origin. The shapes know no default for a dimension, so a section that leaves one out (a
-	/// fillet radius, say) or a kind no shape draws gives an empty list.
+	/// the origin. A fillet radius left out counts as 0, as in the parameter check; invalid
+	/// parameters give an empty list.
 	/// </summary>
 	internal static class LegacyMesher
 	{
 		internal static List<Triangle2D> TryGetMesh(ParametricSection section)
 		{
 			var triangles = new List<Triangle2D>();
-			SectionGeometry shape = Sections.GetShape(section, true);
+			SectionGeometry shape = Sections.GetShape(section);
 			if (shape == null) return triangles;
 
 			var mesher = new Mesher();

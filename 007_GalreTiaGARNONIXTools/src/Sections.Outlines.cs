@@ -94,11 +94,10 @@ namespace GalreTia.GARNONIX.Tools
 		}
 
 		/// <summary>
-		/// The GalroRel shape of the section with its dimensions set, or null for a kind no shape
-		/// draws or invalid parameters. With <paramref name="allGiven"/> every dimension, fillet
-		/// radii included, must be given.
+		/// The GalroRel shape of the section with its dimensions set (a fillet radius left out is 0),
+		/// or null for a kind no shape draws or invalid parameters.
 		/// </summary>
-		internal static SectionGeometry GetShape(ParametricSection section, bool allGiven)
+		internal static SectionGeometry GetShape(ParametricSection section)
 		{
 			SectionType shape;
 			string[] names;
@@ -109,7 +108,6 @@ namespace GalreTia.GARNONIX.Tools
 			for (int i = 0; i < names.Length; i++)
 			{
 				double? value = GetMeasurement(section.Measurements, names[i]);
-				if (!value.HasValue && allGiven) return null;
 				if (value.HasValue && value.Value < 0.0) return null;
 				geometry.Dimensions[i] = value ?? ZeroSize;
 			}
@@ -176,7 +174,7 @@ namespace GalreTia.GARNONIX.Tools
 		{
 			sectionParts = null;
 			if (section == null) { result = Result.NULL_SECTION; return; }
-			SectionGeometry shape = GetShape(section, false);
+			SectionGeometry shape = GetShape(section);
 			if (shape == null) { result = Result.INVALID_SECTIONPARAMETERS; return; }
 
 			var parts = new List<SectionPart>();

@@ -9,6 +9,8 @@ namespace GalreTia.WCF
 	/// <summary>
 	/// A request/reply client of TContract through the generated client TClient. A failed request
 	/// raises ErrorReceived and returns the default value; a broken channel is rebuilt on the next call.
+	/// One request at a time goes over the shared channel, reply included: Mono's net.tcp client
+	/// hands the replies of concurrent calls to the wrong callers.
 	/// </summary>
 	public class SimpleClientProxy<TClient, TContract> : ProxyBase<TClient>
 		where TClient : ClientBase<TContract>
@@ -42,8 +44,11 @@ namespace GalreTia.WCF
 		{
 			try
 			{
-				var client = Client;
-				return Call(client, client.InnerChannel, serviceCall);
+				lock (_lock)
+				{
+					var client = Client;
+					return Call(client, client.InnerChannel, serviceCall);
+				}
 			}
 			catch (Exception ex)
 			{

@@ -1,6 +1,7 @@
 // Stand-in for the local gateway service: the Database contract. Every kind of item is kept in
 // memory with all its versions (and properties); a save stores a new version and tells the other
-// clients (materials and sections) through the Login callback. Unknown IDs give null.
+// clients (materials and sections) through the Login callback. Unknown IDs give null. The plate
+// list leaves out plates whose status is Deleted: the client's plate library lists what it gets.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,6 +9,7 @@ using System.Threading.Tasks;
 using GalreTia.GARNONIX;
 using GalreTia.GARNONIX.Analysis;
 using GalreTia.GARNONIX.Analysis.Geometry;
+using GalreTia.GARNONIX.General;
 using GalreTia.GARNONIX.Physical;
 using GalreTia.GARNONIX.Physical.Connections;
 using GalreTia.Gateway.Client.DBRef;
@@ -152,7 +154,7 @@ namespace GatewayStub
         public void SaveVariableSection(VariableSection sect) { _variableSections.Save(sect, null); NotifyChanged(L.ElementKey.SectionID, new[] { sect.ID }); }
         public void SaveVariableSections(List<VariableSection> sections) { foreach (var x in sections) _variableSections.Save(x, null); NotifyChanged(L.ElementKey.SectionID, sections.Select(x => x.ID)); }
         public int GetNumberOfPlateSections() { return _plateSections.Count; }
-        public List<PlateSection> GetPlateSections() { return _plateSections.All(); }
+        public List<PlateSection> GetPlateSections() { return _plateSections.All().Where(x => x.Status != DatabaseStatus.Deleted).ToList(); }
         public DatabaseItemHistory GetPlateSectionHistory(Guid id) { return _plateSections.History(id); }
         public PlateSection GetPlateSection(Guid id) { return _plateSections.Get(id); }
         public PlateSection GetOldPlateSection(Guid id, int version) { return _plateSections.Get(id, version); }

@@ -100,22 +100,25 @@ public class SectionToolsTests
 	}
 
 	[Fact]
-	public void MeshTrianglesFallBackToTheOutlines()
+	public void MeshTrianglesCoverASectionWithoutItsOptionalRadii()
 	{
 		List<Triangle2D> triangles;
-		// All dimensions given: the legacy mesher covers the section.
-		var withRadius = Section(ParametricSectionType.SymmetricI_Shape, "B", 200, "H", 300, "tw", 10, "tf", 15, "r", 0);
-		Assert.True(Sections.TryGetMeshTriangles(withRadius, out triangles, Quality.High));
+		// I leaves out r, the angle r1 and r2: they count as 0.
+		Assert.True(Sections.TryGetMeshTriangles(I, out triangles, Quality.High));
 		Assert.Equal(8700, Area(triangles), 6);
-		// No fillet radii: a fan from the outline's centroid, one triangle per outline point.
-		var angle = Section(ParametricSectionType.LProfile, "B", 100, "H", 100, "t", 10);
+		var angle = Section(ParametricSectionType.LProfile, "B", 90, "H", 70, "t", 8);
 		Assert.True(Sections.TryGetMeshTriangles(angle, out triangles, Quality.Low));
-		Assert.Equal(6, triangles.Count);
-		// A strip-mesh kind without an opening, and a kind the fallback does not mesh.
-		var iProfile = Section(ParametricSectionType.IProfile, "B", 200, "H", 300, "tw", 10, "tf", 15);
+		Assert.Equal(1216, Area(triangles), 6);
+	}
+
+	[Fact]
+	public void MeshTrianglesFailWithoutARequiredDimension()
+	{
+		List<Triangle2D> triangles;
+		// Neither mesher takes an I profile without tf; H, scaled while the outlines are built, is put back.
+		var iProfile = Section(ParametricSectionType.IProfile, "B", 200, "H", 300, "tw", 10);
 		Assert.False(Sections.TryGetMeshTriangles(iProfile, out triangles, Quality.Low));
-		Assert.Equal(300, Sections.GetMeasurement(iProfile.Measurements, "H"));
-		Assert.False(Sections.TryGetMeshTriangles(I, out triangles, Quality.Low));
 		Assert.Empty(triangles);
+		Assert.Equal(300, Sections.GetMeasurement(iProfile.Measurements, "H"));
 	}
 }

@@ -8,6 +8,7 @@ using System.Threading;
 using GalreTia.GARNONIX.Analysis;
 using GalreTia.GARNONIX.General;
 using GalreTia.GARNONIX.Physical;
+using GalreTia.GARNONIX.Physical.Connections;
 using GalreTia.Gateway.Client;
 using GalreTia.Gateway.Client.DBRef;
 using GatewayStub;
@@ -98,6 +99,28 @@ public class GatewayTests
         Model alice = Started("alice"), bob = Started("bob");
         try
         {
+            // Libraries opened at once, as a host opens them, each load all their items, round after round.
+            Guid sectionId = Guid.NewGuid(), anchorBoltId = Guid.NewGuid(), boltId = Guid.NewGuid(), nutId = Guid.NewGuid(), washerId = Guid.NewGuid();
+            alice.DatabaseService.SaveParametricSection(new ParametricSection { ID = sectionId }, null);
+            alice.DatabaseService.SaveAnchorBolt(new AnchorBolt { ID = anchorBoltId });
+            alice.DatabaseService.SaveBolt(new Bolt { ID = boltId });
+            alice.DatabaseService.SaveNut(new Nut { ID = nutId });
+            alice.DatabaseService.SaveWasher(new Washer { ID = washerId });
+            for (int round = 0; round < 3; round++)
+            {
+                var sections = alice.Database.AddParametricSectionLibrary();
+                var anchorBolts = alice.Database.AddAnchorBoltLibrary();
+                var bolts = alice.Database.AddBoltLibrary();
+                var nuts = alice.Database.AddNutLibrary();
+                var washers = alice.Database.AddWasherLibrary();
+                Wait(() => sections.DatabaseLoaded && anchorBolts.DatabaseLoaded && bolts.DatabaseLoaded && nuts.DatabaseLoaded && washers.DatabaseLoaded);
+                Assert.Equal(new[] { 1, 1, 1, 1, 1 }, new[]
+                {
+                    sections.Items.Count(i => i.Overview.ID == sectionId), anchorBolts.Items.Count(i => i.Overview.ID == anchorBoltId),
+                    bolts.Items.Count(i => i.Overview.ID == boltId), nuts.Items.Count(i => i.Overview.ID == nutId), washers.Items.Count(i => i.Overview.ID == washerId),
+                });
+            }
+
             var mats = alice.Database.AddMaterialLibrary();
             var id = Guid.NewGuid();
             Wait(() => mats.ProjectLoaded);
@@ -137,6 +160,11 @@ public class GatewayTests
             Assert.Contains(alice.Database.GetSectionSets(), s => s.ID == set.ID && s.ItemIDs.Single() == plateId);
             alice.Database.RemoveSectionSet(set.ID);
             Assert.DoesNotContain(alice.Database.GetSectionSets(), s => s.ID == set.ID);
+
+            // A deleted plate is not listed again.
+            plates.DeleteItem(plates.Overview.Single(o => o.ID == plateId && o.Version == 1));
+            Assert.Equal(DatabaseStatus.Deleted, alice.DatabaseService.GetPlateSection(plateId).Status);
+            Assert.DoesNotContain(alice.Database.AddPlateSectionLibrary().Overview, o => o.ID == plateId);
         }
         finally { bob.Stop(); alice.Stop(); }
     }
