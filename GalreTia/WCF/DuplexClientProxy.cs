@@ -58,17 +58,15 @@ namespace GalreTia.WCF
 				if (_client != null && _client.State == CommunicationState.Opened) return true;
 				_client?.Abort();
 				_client = null;
-				var client = (TClient)Activator.CreateInstance(typeof(TClient), ClientArguments(_callback));
 				try
 				{
-					client.Open();
+					var client = Opened(() => (TClient)Activator.CreateInstance(typeof(TClient), ClientArguments(_callback)));
 					client.InnerChannel.Faulted += (s, e) => SetAvailable(false);
 					_client = client;
 					return true;
 				}
 				catch (Exception ex)
 				{
-					try { client.Abort(); } catch (Exception) { } // on Mono, aborting a client whose Open failed connects again and throws
 					_logger.TraceOrSkip("WCF: " + _endpointAddress + " not available: " + ex.Message);
 					return false;
 				}
@@ -123,8 +121,7 @@ namespace GalreTia.WCF
 				if (_side == null || _side.State != CommunicationState.Opened)
 				{
 					_side?.Abort();
-					_side = (TClient)Activator.CreateInstance(typeof(TClient), ClientArguments(_callback));
-					_side.Open();
+					_side = Opened(() => (TClient)Activator.CreateInstance(typeof(TClient), ClientArguments(_callback)));
 				}
 				return _side;
 			}

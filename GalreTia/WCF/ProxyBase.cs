@@ -5,6 +5,7 @@ using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Configuration;
+using System.Threading.Tasks;
 using GalreTia.Instrumentation;
 
 namespace GalreTia.WCF
@@ -51,6 +52,32 @@ namespace GalreTia.WCF
 		{
 			if (new Uri(address).Scheme == "net.pipe") return new NetNamedPipeBinding(NetNamedPipeSecurityMode.None);
 			return new NetTcpBinding(SecurityMode.None);
+		}
+
+		/// <summary>
+		/// A new client, opened. Mono's net.tcp listener can miss a connection that comes in just as it starts to
+		/// wait for one, and the client then waits for the service's answer for ever: an open that takes longer
+		/// than OpenSeconds is aborted and tried again with a new client, whose connection wakes the listener.
+		/// </summary>
+		protected TClient Opened(Func<TClient> create)
+		{
+			const int OpenSeconds = 5, Attempts = 3;
+			for (int attempt = 1; ; attempt++)
+			{
+				TClient client = create();
+				Task open = Task.Factory.StartNew(() => client.Open(), TaskCreationOptions.LongRunning);
+				try
+				{
+					if (open.Wait(TimeSpan.FromSeconds(OpenSeconds))) return client;
+				}
+				catch (AggregateException ex)
+				{
+					try { client.Abort(); } catch (Exception) { } // on Mono, aborting a client whose Open failed connects again and throws
+					throw ex.InnerException;
+				}
+				try { client.Abort(); } catch (Exception) { }
+				if (attempt == Attempts) throw new TimeoutException("Opening the channel to " + _endpointAddress + " took longer than " + OpenSeconds + " s.");
+			}
 		}
 
 		/// <summary>Runs the call with the consumer headers attached.</summary>

@@ -33,7 +33,7 @@ namespace GalreTia.WCF
 					if (_client == null || _client.State == CommunicationState.Faulted || _client.State == CommunicationState.Closed)
 					{
 						_client?.Abort();
-						_client = (TClient)Activator.CreateInstance(typeof(TClient), ClientArguments());
+						_client = Opened(() => (TClient)Activator.CreateInstance(typeof(TClient), ClientArguments()));
 					}
 					return _client;
 				}

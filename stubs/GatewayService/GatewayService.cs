@@ -76,7 +76,9 @@ namespace GatewayStub
         public void Stop()
         {
             lock (_lock) _clients.Clear();
-            _host?.Abort();
+            // Mono's Abort closes the listeners while they still count as open, and their pending accepts then fail on
+            // a thread of their own, which ends the process: the host is closed, as the gateway server stand-in's are.
+            try { _host?.Close(TimeSpan.FromSeconds(2)); } catch (Exception) { _host?.Abort(); }
             _host = null;
         }
 
