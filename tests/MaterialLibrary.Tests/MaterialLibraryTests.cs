@@ -241,6 +241,18 @@ public class MaterialLibraryTests
 		Assert.Equal(new[] { 0, 1, -1 }, map);
 	}
 
+	static string Here([System.Runtime.CompilerServices.CallerFilePath] string File = "") => File;
+
+	[Fact]
+	public void ShippedStandardSteelReadsItsThicknessRanges()
+	{
+		TAdvList read = new TAdvList();
+		new TMatLibOp().GiveAllMaterialsFromLibrary(Path.Combine(Path.GetDirectoryName(Here()), "..", "..", "005_MaterialLibraryInterface", "Material_Library.bml"), ref read);
+		TMaterial s355 = Array.Find(read.ToArray(), m => ((TMaterial)m).Name == "S355") as TMaterial;
+		Standards ec3 = Standards.snEN_1993_1_1_2005_NA_20140401;
+		Assert.Equal(new double[] { 345, 295, 470, 450 }, new[] { s355.Getfy(ec3, 30), s355.Getfy(ec3, 120), s355.Getfu(ec3, 30), s355.Getfu(ec3, 120) });
+	}
+
 	[Fact]
 	public void UpdateChooserGivesTheChoice()
 	{
