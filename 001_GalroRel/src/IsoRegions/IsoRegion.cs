@@ -48,12 +48,13 @@ namespace GalroRel.IsoRegions
 
             // Cut triangles are handled here. A vertex exactly equal to IsoValue matches none of
             // the strict patterns, so a triangle that is partly inside but touches the threshold
-            // at a node adds nothing.
+            // at a node is clipped by AddNodeCutTriangle instead.
             switch (Type)
             {
                 case IsoRegionType.belowIsovalue:
                     foreach (Triangle p in TriangleStak)
                     {
+                        AddNodeCutTriangle(p, NodalValues, IsoValue, Vertices, true);
                         Vertex Va = null;
                         Vertex Vb = null;
                         Vertex Vc = null;
@@ -224,6 +225,7 @@ namespace GalroRel.IsoRegions
                 case IsoRegionType.aboveIsoValue:
                     foreach (Triangle p in TriangleStak)
                     {
+                        AddNodeCutTriangle(p, NodalValues, IsoValue, Vertices, false);
                         Vertex Va = null;
                         Vertex Vb = null;
                         Vertex Vc = null;
@@ -659,6 +661,34 @@ namespace GalroRel.IsoRegions
                         }
                     }
                 }
+            }
+        }
+
+        // One node exactly at IsoValue, one inside and one outside: the inside part is the
+        // triangle from the iso node, the inside node and the cut point on the opposite edge.
+        private void AddNodeCutTriangle(Triangle p, double[] NodalValues, double IsoValue, List<Vertex> Vertices, bool Below)
+        {
+            Vertex[] v3 = { p.VertexA, p.VertexB, p.VertexC };
+            for (int i = 0; i <= 2; i++)
+            {
+                Vertex Va = v3[i], Vb = v3[(i + 1) % 3], Vc = v3[(i + 2) % 3];
+                double b = NodalValues[Vb.Index] - IsoValue, c = NodalValues[Vc.Index] - IsoValue;
+                if (NodalValues[Va.Index] != IsoValue || !((b < 0 && c > 0) || (b > 0 && c < 0)))
+                    continue;
+                double e = (IsoValue - NodalValues[Vb.Index]) / (NodalValues[Vc.Index] - NodalValues[Vb.Index]);
+                Vertex Ibc = new Vertex(-1, Vb.X + e * (Vc.X - Vb.X), Vb.Y + e * (Vc.Y - Vb.Y));
+                Vertex found = Vertices.FirstOrDefault(v => Ibc.Distance(v) < SearchTolerance);
+                if (found != null)
+                    Ibc = found;
+                else
+                    Vertices.Add(Ibc);
+                Triangle t = new Triangle();
+                t.VertexA = Va;
+                if ((b < 0) == Below) { t.VertexB = Vb; t.VertexC = Ibc; }
+                else { t.VertexB = Ibc; t.VertexC = Vc; }
+                t.Index = _Triangles.Count;
+                _Triangles.Add(t);
+                return;
             }
         }
 
