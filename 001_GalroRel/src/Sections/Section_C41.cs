@@ -63,6 +63,8 @@ namespace GalroRel.Sections
             {
                 double v = 0;
                 List<Vertex> V = OutlineVertices(0);
+                if (V == null)
+                    return 0;
                 for (int i = 1; i < V.Count; ++i)
                 {
                     v += V[i - 1].Distance(V[i]);
@@ -77,7 +79,9 @@ namespace GalroRel.Sections
         {
             get
             {
-                var points = OutlineVertices(0).ConvertAll(v => new NetTopologySuite.Geometries.Coordinate(v.X, v.Y));
+                var points = OutlineVertices(0)?.ConvertAll(v => new NetTopologySuite.Geometries.Coordinate(v.X, v.Y));
+                if (points == null)
+                    return 0;
                 return new NetTopologySuite.Geometries.GeometryFactory().CreateMultiPointFromCoords(points.ToArray()).ConvexHull().Length;
             }
         }
