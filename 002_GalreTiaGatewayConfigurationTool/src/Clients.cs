@@ -28,7 +28,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
         private SimpleClientProxy<AdminServiceClient, IAdminService> _adminProxy;
 
         public Credentials Credentials { get; private set; }
-        public bool IsRunning { get { return _client.IsRunning; } }
+        public bool IsRunning { get { return _client != null && _client.IsRunning; } }
 
         public bool IsOnline
         {
@@ -270,11 +270,11 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
             // without a notification port, reload the settings from the service
             if (GatewayServerSettings.TcpPortNotification == 0)
             {
-                Task task = new Task(async () =>
+                Task task = Task.Run(async () =>
                 {
-                    await RefreshGatewayServerSettingsAsync();
+                    try { await RefreshGatewayServerSettingsAsync(); }
+                    catch (Exception ex) { _logger.ErrorOrSkip(ex); }
                 });
-                task.Start();
             }
 
             if (GatewayServerSettings.TcpPortNotification != 0)
@@ -493,11 +493,11 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
             switch (msg.Header)
             {
                 case MessageHeader.SettingsChanged :
-                    Task task = new Task(async () =>
+                    Task task = Task.Run(async () =>
                     {
-                        await RefreshGatewayServerSettingsAsync();
+                        try { await RefreshGatewayServerSettingsAsync(); }
+                        catch (Exception ex) { _logger.ErrorOrSkip(ex); }
                     });
-                    task.Start();
                     break;
                 default: break;
             }
@@ -554,11 +554,11 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
                 case "IsOnline":
                     if (IsOnline)
                     {
-                        Task task = new Task(async () =>
+                        Task task = Task.Run(async () =>
                         {
-                            await RefreshGatewayServerSettingsAsync(); 
+                            try { await RefreshGatewayServerSettingsAsync(); }
+                            catch (Exception ex) { _logger.ErrorOrSkip(ex); }
                         });
-                        task.Start();
                     }
                     else
                         IsAuthenticated = false;
