@@ -70,7 +70,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
             // loads are started only after the undo engines and change handlers exist, so that
             // their SaveState calls and notifications have a target.
             if (Clients.IsOnline) { new Task(async () => await ReloadAllUsersAsync()).Start(); }
-            if (Clients.IsAuthenticated) { new Task(async () => { await RefreshUsersAndTeams(); await RefreshRestorePoints(); }).Start(); }
+            if (Clients.IsAuthenticated) { new Task(async () => { try { await RefreshUsersAndTeams(); await RefreshRestorePoints(); } catch (Exception ex) { _logger.ErrorOrSkip(ex); } }).Start(); }
         }
 
         /// <summary>
@@ -483,9 +483,10 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
                             if (usr.Data.PasswordsAreEqual && (usr.Role != UserRole.Administrator || usr.Data.HasValidMailAddress))
                             {
                                 LogDebug("update password");
-                                // Both passwords are salted with the user name, so the old and the
-                                // new hash must be built with the same name.
-                                var oldpass = Credentials.GetSaltedPassword(usr.UserName, usr.Password);
+                                // Both passwords are salted with the user name. The old hash is built
+                                // with the name last loaded, the new hash with the current name.
+                                var oldname = _backupusers.FirstOrDefault(u => u.ID == usr.ID)?.UserName ?? usr.UserName;
+                                var oldpass = Credentials.GetSaltedPassword(oldname, usr.Password);
                                 var newpass = Credentials.GetSaltedPassword(usr.UserName, usr.NewPassword);
                                 await Clients.UpdateUserPasswordAsync(usr.Data, oldpass, newpass);
 
@@ -507,6 +508,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
                 }
             }
 
+            var failedTeams = new List<AdminRef.Team>();
             foreach (L.Team tm in UsersAndTeams.Teams)
             {
                 try
@@ -514,7 +516,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
                     if (tm.DeleteRequested) { await Clients.RemoveTeamAsync(tm.Data); }
                     else if (HasChanged(tm)) { await Clients.UploadTeamAsync(tm.Data); }
                 }
-                catch (Exception e) { _logger.ErrorOrSkip(e); }
+                catch (Exception e) { failedTeams.Add(tm.Data); _logger.ErrorOrSkip(e); }
             }
 
             // Reloading replaces the users and teams in memory and renews the backups, so after
@@ -526,6 +528,12 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
                 // Users are matched by name, because the reload creates new objects.
                 var user = UsersWithInvalidPassword.FirstOrDefault(x => x.UserName == UsersAndTeams.Users[i].UserName);
                 if (user != null) { UsersAndTeams.Users[i].Data = user; }
+            }
+
+            for (int i = 0; i < UsersAndTeams.Teams.Count; i++)
+            {
+                var team = failedTeams.FirstOrDefault(x => x.ID == UsersAndTeams.Teams[i].ID);
+                if (team != null) { UsersAndTeams.Teams[i].Data = team; }
             }
 
             // The undo history is discarded, and the saved state becomes the only undo point.
@@ -786,8 +794,8 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
                 // later turns true, so the constructor covers only the state at start-up.
                 case "IsOnline": { if (Clients.IsOnline) { new Task(async () => await ReloadAllUsersAsync()).Start(); } } break;
                 // After login the users, teams and backups are loaded one after another. A failure
-                // here is not caught inside the task.
-                case "IsAuthenticated": { if (Clients.IsAuthenticated) { new Task(async () => { await RefreshUsersAndTeams(); await RefreshRestorePoints(); }).Start(); } } break;
+                // here is caught and logged inside the task.
+                case "IsAuthenticated": { if (Clients.IsAuthenticated) { new Task(async () => { try { await RefreshUsersAndTeams(); await RefreshRestorePoints(); } catch (Exception ex) { _logger.ErrorOrSkip(ex); } }).Start(); } } break;
                 default: break;
             }
         }
