@@ -110,13 +110,13 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
                 {
                     _opensvclogcmd = new RelayCommand((object p) =>
                     {
+                        // Disable FSR, needed for 32-bit processes to find a file in System32 folder
+                        IntPtr ptr = new IntPtr();
+                        bool redirectionDisabled = false;
                         try
                         {
-                            // Disable FSR, needed for 32-bit processes to find a file in System32 folder
-                            IntPtr ptr = new IntPtr();
-                            // The return value is ignored and redirection is never reverted, so it
-                            // stays off for this thread after the command runs.
-                            Wow64DisableWow64FsRedirection(ref ptr);
+                            // Redirection is reverted in the finally block once the command has run.
+                            redirectionDisabled = Wow64DisableWow64FsRedirection(ref ptr);
 
                             ProcessStartInfo extexplorer = new ProcessStartInfo(ServiceLogFilesPath);
 
@@ -149,6 +149,11 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
                             // Any failure, including denied access or a shell error, is only
                             // logged; the command never throws to the UI.
                             this.Model.Logger.ErrorOrSkip(ex);
+                        }
+                        finally
+                        {
+                            if (redirectionDisabled)
+                                Wow64RevertWow64FsRedirection(ptr);
                         }
 
                     }, (object p) => true
@@ -272,7 +277,7 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
         private void RefreshGatewayServerSettings()
         {
             // Get info from xml and database
-            Task refreshTask = new Task(async () =>
+            Task refreshTask = new Task<Task>(async () =>
             {
                 // Read Gateway Server port numbers from XML and Database in a separate thread
                 await this.Model.RefreshGatewayServerSettings();
@@ -302,6 +307,9 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
 
         [DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.Winapi)]
         private static extern bool Wow64DisableWow64FsRedirection(ref IntPtr ptr);
+
+        [DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.Winapi)]
+        private static extern bool Wow64RevertWow64FsRedirection(IntPtr ptr);
 
         #endregion
     }
