@@ -101,13 +101,14 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
                 {
                     _opensvclogcmd = new RelayCommand((object p) =>
                     {
+                        // Disable FSR, needed for 32-bit processes to find a file in System32 folder
+                        IntPtr ptr = new IntPtr();
+                        bool fsrDisabled = false;
                         try
                         {
-                            // Disable FSR, needed for 32-bit processes to find a file in System32 folder
-                            IntPtr ptr = new IntPtr();
-                            // Return value ignored and redirection left disabled for the calling
-                            // thread.
-                            Wow64DisableWow64FsRedirection(ref ptr);
+                            // Redirection is disabled for the calling thread and reverted when
+                            // done.
+                            fsrDisabled = Wow64DisableWow64FsRedirection(ref ptr);
 
                             ProcessStartInfo extexplorer = new ProcessStartInfo(ServiceLogFilesPath);
 
@@ -136,6 +137,13 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
                         catch (Exception ex)
                         {
                             this.Model.Logger.ErrorOrSkip(ex);
+                        }
+                        finally
+                        {
+                            if (fsrDisabled)
+                            {
+                                Wow64RevertWow64FsRedirection(ptr);
+                            }
                         }
 
                     }, (object p) => true
@@ -320,6 +328,9 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
 
         [DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.Winapi)]
         private static extern bool Wow64DisableWow64FsRedirection(ref IntPtr ptr);
+
+        [DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.Winapi)]
+        private static extern bool Wow64RevertWow64FsRedirection(IntPtr ptr);
 
         #endregion
     }
