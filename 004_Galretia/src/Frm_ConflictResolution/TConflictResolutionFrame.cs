@@ -102,10 +102,11 @@ namespace Frm_ConflictResolution
 			// WParam carries the description lines and LParam the conflict object.
 			temp_conflict.description = (TStringList)GalreTia.TMessageWrapper.GetData(GalreTia.TMessageWrapper.gc.sh, ref Msg.WParam);
 			temp_conflict.conflict = GalreTia.TMessageWrapper.GetData(GalreTia.TMessageWrapper.gc.sh, ref Msg.LParam);
-			// New conflicts start as ProposeNewName. Add then presses a default button if no
-			// button shows this value.
+			// New conflicts start as ProposeNewName. Add then presses a default button, and stores
+			// its value, if no button shows this value.
 			temp_conflict.solution = ConflictSolution.ProposeNewName;
 			Add(temp_conflict);
+			SetCurrent(TabControl1.TabIndex);
 			CheckOnlyOneTab();
 		}
 		// -----------------------------------------------------------------------------
@@ -140,7 +141,7 @@ namespace Frm_ConflictResolution
 			// When the tabs fit on one page, the tab captions are removed.
 			if (TabControl1.Tabs.Count > 0 && TabControl1.Tabs.Count == 1)
 			{
-				TabControl1.Tabs.Clear();
+				TabControl1.Tabs.set_Strings(0, "");
 			}
 		}
 		// -----------------------------------------------------------------------------
@@ -148,7 +149,7 @@ namespace Frm_ConflictResolution
 		{
 			// An index past the last tab, such as -1 with no tabs, leaves the current page and
 			// panel unchanged.
-			if (index < TabControl1.Tabs.Count)
+			if (index >= 0 && index < TabControl1.Tabs.Count)
 			{
 				scrollContainer = (TScrollBox)TabControl1.Tabs.get_Objects(index);
 				// The page's first control is the panel that holds its rows.
@@ -177,6 +178,11 @@ namespace Frm_ConflictResolution
 				scrollContainer.Parent = TabControl1;
 				scrollContainer.Align = TAlign.alClient;
 				scrollContainer.Visible = false;
+				// CheckOnlyOneTab removed the first page's caption; a second page puts it back.
+				if (TabControl1.Tabs.Count == 1)
+				{
+					TabControl1.Tabs.set_Strings(0, "1...100");
+				}
 				// Captions show the range of rows on the page: with no tabs yet it reads
 				// "1...100", and with one tab "101...200".
 				TabControl1.Tabs.AddObject(SysUtils.IntToStr(TabControl1.Tabs.Count * 100 + 1) + "..." + SysUtils.IntToStr((TabControl1.Tabs.Count + 1) * 100), scrollContainer);
@@ -206,6 +212,7 @@ namespace Frm_ConflictResolution
 			bool assignedDown = false;
 			int i;
 			TSpeedButton defaultButton = null;
+			ConflictSolution defaultSolution = default(ConflictSolution);
 			// Counts down from 2 and skips 2, so buttons are made for enum values 1 and then 0,
 			// from left to right.
 			for (i = 2; i != -1; i += -1)
@@ -217,6 +224,7 @@ namespace Frm_ConflictResolution
 					if (defaultButton == null)
 					{
 						defaultButton = spdButton;
+						defaultSolution = (ConflictSolution)i;
 					}
 					// The next button starts after this one's right edge plus its margin.
 					buttonLeft = spdButton.BoundsRect.Right + (int)spdButton.Margins.Right;
@@ -227,10 +235,12 @@ namespace Frm_ConflictResolution
 				}
 			}
 			// If the stored solution matches no button, the first button made is shown as pressed.
-			// The stored solution is not changed here.
+			// The stored solution is set to match that button.
 			if (!assignedDown && defaultButton != null)
 			{
 				defaultButton.Down = true;
+				value.solution = defaultSolution;
+				conflicts[conflicts.Count - 1] = value;
 			}
 			TScrollBox errorScrollBox = new TScrollBox(itemContainer);
 			errorScrollBox.Parent = itemContainer;
@@ -309,6 +319,8 @@ namespace Frm_ConflictResolution
 				((TabControl1.Tabs.get_Objects(N) as TControl)).Free();
 			}
 			TabControl1.Tabs.Clear();
+			generalContainer = null;
+			scrollContainer = null;
 		}
 		// -----------------------------------------------------------------------------
 	}
