@@ -623,7 +623,7 @@ namespace Galretia.Units
                 double A = 0.0, B = 0.0, C = 0.0, D = 0.0;
                 doublexy p = default(doublexy);
                 // The edge crosses the axis strictly, so p is where it cuts y = RefY. Otherwise
-                // the midpoint is used, and it stays on one side of the axis.
+                // an end lying on the axis is used, else the midpoint, so no piece straddles it.
                 if (P1.y < RefY - 1E-05 && P2.y > RefY + 1E-05 || P2.y < RefY - 1E-05 && P1.y > RefY + 1E-05)
                 {
                     p.y = RefY;
@@ -639,6 +639,8 @@ namespace Galretia.Units
                         p.x = (P1.x + P2.x) / 2.0;
                         p.y = (P1.y + P2.y) / 2.0;
                     }
+                    if (Math.Abs(P1.y - RefY) <= 1E-05) p = P1;
+                    if (Math.Abs(P2.y - RefY) <= 1E-05) p = P2;
                 }
                 doublexy p_ = default(doublexy);
                 if (P2.y < RefY - 1E-05 && P3.y > RefY + 1E-05 || P3.y < RefY - 1E-05 && P2.y > RefY + 1E-05)
@@ -656,6 +658,8 @@ namespace Galretia.Units
                         p_.x = (P2.x + P3.x) / 2.0;
                         p_.y = (P2.y + P3.y) / 2.0;
                     }
+                    if (Math.Abs(P2.y - RefY) <= 1E-05) p_ = P2;
+                    if (Math.Abs(P3.y - RefY) <= 1E-05) p_ = P3;
                 }
                 doublexy p__ = default(doublexy);
                 if (P3.y < RefY - 1E-05 && P1.y > RefY + 1E-05 || P1.y < RefY - 1E-05 && P3.y > RefY + 1E-05)
@@ -673,6 +677,8 @@ namespace Galretia.Units
                         p__.x = (P3.x + P1.x) / 2.0;
                         p__.y = (P3.y + P1.y) / 2.0;
                     }
+                    if (Math.Abs(P3.y - RefY) <= 1E-05) p__ = P3;
+                    if (Math.Abs(P1.y - RefY) <= 1E-05) p__ = P1;
                 }
                 // The corner triangles A, B and C and the middle triangle D tile the original.
                 // With two cut points, each piece lies on one side of RefY, so |centroid - RefY|
@@ -729,6 +735,8 @@ namespace Galretia.Units
                         p.x = (P1.x + P2.x) / 2.0;
                         p.y = (P1.y + P2.y) / 2.0;
                     }
+                    if (Math.Abs(P1.x - RefX) <= 1E-05) p = P1;
+                    if (Math.Abs(P2.x - RefX) <= 1E-05) p = P2;
                 }
                 doublexy p_ = default(doublexy);
                 if (P2.x < RefX - 1E-05 && P3.x > RefX + 1E-05 || P3.x < RefX - 1E-05 && P2.x > RefX + 1E-05)
@@ -746,6 +754,8 @@ namespace Galretia.Units
                         p_.x = (P2.x + P3.x) / 2.0;
                         p_.y = (P2.y + P3.y) / 2.0;
                     }
+                    if (Math.Abs(P2.x - RefX) <= 1E-05) p_ = P2;
+                    if (Math.Abs(P3.x - RefX) <= 1E-05) p_ = P3;
                 }
                 doublexy p__ = default(doublexy);
                 if (P3.x < RefX - 1E-05 && P1.x > RefX + 1E-05 || P1.x < RefX - 1E-05 && P3.x > RefX + 1E-05)
@@ -763,6 +773,8 @@ namespace Galretia.Units
                         p__.x = (P3.x + P1.x) / 2.0;
                         p__.y = (P3.y + P1.y) / 2.0;
                     }
+                    if (Math.Abs(P3.x - RefX) <= 1E-05) p__ = P3;
+                    if (Math.Abs(P1.x - RefX) <= 1E-05) p__ = P1;
                 }
                 A = CalculSurfaceTriangleAvec3Points2D(P1.x, P1.y, p.x, p.y, p__.x, p__.y);
                 double proceduralCaller = (P1.x + p.x + p__.x) / 3.0;
@@ -820,6 +832,8 @@ namespace Galretia.Units
                         p.x = (P1.x + P2.x) / 2.0;
                         p.y = (P1.y + P2.y) / 2.0;
                     }
+                    if (Math.Abs(P1.y - RefY) <= 1E-05) p = P1;
+                    if (Math.Abs(P2.y - RefY) <= 1E-05) p = P2;
                 }
                 doublexy p_ = default(doublexy);
                 if (P2.y < RefY - 1E-05 && P3.y > RefY + 1E-05 || P3.y < RefY - 1E-05 && P2.y > RefY + 1E-05)
@@ -837,6 +851,8 @@ namespace Galretia.Units
                         p_.x = (P2.x + P3.x) / 2.0;
                         p_.y = (P2.y + P3.y) / 2.0;
                     }
+                    if (Math.Abs(P2.y - RefY) <= 1E-05) p_ = P2;
+                    if (Math.Abs(P3.y - RefY) <= 1E-05) p_ = P3;
                 }
                 doublexy p__ = default(doublexy);
                 if (P3.y < RefY - 1E-05 && P1.y > RefY + 1E-05 || P1.y < RefY - 1E-05 && P3.y > RefY + 1E-05)
@@ -854,6 +870,8 @@ namespace Galretia.Units
                         p__.x = (P3.x + P1.x) / 2.0;
                         p__.y = (P3.y + P1.y) / 2.0;
                     }
+                    if (Math.Abs(P3.y - RefY) <= 1E-05) p__ = P3;
+                    if (Math.Abs(P1.y - RefY) <= 1E-05) p__ = P1;
                 }
                 // The four pieces tile the triangle. Each piece is assigned by its centroid; a
                 // piece centred exactly on RefY counts as lower.
@@ -959,6 +977,8 @@ namespace Galretia.Units
                         p.x = (P1.x + P2.x) / 2.0;
                         p.y = (P1.y + P2.y) / 2.0;
                     }
+                    if (Math.Abs(P1.x - RefX) <= 1E-05) p = P1;
+                    if (Math.Abs(P2.x - RefX) <= 1E-05) p = P2;
                 }
                 doublexy p_ = default(doublexy);
                 if (P2.x < RefX - 1E-05 && P3.x > RefX + 1E-05 || P3.x < RefX - 1E-05 && P2.x > RefX + 1E-05)
@@ -976,6 +996,8 @@ namespace Galretia.Units
                         p_.x = (P2.x + P3.x) / 2.0;
                         p_.y = (P2.y + P3.y) / 2.0;
                     }
+                    if (Math.Abs(P2.x - RefX) <= 1E-05) p_ = P2;
+                    if (Math.Abs(P3.x - RefX) <= 1E-05) p_ = P3;
                 }
                 doublexy p__ = default(doublexy);
                 if (P3.x < RefX - 1E-05 && P1.x > RefX + 1E-05 || P1.x < RefX - 1E-05 && P3.x > RefX + 1E-05)
@@ -993,6 +1015,8 @@ namespace Galretia.Units
                         p__.x = (P3.x + P1.x) / 2.0;
                         p__.y = (P3.y + P1.y) / 2.0;
                     }
+                    if (Math.Abs(P3.x - RefX) <= 1E-05) p__ = P3;
+                    if (Math.Abs(P1.x - RefX) <= 1E-05) p__ = P1;
                 }
                 A = CalculSurfaceTriangleAvec3Points2D(P1.x, P1.y, p.x, p.y, p__.x, p__.y);
                 double proceduralCaller = (P1.x + p.x + p__.x) / 3.0;
