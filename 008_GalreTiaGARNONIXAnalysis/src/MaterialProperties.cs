@@ -194,7 +194,7 @@ namespace GalreTia.GARNONIX.Analysis
 			if ((object)other == null) { return false; }
 			if (this.IsFireCoating != other.IsFireCoating) { return false; }
 			if (this.IsStructural != other.IsStructural) { return false; }
-			if (!InternalTools.AreEqualContent(this.PropertyGroups, other.PropertyGroups, false))
+			if (!InternalTools.AreEqualCriticalContent(this.PropertyGroups, other.PropertyGroups))
 			{ return false; }
 			return true;
 		}
