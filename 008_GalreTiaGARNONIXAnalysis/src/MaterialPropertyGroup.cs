@@ -288,13 +288,13 @@ namespace GalreTia.GARNONIX.Analysis
 			if ((object)other == null) { return false; }
 			if (this.Standard != other.Standard) { return false; }
 			if (this.UserDefined != other.UserDefined) { return false; }
-			if (!InternalTools.AreEqualContent(this.Values, other.Values, false))
+			if (!InternalTools.AreEqualCriticalContent(this.Values, other.Values))
 			{ return false; }
-			if (!InternalTools.AreEqualContent(this.Flags, other.Flags, false))
+			if (!InternalTools.AreEqualCriticalContent(this.Flags, other.Flags))
 			{ return false; }
-			if (!InternalTools.AreEqualContent(this.Texts, other.Texts, false))
+			if (!InternalTools.AreEqualCriticalContent(this.Texts, other.Texts))
 			{ return false; }
-			if (!InternalTools.AreEqualContent(this.Functions, other.Functions, false))
+			if (!InternalTools.AreEqualCriticalContent(this.Functions, other.Functions))
 			{ return false; }
 			return true;
 		}
