@@ -1172,12 +1172,11 @@ namespace GalreTia.Gateway.Client
                 }
                 {
                     // Walks the candidates from the back and drops each one that any earlier
-                    // candidate beats. Note that contains is never reset, so once one candidate is
-                    // dropped, every earlier one is dropped too.
+                    // candidate beats. The flag is reset for each candidate.
                     int i = candidates.Count - 1;
-                    bool contains = false;
                     while (i >= 0)
                     {
+                        bool contains = false;
                         var ci = candidates[i];
                         int j = i - 1;
                         while (!contains && j >= 0)
@@ -1247,14 +1246,14 @@ namespace GalreTia.Gateway.Client
                                 {
                                     // Keeps polling until the stored LastSaved moves away from the
                                     // value read before the save; after 15 seconds it gives up
-                                    // without reporting an error, and any read exception just
-                                    // triggers another attempt.
+                                    // without reporting an error, and a read exception triggers
+                                    // another attempt within that time.
                                     waitforupdate = newolditm.LastSaved == oldsavevalue;
                                 }
                             }
                             catch (Exception)
                             {
-                                waitforupdate = true;
+                                waitforupdate = DateTime.Now.Subtract(start).TotalSeconds <= 15;
                             }
                         }
                         // The forced refresh runs through WaitFor, so the item is replaced in
@@ -1338,7 +1337,8 @@ namespace GalreTia.Gateway.Client
                             }
                             else
                             {
-                                for (int i = 0; waitforupdate && i < updatestatuses.Length; i++)
+                                waitforupdate = false;
+                                for (int i = 0; !waitforupdate && i < updatestatuses.Length; i++)
                                 {
                                     waitforupdate = !updatestatuses[i];
                                 }
@@ -1346,7 +1346,7 @@ namespace GalreTia.Gateway.Client
                         }
                         catch (Exception)
                         {
-                            waitforupdate = true;
+                            waitforupdate = DateTime.Now.Subtract(start).TotalSeconds <= System.Math.Min(15 * longsaveitems.Count, 60);
                         }
                     }
 
@@ -1435,7 +1435,7 @@ namespace GalreTia.Gateway.Client
         {
             if (data.GetType() == typeof(Data.AnchorBoltItem))
             {
-                AddItem((Data.AnchorBoltItem)data, false, ItemLocation.Unused);
+                AddItem((Data.AnchorBoltItem)data, false, loc);
             }
             else
             {
@@ -1457,6 +1457,14 @@ namespace GalreTia.Gateway.Client
 
         private void PerformDatabaseItemUpdate(int index, Guid id, bool force)
         {
+            if (index < 0 || index >= Items.Count || Items[index].Overview.ID != id)
+            {
+                index = Items.IndexOf(Items.FirstOrDefault(x => x.Overview.ID == id));
+                if (index == -1)
+                {
+                    return;
+                }
+            }
             bool extupdate = false;
             // Sets extupdate when id is already listed as pending; the assignment in the iterator
             // runs before j is incremented.
@@ -1545,7 +1553,7 @@ namespace GalreTia.Gateway.Client
                     if (force)
                     {
                         // The index is captured when the lambda is created; if Items changes
-                        // before it runs, it may point to a different entry.
+                        // before it runs, the entry is looked up again by its ID.
                         _requestqueue.WaitFor(() => { PerformDatabaseItemUpdate(index, id, force); });
                     }
                     else
@@ -1678,6 +1686,7 @@ namespace GalreTia.Gateway.Client
             List<Item> dbitms = new List<Item>();
             List<Item> ldbitms = new List<Item>();
             List<Item> remove = new List<Item>();
+            List<Item> local = new List<Item>();
             foreach (var li in value)
             {
                 if (!li.Overview.ReadOnly)
@@ -1706,6 +1715,10 @@ namespace GalreTia.Gateway.Client
                             {
                                 ldbitms.Add(li);
                             }
+                            else
+                            {
+                                local.Add(li);
+                            }
                         }
                     }
                 }
@@ -1726,6 +1739,11 @@ namespace GalreTia.Gateway.Client
             foreach (var li in ldbitms)
             {
                 DeleteOnDatabase(li);
+                ExecuteLocalSave(li);
+                li.Model.IsEnabled = true;
+            }
+            foreach (var li in local)
+            {
                 ExecuteLocalSave(li);
                 li.Model.IsEnabled = true;
             }
