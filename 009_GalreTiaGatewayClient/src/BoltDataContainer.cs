@@ -938,9 +938,9 @@ namespace GalreTia.Gateway.Client {
         private void TryMergeItemNewItemWithHistory(Item listitem, BoltOverviewItem newitm, Data.BoltItem newitmdata) {
             var lo = listitem.BackgroundData[0].Data;
             if (!listitem.HasModel) { //Initiate edit state in order to access data comparison
-                // The comparison runs against the edit state, so the caller must have created the
-                // model before this merge is attempted.
-                throw new ArgumentException("Model is not in an edit state");
+                // The comparison runs against the edit state, so the model is created here when
+                // it does not exist yet.
+                EditModel created = listitem.Model;
             }
             //Compare content ov the added item with that of the item in edit state
             //history can be accounted for as the dataitems share the same ID
@@ -1081,7 +1081,7 @@ namespace GalreTia.Gateway.Client {
                                     timeout = (prevDBdata.LastSaved == dbdatetime);
                                 }
                             } catch (Exception) {
-                                timeout = true;
+                                timeout = DateTime.Now.Subtract(start).TotalSeconds <= 15;
                             }
                         }
                         UpdateDatabaseItem(itm.Overview.ID, true);
@@ -1143,12 +1143,13 @@ namespace GalreTia.Gateway.Client {
                             // e.g. 3 items wait up to 45 seconds and 10 items up to 60.
                             if (elapsed.TotalSeconds > System.Math.Min(15 * itomit.Count, 60)) { timeout = false; }//Time limit: 15 seconds per item to save
                             else {
-                                for (int i = 0; timeout && i < log.Length; i++) {
+                                timeout = false;
+                                for (int i = 0; !timeout && i < log.Length; i++) {
                                     timeout = !log[i];
                                 }
                             }
                         } catch (Exception) {
-                            timeout = true;
+                            timeout = DateTime.Now.Subtract(start).TotalSeconds <= System.Math.Min(15 * itomit.Count, 60);
                         }
                     }
                     // Confirmed items are refreshed from the database; the others get a timeout
@@ -1319,7 +1320,12 @@ namespace GalreTia.Gateway.Client {
                         });
                     } else {
                         _requestqueue.Enqueue(delegate {
-                            PerformDatabaseItemUpdate(index, id, force);
+                            // The index is looked up again when the task runs, since earlier
+                            // queued tasks may have changed the list.
+                            int current = Items.IndexOf(Items.FirstOrDefault(it => it.Overview.ID == id));
+                            if (current != -1) {
+                                PerformDatabaseItemUpdate(current, id, force);
+                            }
                         });
                     }
                     return;
@@ -1445,6 +1451,7 @@ namespace GalreTia.Gateway.Client {
             List<Item> databaseSavers = new List<Item>();
             List <Item> databaseRemovers = new List<Item>();
             List<Item> delitms = new List<Item>();
+            List<Item> localSavers = new List<Item>();
             foreach (Item itm in value) {
                 // Read-only items and items without pending changes are skipped entirely,
                 // including the final commit below only when location is Unused.
@@ -1460,6 +1467,8 @@ namespace GalreTia.Gateway.Client {
                         databaseSavers.Add(itm);
                     } else if (itm.Model.SavedState != null && ContainsLocation(itm.Model.SavedState.Location, ItemLocation.Database)) {
                         databaseRemovers.Add(itm);
+                    } else {
+                        localSavers.Add(itm);
                     }
                 }
             }
@@ -1476,6 +1485,10 @@ namespace GalreTia.Gateway.Client {
             }
             foreach (Item itm in databaseRemovers) {
                 DeleteOnDatabase(itm);
+                ExecuteLocalSave(itm);
+                itm.Model.IsEnabled = true;
+            }
+            foreach (Item itm in localSavers) {
                 ExecuteLocalSave(itm);
                 itm.Model.IsEnabled = true;
             }
