@@ -328,7 +328,7 @@ namespace GalreTia.Gateway.Client
                 //comparison cuts the list down to the best candidates
                 bool worse = false;
                 int x = 0;
-                while (!worse && x < i) worse = cand[x++].IsBetterThan(c);
+                while (!worse && x <= i) worse = cand[x++].IsBetterThan(c);
                 if (worse) cand.RemoveAt(i + 1);
             }if (cand.Count > 0)
             {
@@ -352,6 +352,10 @@ namespace GalreTia.Gateway.Client
                 // Save failures are recorded on the model's errors instead of being thrown, so
                 // that one failed item does not stop the request queue.
                 itm.Model.Errors.Add(new Error { Description = e.Message, Group = ErrorGroup.Save });
+            }
+            finally
+            {
+                itm.Model.IsEnabled = true;
             }
         }
         private void DeleteOnDatabase(Item<TItem,TData,TViewModel> itm)
@@ -454,9 +458,8 @@ namespace GalreTia.Gateway.Client
         }
         public void AddItem(object data, ItemLocation loc = ItemLocation.Unused)
         {
-            // The type must match exactly; a subclass of TData is rejected. The loc argument is
-            // not passed on, so the item gets the default location.
-            if (data.GetType() == typeof(TData)) AddItem((TData)data);
+            // The type must match exactly; a subclass of TData is rejected.
+            if (data.GetType() == typeof(TData)) AddItem((TData)data, false, loc);
             else
             {
                 throw new ArgumentException("Not correct type");
