@@ -437,7 +437,7 @@ namespace GalreTia.Gateway.Client
         public void RefreshDatabaseItem(Guid id) => PerformThreadSafeAction(()=>RefreshDatabaseItemImpl(id));
 
         /// <summary>
-        /// Fetches one item and replaces the overview entry that is exactly one version older. For
+        /// Fetches one item and replaces the overview entry of the same version or exactly one version older. For
         /// example, if the list holds v3 and the database returns v4, v4 replaces v3 in place and
         /// keeps its other location bits.
         /// </summary>
@@ -461,7 +461,7 @@ namespace GalreTia.Gateway.Client
                 while (!exists && index < Overview.Count)
                 {
                     var _ov = Overview[index++];
-                    exists = _ov.ID == ov.ID && _ov.Version + 1 == ov.Version;
+                    exists = _ov.ID == ov.ID && (_ov.Version == ov.Version || _ov.Version + 1 == ov.Version);
 
                     if (exists)
                     {
@@ -762,7 +762,7 @@ namespace GalreTia.Gateway.Client
         }
 
         /// <summary>
-        /// Performs the given action, holding the thread lock if it could be acquired. If an error occurs within the code block, the exception will be logged.
+        /// Performs the given action, holding the thread lock. If an error occurs within the code block, the exception will be logged.
         /// </summary>
         /// <param name="actionImpl">The action that should be performed within the thread lock.</param>
         private void PerformThreadSafeAction(Action actionImpl)
@@ -770,9 +770,8 @@ namespace GalreTia.Gateway.Client
             bool threadlocked = false;
             try
             {
-                // TryEnter does not wait. If another thread holds the lock, the action still runs
-                // without it.
-                Monitor.TryEnter(_itemslock, ref threadlocked);
+                // Enter waits until another thread holding the lock releases it.
+                Monitor.Enter(_itemslock, ref threadlocked);
                 actionImpl();
             }
             catch (Exception e)
@@ -789,7 +788,7 @@ namespace GalreTia.Gateway.Client
             }
         }
         /// <summary>
-        /// Performs the given function, holding the thread lock if it could be acquired. If an error occurs within the code block, the exception will be logged.
+        /// Performs the given function, holding the thread lock. If an error occurs within the code block, the exception will be logged.
         /// </summary>
         /// <param name="functionImpl">The function that should be performed within the thread lock.</param>
         private TResult PerformThreadSafeFunction<TResult>(Func<TResult> functionImpl)
@@ -797,7 +796,7 @@ namespace GalreTia.Gateway.Client
             bool threadlocked = false;
             try
             {
-                Monitor.TryEnter(_itemslock, ref threadlocked);
+                Monitor.Enter(_itemslock, ref threadlocked);
                 return functionImpl();
             }
             catch (Exception e)
