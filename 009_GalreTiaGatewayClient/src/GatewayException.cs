@@ -117,8 +117,11 @@ namespace GalreTia.Gateway.Client
             MessageFault fault = ex.CreateMessageFault();
             // Reads the fault detail as raw XML and keeps only its text value; Details stays null
             // when built through the Exception constructor.
-            XElement x = fault.GetDetail<XElement>();
-            Details = x.Value;
+            if (fault.HasDetail)
+            {
+                XElement x = fault.GetDetail<XElement>();
+                Details = x.Value;
+            }
 
 
 
