@@ -37,13 +37,18 @@ namespace GalreTia.Gateway.Client.Library
 
         private void TryProcessWork()
         {
-            // The _processing flag is read and set outside the lock, so it only keeps a reentrant
-            // call on the same thread from starting a second pass.
-            if (!_processing)
+            // The _processing flag is read and set under the lock, so only one pass runs at a time.
+            bool start;
+            lock (_bufferlock)
+            {
+                start = !_processing;
+                _processing = true;
+            }
+
+            if (start)
             {
                 try
                 {
-                    _processing = true;
 
                     T itm = default(T);
                     lock (_bufferlock)
@@ -64,7 +69,6 @@ namespace GalreTia.Gateway.Client.Library
                         _del(itm);
                     }
 
-                    OnItemProcessed();
                 }
                 catch
                 {
@@ -74,8 +78,13 @@ namespace GalreTia.Gateway.Client.Library
                 {
                     // Reset in finally so an exception from the delegate does not leave the buffer
                     // stuck in the processing state.
-                    _processing = false;
+                    lock (_bufferlock)
+                    {
+                        _processing = false;
+                    }
                 }
+
+                OnItemProcessed();
             }
         }
 
