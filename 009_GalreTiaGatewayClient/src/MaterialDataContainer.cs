@@ -1137,7 +1137,7 @@ namespace GalreTia.Gateway.Client
                             }
                             catch (Exception)
                             {
-                                isstart = true;
+                                isstart = DateTime.Now.Subtract(start).TotalSeconds <= 15;
                             }
                         }
                         UpdateDatabaseItem(itm.Overview.ID, true);
@@ -1227,7 +1227,7 @@ namespace GalreTia.Gateway.Client
                         }
                         catch (Exception)
                         {
-                            isstart = true;
+                            isstart = DateTime.Now.Subtract(start).TotalSeconds <= System.Math.Min(15 * trimmeditms.Count, 60);
                         }
                     }
                     // Update succeeded
@@ -1314,7 +1314,7 @@ namespace GalreTia.Gateway.Client
         public void AddItem(object data, ItemLocation loc = ItemLocation.Unused)
         {
             if (data.GetType() == typeof(Data.MaterialItem))
-                AddItem((Data.MaterialItem)data, false);
+                AddItem((Data.MaterialItem)data, false, loc);
             else
                 throw new ArgumentException("Not correct type");
         }
@@ -1411,7 +1411,12 @@ namespace GalreTia.Gateway.Client
                 if (force)
                     _requestqueue.WaitFor(() => { PerformDatabaseItemUpdate(index, id, force); });
                 else
-                    _requestqueue.Enqueue(() => { PerformDatabaseItemUpdate(index, id, force); });
+                    _requestqueue.Enqueue(() =>
+                    {
+                        int idx = Items.IndexOf(Items.FirstOrDefault(x => x.Overview.ID == id));
+                        if (idx != -1)
+                            PerformDatabaseItemUpdate(idx, id, force);
+                    });
             }
             else
             {
@@ -1542,8 +1547,9 @@ namespace GalreTia.Gateway.Client
             List<Item> SaveInChanged = new List<Item>();
             List<Item> DeleteInChanged = new List<Item>();
             List<Item> RemoveInCurrent = new List<Item>();
+            List<Item> SaveLocal = new List<Item>();
 
-            // The three lists are built first so that every item is sorted by its own state before
+            // The four lists are built first so that every item is sorted by its own state before
             // any save changes those states.
             foreach (var v in value)
             {
@@ -1563,6 +1569,10 @@ namespace GalreTia.Gateway.Client
                     {
                         DeleteInChanged.Add(v);
                     }
+                    else
+                    {
+                        SaveLocal.Add(v);
+                    }
                 }
             }
             foreach (var v in RemoveInCurrent)
@@ -1578,6 +1588,11 @@ namespace GalreTia.Gateway.Client
             foreach (var v in DeleteInChanged)
             {
                 DeleteOnDatabase(v);
+                ExecuteLocalSave(v);
+                v.Model.IsEnabled = true;
+            }
+            foreach (var v in SaveLocal)
+            {
                 ExecuteLocalSave(v);
                 v.Model.IsEnabled = true;
             }
