@@ -57,6 +57,7 @@ namespace GalreTia.Gateway.Client
                                 changedSections.Add(new Guid(paragraph.Value.ToString()));
                             }
                         }
+                        returner = true;
                     }
                     catch { }
                 }
