@@ -307,16 +307,18 @@ namespace GalreTia.Gateway.Client
 
         private readonly object _clientslock = new object();
 		/// <summary>
-		/// TryEnter without a timeout does not wait: if another thread holds the lock, the reset
-		/// still runs, just unlocked, and the finally block only exits a lock that was taken.
+		/// Enter waits while another thread holds the lock, so resets never overlap, and the
+		/// finally block only exits a lock that was taken. The list is fetched before the lock:
+		/// a callback waiting for it would keep Mono's duplex channel from reading the reply.
 		/// </summary>
 		public void ResetClients()
 		{
 			bool lockTaken = false;
 			try
 			{
-				Monitor.TryEnter(_clientslock, ref lockTaken);
-				ResetClientsImpl();
+				List<GatewayClient> allClients = LoginService.GetAllClients();
+				Monitor.Enter(_clientslock, ref lockTaken);
+				ResetClientsImpl(allClients);
 			}
 			catch (Exception e)
 			{
@@ -328,13 +330,11 @@ namespace GalreTia.Gateway.Client
 					Monitor.Exit(_clientslock);
 			}
 		}
-		private void ResetClientsImpl()
+		private void ResetClientsImpl(List<GatewayClient> allClients)
 		{
             _modelLogger.TraceOrSkip("ResetClients");
-            // Clearing first means observers briefly see an empty list, and if GetAllClients
-            // throws the list stays empty.
+            // Clearing first means observers briefly see an empty list.
             Clients.Clear();
-            List<GatewayClient> allClients = LoginService.GetAllClients();
 
             foreach (GatewayClient client in allClients)
 			{
@@ -353,8 +353,8 @@ namespace GalreTia.Gateway.Client
 			bool lockTaken = false;
 			try
 			{
-				// Same non-blocking TryEnter pattern as ResetClients; on failure the error is
-				// logged and null is returned instead of throwing.
+				// Non-blocking TryEnter; on failure the error is logged and null is returned
+				// instead of throwing.
 				Monitor.TryEnter(_exchangelock, ref lockTaken);
 				return ExchangeService.DownloadPackage(packageid);
 			}
@@ -463,13 +463,14 @@ namespace GalreTia.Gateway.Client
 			// rebuild.
 			bool samecol = thiscol.Count == othercol.Count;
 			bool sameid = samecol;
-			for (int i = 0; samecol && i < othercol.Count; i++)
+			for (int i = 0; sameid && i < othercol.Count; i++)
 			{
 				T iuser = othercol[i];
-				samecol = iuser.Equals(thiscol[i]);
+				bool sameitem = iuser.Equals(thiscol[i]);
+				samecol &= sameitem;
 
 				// if not identical need to pick up potential id change or replace, keep track of id diff
-				sameid &= samecol || (othercol[i].ID == thiscol[i].ID);
+				sameid &= sameitem || (othercol[i].ID == thiscol[i].ID);
 			}
 
 			if (!samecol)
@@ -635,8 +636,8 @@ namespace GalreTia.Gateway.Client
             bool lockTaken = false;
             try
             {
-                // Uses the same non-blocking TryEnter; overlapping messages may still be handled
-                // at the same time.
+                // Uses a non-blocking TryEnter; overlapping messages may still be handled at the
+                // same time.
                 Monitor.TryEnter(_messageReceiveLock, ref lockTaken);
                 MessageReceivedImpl(args);
             }
