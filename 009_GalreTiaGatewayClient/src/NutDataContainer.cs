@@ -901,7 +901,7 @@ namespace GalreTia.Gateway.Client
                             }
                             catch (Exception)
                             {
-                                waitForCallBack = true; // connection with database lost, assume that the item is not updated!
+                                waitForCallBack = DateTime.Now.Subtract(SyncStart).TotalSeconds <= 15; // connection with database lost, assume that the item is not updated!
                             }
 
                         };
@@ -1002,9 +1002,10 @@ namespace GalreTia.Gateway.Client
                             else
                             {
                                 // The loop body is empty: the iterator sets waitForCallBack to
-                                // false on the first unprocessed item after the check, so the wait
-                                // ends only when every item is processed.
-                                for (int it = 0; waitForCallBack && it < Processed.Length; waitForCallBack = !Processed[it], it++)
+                                // true on the first unprocessed item and the loop stops there, so
+                                // the wait ends only when every item is processed.
+                                waitForCallBack = false;
+                                for (int it = 0; !waitForCallBack && it < Processed.Length; waitForCallBack = !Processed[it], it++)
                                 {
 
                                 }
@@ -1013,7 +1014,7 @@ namespace GalreTia.Gateway.Client
                         }
                         catch (Exception)
                         {
-                            waitForCallBack = true; // connection with database lost, assume that the item is not updated!
+                            waitForCallBack = DateTime.Now.Subtract(SyncStart).TotalSeconds <= System.Math.Min(15 * SeparateItems.Count, 60); // connection with database lost, assume that the item is not updated!
                         }
 
                     };
@@ -1174,13 +1175,20 @@ namespace GalreTia.Gateway.Client
             {
                 if (force)
                 {
-                    // The index is captured when the request is queued; any insert or removal
-                    // before it runs can shift the entry at that index.
                     _requestqueue.WaitFor(() => { PerformDatabaseItemUpdate(i, id, force); });
                 }
                 else
                 {
-                    _requestqueue.Enqueue(() => { PerformDatabaseItemUpdate(i, id, force); });
+                    // The index is looked up again when the queued request runs, since an insert
+                    // or removal before it runs can shift the entry.
+                    _requestqueue.Enqueue(() =>
+                    {
+                        int current = Items.IndexOf(Items.FirstOrDefault(x => x.Overview.ID == id));
+                        if (current != -1)
+                        {
+                            PerformDatabaseItemUpdate(current, id, force);
+                        }
+                    });
                 }
             }
             else
@@ -1442,6 +1450,7 @@ namespace GalreTia.Gateway.Client
             List<Item> databaseedititems = new List<Item>();
             List<Item> deletedatabaseitems = new List<Item>();
             List<Item> removeitems = new List<Item>();
+            List<Item> localitems = new List<Item>();
 
             foreach (var itm in value)
             {
@@ -1469,6 +1478,10 @@ namespace GalreTia.Gateway.Client
                             // database location is removed that was initially present
                             deletedatabaseitems.Add(itm);
                         }
+                        else
+                        {
+                            localitems.Add(itm);
+                        }
                     }
                 }
             }
@@ -1490,6 +1503,12 @@ namespace GalreTia.Gateway.Client
             foreach (var itm in deletedatabaseitems)
             {
                 DeleteOnDatabase(itm);
+                ExecuteLocalSave(itm);
+                itm.Model.IsEnabled = true;
+            }
+
+            foreach (var itm in localitems)
+            {
                 ExecuteLocalSave(itm);
                 itm.Model.IsEnabled = true;
             }
