@@ -199,6 +199,7 @@ namespace GalreTia.Gateway.Client.Services
             // One service call returns the whole history; each entry is copied into a client-side
             // VersionInformation.
             DatabaseItemHistory h = _dbProxy.ServiceRequest(proxy => { return proxy.GetMaterialHistory(id); }, "GetMaterialVersionInformation");
+            if (h == null) { return versions; }
             // Entries keep the order the service returned them in.
             foreach (var item in h.Versions)
             {
@@ -332,6 +333,7 @@ namespace GalreTia.Gateway.Client.Services
             DatabaseItemHistory h = _dbProxy.ServiceRequest(proxy => {
                 return proxy.GetParametricSectionHistory(id);
             }, "GetParametricSectionVersionInformation");
+            if (h == null) { return versions; }
             foreach (var item in h.Versions)
             {
                 VersionInformation v = new VersionInformation(item.Version, item.TimeStamp, item.HashCode, item.ContentHashCode, item.CriticalContentHashCode);
@@ -398,6 +400,7 @@ namespace GalreTia.Gateway.Client.Services
             DatabaseItemHistory h = _dbProxy.ServiceRequest(proxy => {
                 return proxy.GetCustomSectionHistory(id);
         }, "GetCustomSectionVersionInformation");
+            if (h == null) { return versions; }
             foreach (var item in h.Versions)
             {
                 VersionInformation v = new VersionInformation(item.Version, item.TimeStamp, item.HashCode, item.ContentHashCode, item.CriticalContentHashCode);
@@ -513,6 +516,7 @@ namespace GalreTia.Gateway.Client.Services
             DatabaseItemHistory h = _dbProxy.ServiceRequest(proxy => {
                 return proxy.GetVariableSectionHistory(id);
             }, "GetVariableSectionVersionInformation");
+            if (h == null) { return versions; }
             foreach (var item in h.Versions)
             {
                 VersionInformation v = new VersionInformation(item.Version, item.TimeStamp, item.HashCode, item.ContentHashCode, item.CriticalContentHashCode);
@@ -667,6 +671,7 @@ namespace GalreTia.Gateway.Client.Services
             DatabaseItemHistory h = _dbProxy.ServiceRequest(proxy => {
                     return proxy.GetAnchorBoltHistory(id);
                 }, "GetAnchorBoltVersionInformation");
+            if (h == null) { return versions; }
             foreach (var item in h.Versions)
             {
                 VersionInformation v = new VersionInformation(item.Version, item.TimeStamp, item.HashCode, item.ContentHashCode, item.CriticalContentHashCode);
@@ -823,6 +828,7 @@ namespace GalreTia.Gateway.Client.Services
             DatabaseItemHistory h = _dbProxy.ServiceRequest(proxy => {
                 return proxy.GetNutHistory(id);
             }, "GetNutVersionInformation");
+            if (h == null) { return versions; }
             foreach (var item in h.Versions)
             {
                 VersionInformation v = new VersionInformation(item.Version, item.TimeStamp, item.HashCode, item.ContentHashCode, item.CriticalContentHashCode);
@@ -898,6 +904,7 @@ namespace GalreTia.Gateway.Client.Services
             DatabaseItemHistory h = _dbProxy.ServiceRequest(proxy => {
                 return proxy.GetWasherHistory(id);
             }, "GetWasherVersionInformation");
+            if (h == null) { return versions; }
             foreach (var item in h.Versions)
             {
                 VersionInformation v = new VersionInformation(item.Version, item.TimeStamp, item.HashCode, item.ContentHashCode, item.CriticalContentHashCode);
