@@ -506,6 +506,7 @@ namespace GalreTia.Gateway.Client.Services
             // Each service record is wrapped in a client-side GatewayClient, keeping the order the
             // service returned.
             var rv = new List<GatewayClient>();
+            if (clients == null) { return rv; }
             foreach (var item in clients)
             {
                 rv.Add(new GatewayClient(item));
@@ -521,6 +522,7 @@ namespace GalreTia.Gateway.Client.Services
                     return p.GetAllClients();
                 });
             var rv = new List<GatewayClient>();
+            if (clients == null) { return rv; }
             foreach (var item in clients)
             {
                 rv.Add(new GatewayClient(item));
@@ -578,6 +580,7 @@ namespace GalreTia.Gateway.Client.Services
             {
                 return p.GetGatewayServerSettings();
             });
+            if (settings == null) { return; }
             // Every value is replaced by what the service returned, including a null SQL server
             // name.
             IP = settings.IPAddress;
