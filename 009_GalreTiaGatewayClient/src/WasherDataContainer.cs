@@ -168,10 +168,10 @@ namespace GalreTia.Gateway.Client {
                         }
                     }
                 } else {
-                    // Without history, only the first background entry is compared, so an item
-                    // reaching this branch must hold at least one background entry.
-                    var db = listitem.BackgroundData[0];
-                    if(db.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode()) {
+                    // Without history, only the first background entry is compared; an item
+                    // holding none loads its current version on demand.
+                    var db = listitem.BackgroundData.Count > 0 ? listitem.BackgroundData[0] : new DataVersion(listitem.Overview.Version, listitem.GetBackgroundData(listitem.Overview.Version));
+                    if(db.Data != null && db.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode()) {
                         candidates.Add(new ContainerConflict.Candidate(listitem, db.Data.HasEqualContent(newitmdata), db.Version));
                     }
                 }
@@ -505,7 +505,7 @@ namespace GalreTia.Gateway.Client {
                                         dowait = cmpDbItem.LastSaved == trck; //will loop until database result is avaiable or internal timeout
                                     }
                                 }
-                            } catch(Exception) { dowait = true; } //loop until item is stable for some seconds
+                            } catch(Exception) { dowait = DateTime.Now.Subtract(wt).TotalSeconds <= 15; } //loop until item is stable for some seconds
                         }
                         // The forced refresh replaces the list entry with the stored database
                         // state and history.
@@ -583,7 +583,7 @@ namespace GalreTia.Gateway.Client {
                                 for(int i = 0; !dowait && i < itemstable.Length; ++i)
                                     dowait = !itemstable[i];
                             }
-                        } catch(Exception) { dowait = true; } //loop until item is stable for some seconds
+                        } catch(Exception) { dowait = DateTime.Now.Subtract(wt).TotalSeconds <= System.Math.Min(15 * targets.Count, 60); } //loop until item is stable for some seconds
                     }
 
                     for(int i = 0; i < targets.Count; ++i) {
@@ -648,10 +648,9 @@ namespace GalreTia.Gateway.Client {
             AddItem(_provider.CreateNewData());
         }
         public void AddItem(object data, ItemLocation loc = ItemLocation.Unused) {
-            // Only an exact Data.WasherItem is accepted; derived types throw. The loc argument is not
-            // passed on.
+            // Only an exact Data.WasherItem is accepted; derived types throw.
             if(data.GetType() == typeof(Data.WasherItem)) {
-                AddItem((Data.WasherItem)data);
+                AddItem((Data.WasherItem)data, false, loc);
             } else throw new ArgumentException("Not correct type");
         }
         public void AddItem(Data.WasherItem data, bool wait = false, ItemLocation loc = ItemLocation.Unused) {
@@ -717,8 +716,8 @@ namespace GalreTia.Gateway.Client {
             #region Find Index
             var idx = 0;
             int fidx = -1;
-            // The index is captured now; an enqueued update uses it later, when Items may have
-            // changed.
+            // The index is captured now; an enqueued update looks it up again when it runs, since
+            // Items may have changed.
             for(; idx < Items.Count && fidx == -1; ++idx) {
                 if(Items[idx].Overview.ID == id) { fidx = idx; }
             }
@@ -730,7 +729,10 @@ namespace GalreTia.Gateway.Client {
                     });
                 } else {
                     _requestqueue.Enqueue(() => {
-                        PerformDatabaseItemUpdate(fidx, id, force);
+                        var cidx = Items.ToList().FindIndex(x => x.Overview.ID == id);
+                        if(cidx != -1) {
+                            PerformDatabaseItemUpdate(cidx, id, force);
+                        }
                     });
                 }
             } else { _requestqueue.WaitFor(() => { AddToItemList(id); }); }
@@ -836,6 +838,7 @@ namespace GalreTia.Gateway.Client {
             List<Item> savedatabase = new List<Item>();
             List<Item> savelocal = new List<Item>();
             List<Item> removefromlist = new List<Item>();
+            List<Item> localonly = new List<Item>();
             foreach(var v in value) {
                 // Read-only items and items without changes are skipped, but the commit pass at
                 // the end still visits them.
@@ -852,6 +855,8 @@ namespace GalreTia.Gateway.Client {
                         savedatabase.Add(v);
                     } else if(v.Model.SavedState != null && ContainsLocation(v.Model.SavedState.Location, ItemLocation.Database)) { //SavedState is set item needs to be deleted from database
                         savelocal.Add(v);
+                    } else {
+                        localonly.Add(v);
                     }
                 }
             }
@@ -871,6 +876,10 @@ namespace GalreTia.Gateway.Client {
                 sdel.Model.IsEnabled = true;
             }
             #endregion 
+            foreach(var sl in localonly) {
+                ExecuteLocalSave(sl);
+                sl.Model.IsEnabled = true;
+            }
             foreach(var v in value) {
                 // Items that ended as Unused are not committed.
                 if(v.Model.CurrentState.Location != ItemLocation.Unused)
