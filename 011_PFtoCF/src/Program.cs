@@ -76,10 +76,12 @@ namespace PFtoCF
             {
                 String lines;
                 String _pathFile = args[0];
-                // If reading fails, lines can still be null and writeFile then writes an empty
-                // file over the input.
+                // If reading fails, lines is null and the input file is left as it is.
                 lines = readFile(_pathFile);
-                writeFile(lines, _pathFile);
+                if (lines != null)
+                {
+                    writeFile(lines, _pathFile);
+                }
             }
             else
             {
@@ -114,7 +116,15 @@ namespace PFtoCF
                     split = line.Split('\t');
                     if (split.Length == 17)
                     {
-                        lines = lines + "\t" + CalculoEspesorEQ(split) + "\r\n";
+                        try
+                        {
+                            lines = lines + "\t" + CalculoEspesorEQ(split) + "\r\n";
+                        }
+                        catch (FormatException e)
+                        {
+                            log.WriteLine(DateTime.Now + "\t" + e.Message);
+                            lines = lines + "\r\n";
+                        }
                     }
                     else
                     {
@@ -129,6 +139,7 @@ namespace PFtoCF
             }
             catch (IOException e)
             {
+                lines = null;
                 log.WriteLine(DateTime.Now + "\t" + e.Message);
                 // Closing the log here means any later log write throws ObjectDisposedException.
                 log.Close();
@@ -1438,6 +1449,7 @@ namespace PFtoCF
                         if(dResRNE2 > -1)
                         {
                             ResAuxRN = dResRNE2;
+                            sResAuxRN = sNameEnsayo2;
                         }
                     }
                     else
@@ -1467,6 +1479,7 @@ namespace PFtoCF
                         if (dResRNE3 > -1)
                         {
                             ResAuxRN = dResRNE3;
+                            sResAuxRN = sNameEnsayo3;
                         }
                     }
                     else
@@ -1496,6 +1509,7 @@ namespace PFtoCF
                         if (dResRNE4 > -1)
                         {
                             ResAuxRN = dResRNE4;
+                            sResAuxRN = sNameEnsayo4;
                         }
                     }
                     else
@@ -1525,6 +1539,7 @@ namespace PFtoCF
                         if (dResRNE5 > -1)
                         {
                             ResAuxRN = dResRNE5;
+                            sResAuxRN = sNameEnsayo5;
                         }
                     }
                     else
@@ -1554,6 +1569,7 @@ namespace PFtoCF
                         if (dResRNE6 > -1)
                         {
                             ResAuxRN = dResRNE6;
+                            sResAuxRN = sNameEnsayo6;
                         }
                     }
                     else
@@ -1583,6 +1599,7 @@ namespace PFtoCF
                         if (dResRNE7 > -1)
                         {
                             ResAuxRN = dResRNE7;
+                            sResAuxRN = sNameEnsayo7;
                         }
                     }
                     else
@@ -1612,6 +1629,7 @@ namespace PFtoCF
                         if (dResRNE8 > -1)
                         {
                             ResAuxRN = dResRNE8;
+                            sResAuxRN = sNameEnsayo8;
                         }
                     }
                     else
@@ -1639,9 +1657,9 @@ namespace PFtoCF
             catch (Exception er)
             {
                 log.WriteLine(DateTime.Now + "\t" + er.Message);
-                // Any database or conversion failure during the RN pass ends the whole process, so
-                // no later lines are processed and the input file is not rewritten.
-                Environment.Exit(0);
+                // Any database or conversion failure during the RN pass leaves this line with no
+                // RN result.
+                ResAuxRN = -1;
 
             }
 
