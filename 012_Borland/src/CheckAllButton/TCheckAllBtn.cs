@@ -415,6 +415,7 @@ namespace CheckAllButton
             }
             // Flips through the underlying value modulo 2: 0 becomes 1 and 1 becomes 0.
             CheckedState = (ECheckedState)(((int)CheckedState + 1) % 2);
+            base.Click();
         }
 
         /// <summary>
