@@ -1027,8 +1027,22 @@ namespace Language
 			//-----------------------------------------
 			if (fContainStrings) //We halen de strings uit de unit.
 			{
-				// This overload performs no range check on Nummer, unlike GetString(int). An
-				// out-of-range number goes straight to the list indexer.
+				// The string number and the language number are range checked as in
+				// GetString(int): an out-of-range value shows a message and returns empty data.
+				if (!Language.Units.Language.IsInInterval(Nummer,0,StringLijst.Count - 1))
+				{
+					Borland.Vcl.Units.Dialogs.ShowMessage("Invalid language file. You probably need an update.\n\r"
+					+ Borland.Vcl.Units.SysUtils.Format("String number %d is required, but only %d strings available.",
+					new object[] { Nummer, StringLijst.Count }));
+					Result.Data = null;
+					return Result;
+				}
+				if (!Language.Units.Language.IsInInterval(TaalNummer,1,10))
+				{
+					Borland.Vcl.Units.Dialogs.ShowMessage("Language number is invalid : " + Borland.Vcl.Units.SysUtils.IntToStr(TaalNummer) + " (1 - " + Borland.Vcl.Units.SysUtils.IntToStr(10) + ")");
+					Result.Data = null;
+					return Result;
+				}
 				Vertaling = StringLijst[Nummer] as LangUtils.TVertaling;
 				Result.Data = AnsiBytes(Vertaling.Vertalingen[TaalNummer - 1]);
 				// An empty translation falls back to language 1 (index 0). AnsiBytes returns null
