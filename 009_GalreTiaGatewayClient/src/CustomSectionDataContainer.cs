@@ -865,8 +865,7 @@ namespace GalreTia.Gateway.Client
                         _provider.SaveItemDataInDatabase(itm.Model.CurrentState.Data.Item);
                         itm.Overview.State = ItemState.Existing;
                         // Polls until LastSaved differs from the reference or 15 seconds pass. A
-                        // null read keeps polling, and a failed read sets check back to true and
-                        // retries.
+                        // null read keeps polling, and a failed read retries within that time.
                         var timeout = DateTime.Now;
                         var check = true;
                         while (check)
@@ -887,7 +886,7 @@ namespace GalreTia.Gateway.Client
                             }
                             catch (Exception)
                             {
-                                check = true;
+                                check = DateTime.Now.Subtract(timeout).TotalSeconds <= 15d;
                             }
 
                         }
@@ -988,7 +987,8 @@ namespace GalreTia.Gateway.Client
                             else
                             {
                                 var i = 0;
-                                while (check && i < completelist.Length)
+                                check = false;
+                                while (!check && i < completelist.Length)
                                 {
                                     check = !completelist[i++];
                                 }
@@ -997,7 +997,7 @@ namespace GalreTia.Gateway.Client
                         }
                         catch (Exception)
                         {
-                            check = true;
+                            check = DateTime.Now.Subtract(timeout).TotalSeconds <= System.Math.Min(15 * itmlist.Count, 60);
                         }
 
                     }
@@ -1137,8 +1137,8 @@ namespace GalreTia.Gateway.Client
         }
 
         /// <summary>
-        /// index is resolved when the update is requested, and the list may have shifted by the
-        /// time it runs. force applies the database revision even when it differs from the current
+        /// index is resolved when the update is requested; a queued update resolves it again when
+        /// it runs. force applies the database revision even when it differs from the current
         /// edit. Without force, a differing revision is only recorded as an external update.
         /// </summary>
         private void PerformDatabaseItemUpdate(int index, Guid id, bool force)
@@ -1253,7 +1253,15 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                 {
-                    _requestqueue.Enqueue(() => { PerformDatabaseItemUpdate(foundindex, id, force); });
+                    _requestqueue.Enqueue(() =>
+                    {
+                        // The index is looked up again, as Items may have changed since queuing.
+                        var current = Items.IndexOf(Items.FirstOrDefault(x => x.Overview.ID == id));
+                        if (current != -1)
+                        {
+                            PerformDatabaseItemUpdate(current, id, force);
+                        }
+                    });
                 }
             }
             else
@@ -1442,6 +1450,7 @@ namespace GalreTia.Gateway.Client
             var localdbitms = new List<Item>();
             var itmwdels = new List<Item>();
             var dellist = new List<Item>();
+            var locallist = new List<Item>();
             foreach (var itm in value)
             {
                 // Read-only items and items with no pending change are skipped. Their models stay
@@ -1467,6 +1476,10 @@ namespace GalreTia.Gateway.Client
                         {
                             itmwdels.Add(itm);
                         }
+                        else
+                        {
+                            locallist.Add(itm);
+                        }
                     }
                 }
             }
@@ -1489,6 +1502,12 @@ namespace GalreTia.Gateway.Client
             foreach (var itm in itmwdels)
             {
                 DeleteOnDatabase(itm);
+                ExecuteLocalSave(itm);
+                itm.Model.IsEnabled = true;
+            }
+
+            foreach (var itm in locallist)
+            {
                 ExecuteLocalSave(itm);
                 itm.Model.IsEnabled = true;
             }
