@@ -655,8 +655,7 @@ namespace GalreTia.Gateway.Client {
                         _provider.SaveItemDataInDatabase(itm.Model.CurrentState.Data.Item); //This has sideefects on the DataContainerof item.Model.CurrentState
                         itm.Overview.State = ItemState.Existing;
                         // Polls until the database copy shows a new LastSaved or 15 seconds pass.
-                        // Read exceptions keep the loop polling, and the timeout is only checked
-                        // on a read that does not throw.
+                        // Read exceptions keep the loop polling within that time.
                         bool wait = true;
                         var tO = DateTime.Now;
                         while (wait) {
@@ -671,7 +670,7 @@ namespace GalreTia.Gateway.Client {
                                 }
                             }
                             catch (Exception) {
-                                wait = true;
+                                wait = DateTime.Now.Subtract(tO).TotalSeconds <= 15;
                             }
                         }
                         // Always refreshes the item from the database with force, including after
@@ -743,7 +742,7 @@ namespace GalreTia.Gateway.Client {
                             }
                         }
                         catch (Exception) {
-                            wait = true;
+                            wait = DateTime.Now.Subtract(t0).TotalSeconds <= System.Math.Min(15 * lstofitems.Count, 60);
                         }
                     }
                     // Only confirmed items are refreshed from the database; the rest get a save
@@ -839,10 +838,9 @@ namespace GalreTia.Gateway.Client {
         /// <param name="data">Item to add to the container - must be Data.ParametricSectionItem type</param>
         /// <param name="loc">Location of the item</param>
         public void AddItem(Object data, ItemLocation loc = ItemLocation.Unused) {
-            // Only the exact type Data.ParametricSectionItem is accepted, not derived types. The loc
-            // argument is not passed on.
+            // Only the exact type Data.ParametricSectionItem is accepted, not derived types.
             if (data.GetType() == typeof(Data.ParametricSectionItem)) {
-                AddItem((Data.ParametricSectionItem)data, false, ItemLocation.Unused);
+                AddItem((Data.ParametricSectionItem)data, false, loc);
             }
             else {
                 throw new ArgumentException("Not correct type");
@@ -943,9 +941,8 @@ namespace GalreTia.Gateway.Client {
             int itemIndex;
             for (itemIndex = 0; (itemIndex < Items.Count); itemIndex++) { // First resolve which item to update
                 if (Items[itemIndex].Overview.ID == id) {
-                    // Forced updates run through WaitFor and non-forced ones are queued. The
-                    // lambda captures itemIndex, which is left unchanged because the method
-                    // returns right after.
+                    // Forced updates run through WaitFor and non-forced ones are queued; a queued
+                    // update looks the index up again, as Items may have changed by then.
                     if (force) {
                         _requestqueue.WaitFor(() => {
                             PerformDatabaseItemUpdate(itemIndex, id, force);
@@ -953,7 +950,10 @@ namespace GalreTia.Gateway.Client {
                     }
                     else {
                         _requestqueue.Enqueue(() => {
-                            PerformDatabaseItemUpdate(itemIndex, id, force);
+                            int current = Items.IndexOf(Items.FirstOrDefault(x => x.Overview.ID == id));
+                            if (current != -1) {
+                                PerformDatabaseItemUpdate(current, id, force);
+                            }
                         });
                     }
                     return;
@@ -1087,7 +1087,7 @@ namespace GalreTia.Gateway.Client {
         /// </summary>
         /// <param name="value">List of items to save</param>
         public void SaveItems(List<Item> value) {
-            List<Item> saveondb = new List<Item>(), deleteondb = new List<Item>();
+            List<Item> saveondb = new List<Item>(), deleteondb = new List<Item>(), savelocal = new List<Item>();
             List<Item> deleteinlist = new List<Item>();
             foreach (Item itm in value) {
                 // Only writable items with something to commit are processed; they are disabled in
@@ -1109,6 +1109,9 @@ namespace GalreTia.Gateway.Client {
                     else if (itm.Model.SavedState != null && ContainsLocation(itm.Model.SavedState.Location, ItemLocation.Database)) {
                         deleteondb.Add(itm);
                     }
+                    else {
+                        savelocal.Add(itm);
+                    }
                 }
             }
             foreach (Item itm in deleteinlist) { //Remove all indicated list items
@@ -1122,6 +1125,10 @@ namespace GalreTia.Gateway.Client {
             }
             foreach (var itm in deleteondb) {
                 DeleteOnDatabase(itm); // Individual save procedure for all items that have been deleted
+                ExecuteLocalSave(itm);
+                itm.Model.IsEnabled = true;
+            }
+            foreach (var itm in savelocal) {
                 ExecuteLocalSave(itm);
                 itm.Model.IsEnabled = true;
             }
