@@ -775,8 +775,7 @@ namespace GalreTia.Gateway.Client
                         itm.Overview.State = ItemState.Existing;
                         DateTime first = DateTime.Now;
                         bool savecheck = true;
-                        // Exceptions while polling restart the loop instead of ending it, so the
-                        // 15 second limit is checked only after a successful read.
+                        // Exceptions while polling retry the read within the 15 second limit.
                         while (savecheck)
                         {
                             try
@@ -794,7 +793,7 @@ namespace GalreTia.Gateway.Client
                             }
                             catch (Exception)
                             {
-                                savecheck = true;
+                                savecheck = DateTime.Now.Subtract(first).TotalSeconds <= 15;
                             }
                         }
                         // Forced refresh replaces the list entry with the database copy, including
@@ -873,12 +872,13 @@ namespace GalreTia.Gateway.Client
                             {
                                 // Keeps polling while any item is still not found; the loop body
                                 // is empty and the work is done in the header.
-                                for (int fc = 0; savecheck && fc < found.Length; savecheck = !found[fc], fc++) ;
+                                savecheck = false;
+                                for (int fc = 0; !savecheck && fc < found.Length; savecheck = !found[fc], fc++) ;
                             }
                         }
                         catch (Exception)
                         {
-                            savecheck = true;
+                            savecheck = DateTime.Now.Subtract(first).TotalSeconds <= System.Math.Min(15 * items.Count, 60);
                         }
                     }
 
@@ -1091,7 +1091,15 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                 {
-                    _requestqueue.Enqueue(() => { PerformDatabaseItemUpdate(index, id, force); });
+                    _requestqueue.Enqueue(() =>
+                    {
+                        // The index is looked up again, as Items may have changed since queuing.
+                        int current = Items.IndexOf(Items.FirstOrDefault(x => x.Overview.ID == id));
+                        if (current != -1)
+                        {
+                            PerformDatabaseItemUpdate(current, id, force);
+                        }
+                    });
                 }
             }
             else
@@ -1247,6 +1255,7 @@ namespace GalreTia.Gateway.Client
             List<Item> todblist = new List<Item>();
             List<Item> fromdblist = new List<Item>();
             List<Item> todelete = new List<Item>();
+            List<Item> tolocal = new List<Item>();
 
             foreach (Item itm in value)
             {
@@ -1266,6 +1275,10 @@ namespace GalreTia.Gateway.Client
                     {
                         fromdblist.Add(itm);
                     }
+                    else
+                    {
+                        tolocal.Add(itm);
+                    }
                 }
             }
             foreach (Item itm in todelete)
@@ -1283,6 +1296,12 @@ namespace GalreTia.Gateway.Client
             foreach (Item itm in fromdblist)
             {
                 DeleteOnDatabase(itm);
+                ExecuteLocalSave(itm);
+                itm.Model.IsEnabled = true;
+            }
+
+            foreach (Item itm in tolocal)
+            {
                 ExecuteLocalSave(itm);
                 itm.Model.IsEnabled = true;
             }
