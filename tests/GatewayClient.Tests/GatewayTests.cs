@@ -255,6 +255,50 @@ public class GatewayTests
     }
 
     [Fact]
+    public void PossibleDuplicate_KeepsEveryCandidateNoEarlierOneBeats()
+    {
+        var alice = Started("alice");
+        try
+        {
+            Guid a = Guid.NewGuid(), b = Guid.NewGuid();
+            var name = new AliasedString { Default = a.ToString() };
+            alice.DatabaseService.SaveAnchorBolt(new AnchorBolt { ID = a, Name = name });
+            alice.DatabaseService.SaveAnchorBolt(new AnchorBolt { ID = a, Name = name });
+            alice.DatabaseService.SaveAnchorBolt(new AnchorBolt { ID = b, Name = name });
+            var bolts = alice.Database.AddAnchorBoltLibrary();
+            Wait(() => bolts.ProjectLoaded);
+            bolts.AddItem(new Data.AnchorBoltItem { Definition = new AnchorBolt { ID = Guid.NewGuid(), Name = name } }, true, ItemLocation.Project);
+            // a's versions 1 and 2 stay; b's version 1 is beaten by a's version 2.
+            Assert.Equal(new[] { 1, 2 }, bolts.UnresolvedConflicts.Single().Candidates.Select(c => c.Version));
+        }
+        finally { alice.Stop(); }
+    }
+
+    [Fact]
+    public void LocalItems_KeepTheirLocationAndAreSavedInABatch()
+    {
+        var alice = Started("alice");
+        try
+        {
+            var bolts = alice.Database.AddBoltLibrary();
+            var washers = alice.Database.AddWasherLibrary();
+            Wait(() => bolts.ProjectLoaded && washers.ProjectLoaded);
+            Guid boltId = Guid.NewGuid(), washerId = Guid.NewGuid();
+            bolts.AddItem(new Data.BoltItem { Definition = new Bolt { ID = boltId, Name = new AliasedString { Default = boltId.ToString() } } }, true, ItemLocation.Project);
+            washers.AddItem((object)new Data.WasherItem { Definition = new Washer { ID = washerId, Name = new AliasedString { Default = washerId.ToString() } } }, ItemLocation.Project);
+            Wait(() => washers.Items.Any(i => i.Overview.ID == washerId));
+            BoltDataContainer.Item bolt = bolts.Items.Single(i => i.Overview.ID == boltId);
+            WasherDataContainer.Item washer = washers.Items.Single(i => i.Overview.ID == washerId);
+            Assert.Equal(ItemLocation.Project, washer.Overview.Location);
+            bolts.SaveItems(new List<BoltDataContainer.Item> { bolt });
+            washers.SaveItems(new List<WasherDataContainer.Item> { washer });
+            Assert.True(bolt.Model.IsEnabled && washer.Model.IsEnabled);
+            Assert.False(bolt.Model.CanCommit || washer.Model.CanCommit);
+        }
+        finally { alice.Stop(); }
+    }
+
+    [Fact]
     public void ServiceDown_ReachesErrorReceived()
     {
         var alice = Started("alice");
