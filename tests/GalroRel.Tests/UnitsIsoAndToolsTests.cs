@@ -77,6 +77,25 @@ namespace GalroRel.Tests
         }
 
         [Fact]
+        public void IsoRegion_KeepsTheInsidePartOfTrianglesCutAtANode()
+        {
+            // Each field puts both ends of one diagonal at the iso value, so one of them cuts the
+            // two triangles of the square at a node.
+            foreach (Func<double, double, double> f in new Func<double, double, double>[] { (x, y) => x - y, (x, y) => x + y - 1 })
+            {
+                double[] nodal;
+                Triangle[] mesh = SquareMesh(1, out nodal, f);
+                Func<IsoRegion, double> area = r => r.Triangles.Sum(t => { t.CalculateArea(); return t.Area; });
+                var below = new IsoRegion(mesh, nodal, 0);
+                Assert.Equal(0.5, area(below), 9);
+                Assert.Equal(0.5, area(new IsoRegion(mesh, nodal, 0, IsoRegion.IsoRegionType.aboveIsoValue)), 9);
+                below.GenerateIsoLoops();
+                Assert.Single(below.IsoLoops);
+                Assert.Equal(below.Boundary.Count, below.IsoLoops[0].Length);
+            }
+        }
+
+        [Fact]
         public void IsoLoops_FindTheHoleAroundAHotCentre()
         {
             double[] nodal;
