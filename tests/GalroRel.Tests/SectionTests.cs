@@ -94,6 +94,16 @@ namespace GalroRel.Tests
         }
 
         [Fact]
+        public void C41_WithoutAnOutlineHasNoPerimeter()
+        {
+            // Past about 135° the half-opening ray misses both mid-wall edges: there is no outline.
+            SectionGeometry c41 = Make(SectionType.C41, 200, 10, 2.6, 8, 40);
+            Assert.Null(c41.OutlineVertices(0));
+            Assert.Equal(0, c41.OuterPerimeter);
+            Assert.Equal(0, c41.ConvexHullPerimeter);
+        }
+
+        [Fact]
         public void HoleOutlines_AreLeftOutOfTheBarycentreMesh()
         {
             SectionGeometry hr = Make(SectionType.HR, 200, 300, 10, 10);
