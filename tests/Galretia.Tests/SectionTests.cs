@@ -108,6 +108,17 @@ public class SectionTests
 	}
 
 	[Fact]
+	public void TriangleWithACornerOnTheAxisIsSplitThere()
+	{
+		// (0,0) lies on y = 0, (3,3) above and (3,-3) below: two halves of area 4.5, centroids 1 off.
+		doublexy a = new doublexy(0, 0), b = new doublexy(3, 3), c = new doublexy(3, -3);
+		Assert.Equal(9, SectionTools.CalculateDoubleStaticMomentXTriangle(a, b, c, 0), 9);
+		double upper = 0, lower = 0;
+		SectionTools.CalculateSurfaceComparedToAnHorizontalAxisforATriangle(a, b, c, 0, ref upper, ref lower);
+		Assert.Equal(4.5, upper, 9);
+	}
+
+	[Fact]
 	public void MaterialsAreFoundAndReplacedInSections()
 	{
 		Guid steel = Guid.NewGuid(), other = Guid.NewGuid();
