@@ -220,4 +220,22 @@ public class ConfigurationToolTests : IClassFixture<ToolFixture>
 		_f.User("ivy").DeleteRequested = true;
 		_f.Model.SaveUsersAndTeams().Wait();
 	}
+
+	[Fact]
+	public void RenameWithPasswordChange_TakesTheOldPasswordUnderTheOldName()
+	{
+		_f.SignedIn();
+		_f.NewUser("jack", "jack-pw");
+		_f.Model.SaveUsersAndTeams().Wait();
+		var jack = _f.User("jack");
+		jack.UserName = "jake";
+		jack.Password = ToolFixture.Secure("jack-pw");
+		jack.NewPassword = ToolFixture.Secure("jake-pw");
+		jack.ConfirmedPassword = ToolFixture.Secure("jake-pw");
+		_f.Model.SaveUsersAndTeams().Wait();
+		var refused = _f.Model.UsersWithInvalidPassword.Select(u => u.UserName).ToList();
+		_f.User("jake").DeleteRequested = true;
+		_f.Model.SaveUsersAndTeams().Wait();
+		Assert.Empty(refused);
+	}
 }
