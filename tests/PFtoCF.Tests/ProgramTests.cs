@@ -14,10 +14,15 @@ namespace PFtoCF.Tests
 
         public ProgramTests()
         {
+            Sql("DELETE FROM EnsayosCV; DELETE FROM EnsayosRN; DELETE FROM Temperaturas; " + File.ReadAllText(Path.Combine(Dir, "firetest.sql")));
+        }
+
+        static void Sql(string text)
+        {
             using var cnn = new SqliteConnection("Data Source=" + Path.Combine(Dir, "test.al2db"));
             cnn.Open();
             var cmd = cnn.CreateCommand();
-            cmd.CommandText = "DELETE FROM EnsayosCV; DELETE FROM EnsayosRN; DELETE FROM Temperaturas; " + File.ReadAllText(Path.Combine(Dir, "firetest.sql"));
+            cmd.CommandText = text;
             cmd.ExecuteNonQuery();
         }
 
@@ -48,6 +53,23 @@ namespace PFtoCF.Tests
             Assert.Equal(new[] { "header", "short\tline", light + "\t0\tpaint unnecessary", uncovered + "\t-1\tNo data for this case", "" },
                 Run("header", "short\tline", light, uncovered));
             Assert.Contains("Invalid number of columns", File.ReadAllText("PFtoCF.log"));
+        }
+
+        [Fact]
+        public void ALaterRNTestNamesItsOwnThickness()
+        {
+            // Coating B passes but at 842 µm exceeds its 500 µm maximum; Coating C gives the 842 µm.
+            Sql("UPDATE EnsayosRN SET RangoEspesorMax = 500; INSERT INTO EnsayosRN (Ensayo, Nombre, RangoEspesorMin, RangoEspesorMax, TempCritMax, FFormaMin, FFormaMax, pL, k, a0, a2, a5) " +
+                "VALUES ('Ensayo 2', 'Coating C', 200, 3000, 750, 50, 400, 1, 1, -20, 8, 0.02)");
+            string rn = Line("L 100x10", "6", "200", "200", "550", "60");
+            Assert.Equal(new[] { "header", rn + "\t842\tCoating C", "" }, Run("header", rn));
+        }
+
+        [Fact]
+        public void ALineWithANonNumberIsKeptAndTheRestWorkedOut()
+        {
+            string bad = Line("IPE 300", "4", "x", "140", "550", "60"), rn = Line("L 100x10", "6", "200", "200", "550", "60");
+            Assert.Equal(new[] { "header", bad, rn + "\t842\tCoating B", "" }, Run("header", bad, rn));
         }
 
         [Fact]
