@@ -58,6 +58,15 @@ namespace Borland.Tests
 		}
 
 		[Fact]
+		public void ClickRunsOnClickOnce()
+		{
+			int Clicks = 0;
+			Button.OnClick += Sender => Clicks++;
+			Button.Click();
+			Assert.Equal(1, Clicks);
+		}
+
+		[Fact]
 		public void DisconnectedButtonOnlyTogglesItsState()
 		{
 			Button.ConnectCheckListBox(List);
