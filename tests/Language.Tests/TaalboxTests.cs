@@ -86,6 +86,17 @@ namespace Language.Tests
 		}
 
 		[Fact]
+		public void GetStringInALanguage_OutsideTheStringsOrLanguages_ShowsAMessageAndGivesNothing()
+		{
+			File("[TestForm]", "Label1\tCaption\tName\tNaam", Strings);
+			Form.Taalbox1.Execute(2, false, Dir);
+			Form.Taalbox1.ContainStrings = true;
+			Assert.Equal("", Form.Taalbox1.GetString(-1, 1).ToString());
+			Assert.Equal("", Form.Taalbox1.GetString(0, 0).ToString());
+			Assert.Equal(2, Messages.Count);
+		}
+
+		[Fact]
 		public void GetString_WithoutStringsSection_ShowsAMessageAndGivesNothing()
 		{
 			File("[TestForm]", "Label1\tCaption\tName\tNaam");
