@@ -104,6 +104,37 @@ public class ConflictDialogTests
 		}
 	}
 
+	static ArrayList Rows(int count)
+	{
+		ArrayList rows = new ArrayList();
+		for (int i = 0; i < count; i++)
+			rows.Add(new Galretia.RConflict { description = new Borland.Vcl.TStringList(), solution = ConflictSolution.UseProposedVersion });
+		return rows;
+	}
+
+	[Fact]
+	public void AConflictSentByMessageShowsWithTheSolutionOfItsPressedButton()
+	{
+		var frame = new Dlg_ConflictResolution.TConflictResolutionForm(null).ConflictResolutionFrame1;
+		frame.Perform(1025, TMessageWrapper.Post(new Borland.Vcl.TStringList()), (IntPtr)TMessageWrapper.Post("conflict"));
+		// Its page shows, and no button stands for ProposeNewName: the pressed first one is "Use proposed version".
+		Assert.True(((Borland.Vcl.TControl)frame.TabControl1.Tabs.get_Objects(0)).Visible);
+		Assert.Equal(ConflictSolution.UseProposedVersion, ((Galretia.RConflict)Assert.Single(frame.GetSolutions())).solution);
+	}
+
+	[Fact]
+	public void AClearedFrameTakesNewConflictsOnOnePage()
+	{
+		var frame = new Dlg_ConflictResolution.TConflictResolutionForm(null).ConflictResolutionFrame1;
+		frame.Add(new ArrayList());
+		frame.Add(Rows(2));
+		frame.Clear();
+		frame.Add(Rows(1));
+		Assert.Single(frame.GetSolutions());
+		Assert.Equal(1, frame.TabControl1.Tabs.Count);
+		Assert.Equal(1, (((Borland.Vcl.TScrollBox)frame.TabControl1.Tabs.get_Objects(0)).get_Controls(0) as Borland.Vcl.TWinControl).ControlCount);
+	}
+
 	[Fact]
 	public void MaterialAdapterReadsTheGatewayConflicts()
 	{
