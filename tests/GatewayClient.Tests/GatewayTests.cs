@@ -316,4 +316,69 @@ public class GatewayTests
             alice.Stop();
         }
     }
+
+    [Fact]
+    public void RefreshDatabaseItem_KeepsOneEntryForAnUnchangedPlate()
+    {
+        var alice = Started("alice");
+        try
+        {
+            var id = Guid.NewGuid();
+            alice.DatabaseService.SavePlateSection(new PlateSection { ID = id });
+            var plates = alice.Database.AddPlateSectionLibrary();
+            plates.RefreshDatabaseItem(id);
+            Assert.Single(plates.Overview, o => o.ID == id);
+        }
+        finally { alice.Stop(); }
+    }
+
+    [Fact]
+    public void Login_ASignInFromTheAuthenticatedHandlerIsApplied()
+    {
+        var alice = new Model(HostType.Diamonds, "alice");
+        alice.PropertyChanged += (s, e) =>
+        {
+            if (e.PropertyName == nameof(Model.IsAuthenticated) && alice.IsAuthenticated && alice.LoginService.UserName != "bob")
+            {
+                alice.LoginService.UserName = "bob";
+                alice.LoginService.RequestLogin();
+            }
+        };
+        alice.Start();
+        try { Wait(() => alice.CurrentUser?.UserName == "bob"); }
+        finally { alice.Stop(); }
+    }
+
+    [Fact]
+    public void DatabaseChange_ListsTheSavedSection()
+    {
+        Model alice = Started("alice"), bob = Started("bob");
+        try
+        {
+            List<Guid> sections = null;
+            bob.GatewayMessageReceived += (s, e) => { if (MessageTools.TryGetDatabaseChanges(e.Message, out _, out _, out var ids)) sections = ids; };
+            var id = Guid.NewGuid();
+            alice.DatabaseService.SavePlateSection(new PlateSection { ID = id });
+            Wait(() => sections != null);
+            Assert.Equal(id, sections.Single());
+        }
+        finally { bob.Stop(); alice.Stop(); }
+    }
+
+    [Fact]
+    public void ServiceDown_GivesEmptyHistoriesAndClients()
+    {
+        var alice = Started("alice");
+        _gateway.Service.Stop();
+        try
+        {
+            Assert.Empty(alice.DatabaseService.GetMaterialVersionInformation(Guid.NewGuid()));
+            Assert.Empty(alice.LoginService.GetAllClients());
+        }
+        finally
+        {
+            _gateway.Service.Start(_gateway.Port);
+            alice.Stop();
+        }
+    }
 }
