@@ -63,12 +63,10 @@ namespace Borland {
             return result;
         }
         internal bool IsDefaultDatabaseStored() {
-            bool result = Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FDefaultDatabase, "") != 0;
-            return result;
+            return Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FDefaultDatabase, "") != 0;
         }
         internal TCustomADODataSet GetADODataSet(int Index) {
-            TCustomADODataSet result = (TCustomADODataSet)this.GetDataSet(Index);
-            return result;
+            return (TCustomADODataSet)this.GetDataSet(Index);
         }
         /// <summary>
         /// Converts the ADO attribute bit mask into the set type. Only ordinals below 8 are mapped,
@@ -89,16 +87,13 @@ namespace Borland {
             return result;
         }
         internal TADOCommand GetCommand(int Index) {
-            TADOCommand result = FCommands.get_Items(Index) as TADOCommand;
-            return result;
+            return FCommands.get_Items(Index) as TADOCommand;
         }
         internal int GetCommandCount() {
-            int result = FCommands.Count;
-            return result;
+            return FCommands.Count;
         }
         internal int GetCommandTimeout() {
-            int result = this.ConnectionObject.CommandTimeout;
-            return result;
+            return this.ConnectionObject.CommandTimeout;
         }
         /// <summary>
         /// While the form is being written and the connection is open, the string that was set is
@@ -114,12 +109,10 @@ namespace Borland {
             return result;
         }
         internal int GetConnectionTimeout() {
-            int result = this.ConnectionObject.ConnectionTimeout;
-            return result;
+            return this.ConnectionObject.ConnectionTimeout;
         }
         internal TCursorLocation GetCursorLocation() {
-            TCursorLocation result = (TCursorLocation)((byte)Borland.Units.VclADODB.OleEnumToOrd(Borland.Units.VclADODB.CursorLocationValues, this.ConnectionObject.CursorLocation));
-            return result;
+            return (TCursorLocation)((byte)Borland.Units.VclADODB.OleEnumToOrd(Borland.Units.VclADODB.CursorLocationValues, this.ConnectionObject.CursorLocation));
         }
         /// <summary>
         /// When connected, ADO is asked for the database, and any failure is swallowed, leaving the
@@ -159,24 +152,19 @@ namespace Borland {
             return result;
         }
         internal TConnectMode GetMode() {
-            TConnectMode result = (TConnectMode)((byte)Borland.Units.VclADODB.OleEnumToOrd(Borland.Units.VclADODB.ConnectModeValues, this.ConnectionObject.Mode));
-            return result;
+            return (TConnectMode)((byte)Borland.Units.VclADODB.OleEnumToOrd(Borland.Units.VclADODB.ConnectModeValues, this.ConnectionObject.Mode));
         }
         internal Borland.Vcl.Properties GetProperties() {
-            Borland.Vcl.Properties result = this.ConnectionObject.Properties;
-            return result;
+            return this.ConnectionObject.Properties;
         }
         internal String GetProvider() {
-            String result = this.ConnectionObject.Provider;
-            return result;
+            return this.ConnectionObject.Provider;
         }
         internal TObjectStates GetState() {
-            TObjectStates result = Borland.Units.VclADODB.GetStates(this.ConnectionObject.State);
-            return result;
+            return Borland.Units.VclADODB.GetStates(this.ConnectionObject.State);
         }
         internal String GetVersion() {
-            String result = this.ConnectionObject.Version;
-            return result;
+            return this.ConnectionObject.Version;
         }
         /// <summary>
         /// Builds the reverse mapping by summing the ADO value of each member present. The empty
@@ -251,8 +239,7 @@ namespace Borland {
             }
         }
         internal bool GetInTransaction() {
-            bool result = FTransactionLevel > 0;
-            return result;
+            return FTransactionLevel > 0;
         }
         /// <summary>
         /// The event sink must be unadvised from the old ADO object before the switch and advised
@@ -525,8 +512,7 @@ namespace Borland {
             return result;
         }
         protected internal Borland.Vcl.Errors GetErrors() {
-            Borland.Vcl.Errors result = this.ConnectionObject.Errors;
-            return result;
+            return this.ConnectionObject.Errors;
         }
         protected internal override void Loaded() {
             try {
@@ -748,8 +734,7 @@ namespace Borland {
         [Browsable(false)]
         public _Connection ConnectionObject {
             get {
-                _Connection result = FConnectionObject;
-                return result;
+                return FConnectionObject;
             }
             [param: In]
             set {
@@ -759,63 +744,54 @@ namespace Borland {
         [Browsable(false)]
         public int CommandCount {
             get {
-                int result = GetCommandCount();
-                return result;
+                return GetCommandCount();
             }
         }
         [Browsable(false)]
         [IndexerName("Commands")]
         public TADOCommand this[int Index] {
             get {
-                TADOCommand result = GetCommand(Index);
-                return result;
+                return GetCommand(Index);
             }
         }
         [SpecialName]
         public TCustomADODataSet get_DataSets(int Index) {
-            TCustomADODataSet result = GetADODataSet(Index);
-            return result;
+            return GetADODataSet(Index);
         }
         [Browsable(false)]
         public Borland.Vcl.Errors Errors {
             get {
-                Borland.Vcl.Errors result = GetErrors();
-                return result;
+                return GetErrors();
             }
         }
         [Browsable(false)]
         public bool InTransaction {
             get {
-                bool result = GetInTransaction();
-                return result;
+                return GetInTransaction();
             }
         }
         [Browsable(false)]
         public Borland.Vcl.Properties Properties {
             get {
-                Borland.Vcl.Properties result = GetProperties();
-                return result;
+                return GetProperties();
             }
         }
         [Browsable(false)]
         public TObjectStates State {
             get {
-                TObjectStates result = GetState();
-                return result;
+                return GetState();
             }
         }
         [Browsable(false)]
         public String Version {
             get {
-                String result = GetVersion();
-                return result;
+                return GetVersion();
             }
         }
         [Browsable(true), DefaultValue(default(Int16))]
         public TXactAttributes Attributes {
             get {
-                TXactAttributes result = GetAttributes();
-                return result;
+                return GetAttributes();
             }
             [param: In]
             set {
@@ -825,8 +801,7 @@ namespace Borland {
         [Browsable(true), DefaultValue(30)]
         public int CommandTimeout {
             get {
-                int result = GetCommandTimeout();
-                return result;
+                return GetCommandTimeout();
             }
             [param: In]
             set {
@@ -836,8 +811,7 @@ namespace Borland {
         [Browsable(true), DefaultValue(default(Int16))]
         public bool Connected {
             get {
-                bool result = base.Connected;
-                return result;
+                return base.Connected;
             }
             set {
                 base.Connected = value;
@@ -846,8 +820,7 @@ namespace Borland {
         [Browsable(true)]
         public String ConnectionString {
             get {
-                String result = GetConnectionString();
-                return result;
+                return GetConnectionString();
             }
             [param: In]
             set {
@@ -857,8 +830,7 @@ namespace Borland {
         [Browsable(true), DefaultValue(15)]
         public int ConnectionTimeout {
             get {
-                int result = GetConnectionTimeout();
-                return result;
+                return GetConnectionTimeout();
             }
             [param: In]
             set {
@@ -868,8 +840,7 @@ namespace Borland {
         [Browsable(true), DefaultValue(default(Int16))]
         public TConnectOption ConnectOptions {
             get {
-                TConnectOption result = FConnectOptions;
-                return result;
+                return FConnectOptions;
             }
             [param: In]
             set {
@@ -879,8 +850,7 @@ namespace Borland {
         [Browsable(true), DefaultValue((short)1)]
         public TCursorLocation CursorLocation {
             get {
-                TCursorLocation result = GetCursorLocation();
-                return result;
+                return GetCursorLocation();
             }
             [param: In]
             set {
@@ -889,22 +859,19 @@ namespace Borland {
         }
         [SpecialName]
         public String get_DefaultDatabase() {
-            String result = GetDefaultDatabase();
-            return result;
+            return GetDefaultDatabase();
         }
         [SpecialName]
         public void set_DefaultDatabase([In] String Value) {
             SetDefaultDatabase(Value);
         }
         public bool stored_DefaultDatabase() {
-            bool result = IsDefaultDatabaseStored();
-            return result;
+            return IsDefaultDatabaseStored();
         }
         [Browsable(true), DefaultValue((short)4)]
         public TIsolationLevel IsolationLevel {
             get {
-                TIsolationLevel result = GetIsolationLevel();
-                return result;
+                return GetIsolationLevel();
             }
             [param: In]
             set {
@@ -914,8 +881,7 @@ namespace Borland {
         [Browsable(true), DefaultValue((short)(-1))]
         public bool KeepConnection {
             get {
-                bool result = FKeepConnection;
-                return result;
+                return FKeepConnection;
             }
             [param: In]
             set {
@@ -925,8 +891,7 @@ namespace Borland {
         [Browsable(true), DefaultValue((short)(-1))]
         public bool LoginPrompt {
             get {
-                bool result = base.LoginPrompt;
-                return result;
+                return base.LoginPrompt;
             }
             set {
                 base.LoginPrompt = value;
@@ -935,8 +900,7 @@ namespace Borland {
         [Browsable(true), DefaultValue(default(Int16))]
         public TConnectMode Mode {
             get {
-                TConnectMode result = GetMode();
-                return result;
+                return GetMode();
             }
             [param: In]
             set {
@@ -945,21 +909,18 @@ namespace Borland {
         }
         [SpecialName]
         public String get_Provider() {
-            String result = GetProvider();
-            return result;
+            return GetProvider();
         }
         [SpecialName]
         public void set_Provider([In] String Value) {
             SetProvider(Value);
         }
         public bool stored_Provider() {
-            bool result = IsProviderStored();
-            return result;
+            return IsProviderStored();
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public Borland.Vcl.TNotifyEvent get_AfterConnect() {
-            Borland.Vcl.TNotifyEvent result = base.AfterConnect;
-            return result;
+            return base.AfterConnect;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_AfterConnect(Borland.Vcl.TNotifyEvent Value) {
@@ -967,8 +928,7 @@ namespace Borland {
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public Borland.Vcl.TNotifyEvent get_BeforeConnect() {
-            Borland.Vcl.TNotifyEvent result = base.BeforeConnect;
-            return result;
+            return base.BeforeConnect;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_BeforeConnect(Borland.Vcl.TNotifyEvent Value) {
@@ -976,8 +936,7 @@ namespace Borland {
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public Borland.Vcl.TNotifyEvent get_AfterDisconnect() {
-            Borland.Vcl.TNotifyEvent result = base.AfterDisconnect;
-            return result;
+            return base.AfterDisconnect;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_AfterDisconnect(Borland.Vcl.TNotifyEvent Value) {
@@ -985,8 +944,7 @@ namespace Borland {
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public Borland.Vcl.TNotifyEvent get_BeforeDisconnect() {
-            Borland.Vcl.TNotifyEvent result = base.BeforeDisconnect;
-            return result;
+            return base.BeforeDisconnect;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_BeforeDisconnect(Borland.Vcl.TNotifyEvent Value) {
@@ -994,8 +952,7 @@ namespace Borland {
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TDisconnectEvent get_OnDisconnect() {
-            TDisconnectEvent result = FOnDisconnect;
-            return result;
+            return FOnDisconnect;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnDisconnect(TDisconnectEvent Value) {
@@ -1017,8 +974,7 @@ namespace Borland {
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TInfoMessageEvent get_OnInfoMessage() {
-            TInfoMessageEvent result = FOnInfoMessage;
-            return result;
+            return FOnInfoMessage;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnInfoMessage(TInfoMessageEvent Value) {
@@ -1036,8 +992,7 @@ namespace Borland {
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TBeginTransCompleteEvent get_OnBeginTransComplete() {
-            TBeginTransCompleteEvent result = FOnBeginTransComplete;
-            return result;
+            return FOnBeginTransComplete;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnBeginTransComplete(TBeginTransCompleteEvent Value) {
@@ -1055,8 +1010,7 @@ namespace Borland {
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TConnectErrorEvent get_OnCommitTransComplete() {
-            TConnectErrorEvent result = FOnCommitTransComplete;
-            return result;
+            return FOnCommitTransComplete;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnCommitTransComplete(TConnectErrorEvent Value) {
@@ -1074,8 +1028,7 @@ namespace Borland {
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TConnectErrorEvent get_OnRollbackTransComplete() {
-            TConnectErrorEvent result = FOnRollbackTransComplete;
-            return result;
+            return FOnRollbackTransComplete;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnRollbackTransComplete(TConnectErrorEvent Value) {
@@ -1093,8 +1046,7 @@ namespace Borland {
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TConnectErrorEvent get_OnConnectComplete() {
-            TConnectErrorEvent result = FOnConnectComplete;
-            return result;
+            return FOnConnectComplete;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnConnectComplete(TConnectErrorEvent Value) {
@@ -1112,8 +1064,7 @@ namespace Borland {
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TWillConnectEvent get_OnWillConnect() {
-            TWillConnectEvent result = FOnWillConnect;
-            return result;
+            return FOnWillConnect;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnWillConnect(TWillConnectEvent Value) {
@@ -1131,8 +1082,7 @@ namespace Borland {
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TExecuteCompleteEvent get_OnExecuteComplete() {
-            TExecuteCompleteEvent result = FOnExecuteComplete;
-            return result;
+            return FOnExecuteComplete;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnExecuteComplete(TExecuteCompleteEvent Value) {
@@ -1150,8 +1100,7 @@ namespace Borland {
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TWillExecuteEvent get_OnWillExecute() {
-            TWillExecuteEvent result = FOnWillExecute;
-            return result;
+            return FOnWillExecute;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnWillExecute(TWillExecuteEvent Value) {
@@ -1169,8 +1118,7 @@ namespace Borland {
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public Borland.Vcl.TLoginEvent get_OnLogin() {
-            Borland.Vcl.TLoginEvent result = base.OnLogin;
-            return result;
+            return base.OnLogin;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnLogin(Borland.Vcl.TLoginEvent Value) {
