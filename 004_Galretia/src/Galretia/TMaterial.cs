@@ -38,8 +38,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     internal int get_OldMaterialType()
     {
-        int result = OldMaterialType(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as gm, MaterialType);
-        return result;
+        return OldMaterialType(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as gm, MaterialType);
     }
 
     /// <summary>Geef de Youngmodulus voor de norm s</summary>
@@ -117,26 +116,22 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     internal ECapacityType GetCapacityType(Standards standard)
     {
-        ECapacityType result = (ECapacityType)Enum.Parse(typeof(ECapacityType), tools.GetTextValue("Capacitytype", standard));
-        return result;
+        return (ECapacityType)Enum.Parse(typeof(ECapacityType), tools.GetTextValue("Capacitytype", standard));
     }
 
     internal EConductivityType GetConductivityType(Standards standard)
     {
-        EConductivityType result = (EConductivityType)Enum.Parse(typeof(EConductivityType), tools.GetTextValue("Conductivitytype", standard));
-        return result;
+        return (EConductivityType)Enum.Parse(typeof(EConductivityType), tools.GetTextValue("Conductivitytype", standard));
     }
 
     internal TFunctionData GetCustomCapacityData(Standards standard)
     {
-        TFunctionData result = GetFunction("CustomCapacityFunction", "CustomCapacityName", standard);
-        return result;
+        return GetFunction("CustomCapacityFunction", "CustomCapacityName", standard);
     }
 
     internal TFunctionData GetCustomConductivityData(Standards standard)
     {
-        TFunctionData result = GetFunction("CustomConductivityFunction", "CustomConductivityName", standard);
-        return result;
+        return GetFunction("CustomConductivityFunction", "CustomConductivityName", standard);
     }
 
     internal void SetCapacityType(Standards standard, [In] ECapacityType Value)
@@ -223,8 +218,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <summary>Geef de subtype van een roestvast staal materiaal</summary>
     internal EStainlessSubType GetMatSubType()
     {
-        EStainlessSubType result = (EStainlessSubType)Enum.Parse(typeof(EStainlessSubType), tools.GetTextValue("MaterialSubType", Standards.snGeneral));
-        return result;
+        return (EStainlessSubType)Enum.Parse(typeof(EStainlessSubType), tools.GetTextValue("MaterialSubType", Standards.snGeneral));
     }
 
     /// <summary>Zet de subtype van een roestvast staal materiaal</summary>
@@ -460,8 +454,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     protected internal override Guid GetID()
     {
-        Guid result = data.Definition.ID;
-        return result;
+        return data.Definition.ID;
     }
 
     protected internal override void SetID([In] Guid value)
@@ -480,8 +473,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     protected internal override int GetVersion()
     {
-        int result = MaterialItem.Definition.Version;
-        return result;
+        return MaterialItem.Definition.Version;
     }
 
     protected internal override void SetVersion([In] int value)
@@ -497,8 +489,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     protected internal override string GetDefaultItemName()
     {
-        string result = data?.Definition.Name.Default;
-        return result;
+        return data?.Definition.Name.Default;
     }
 
     protected internal override void SetDefaultName([In] string Value)
@@ -511,8 +502,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     protected internal override string GetItemName(string culture)
     {
-        string result = TCommonGARNONIX.GetName(TCommonGARNONIX.fq.rv, culture, MaterialItem.Definition.Name);
-        return result;
+        return TCommonGARNONIX.GetName(TCommonGARNONIX.fq.rv, culture, MaterialItem.Definition.Name);
     }
 
     protected internal override void SetName(string culture, [In] string Value)
@@ -525,8 +515,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     protected internal override bool GetIsReadOnly()
     {
-        bool result = data.Definition.ReadOnly;
-        return result;
+        return data.Definition.ReadOnly;
     }
 
     protected internal override void SetIsReadOnly([In] bool Value)
@@ -542,8 +531,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     protected internal override bool GetIsVisible()
     {
-        bool result = (data.Definition.Status == DatabaseStatus.dsAvailable);
-        return result;
+        return (data.Definition.Status == DatabaseStatus.dsAvailable);
     }
 
     protected internal override void SetIsVisible([In] bool Value)
@@ -697,8 +685,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     {
         get
         {
-            MaterialType result = data.Definition.MaterialType;
-            return result;
+            return data.Definition.MaterialType;
         }
 
         // Changing the type also drops every property group whose standard does not support the
@@ -747,8 +734,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public bool GetIsStructural()
     {
-        bool result = data.Properties.IsStructural;
-        return result;
+        return data.Properties.IsStructural;
     }
 
     [Browsable(false)]
@@ -756,8 +742,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     {
         get
         {
-            int result = FMaterialVersion;
-            return result;
+            return FMaterialVersion;
         }
     }
 
@@ -766,8 +751,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     {
         get
         {
-            int result = get_OldMaterialType();
-            return result;
+            return get_OldMaterialType();
         }
 
         [param: In]
@@ -784,8 +768,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     {
         get
         {
-            double result = GetYoungModulus(s);
-            return result;
+            return GetYoungModulus(s);
         }
         set
         {
@@ -796,8 +779,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <summary>Gewijzigde Youngmodulus of materiaal met standardcode <c>s</c></summary>
     public double get_TransversalYoungModulus(Standards s)
     {
-        double result = GetTransversalYoungModulus(s);
-        return result;
+        return GetTransversalYoungModulus(s);
     }
 
 
@@ -809,8 +791,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <summary>Poissonratio of materiaal met standardcode <c>s</c></summary>
     public double get_PoissonRatio(Standards s)
     {
-        double result = GetPoissonRatio(s);
-        return result;
+        return GetPoissonRatio(s);
     }
 
     public void set_PoissonRatio(Standards s, double value)
@@ -821,8 +802,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <summary>Dichtheid of materiaal met standardcode <c>s</c></summary>
     public double get_Density(Standards s)
     {
-        double result = GetDensity(s);
-        return result;
+        return GetDensity(s);
     }
 
     public void set_Density(Standards s, double value)
@@ -833,8 +813,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <summary>Geef de thermische dilatatie coëfficiënt van het materiaal met standard code <c>s</c></summary>
     public double get_ThermalDilatation(Standards s)
     {
-        double result = GetThermalDilatation(s);
-        return result;
+        return GetThermalDilatation(s);
     }
 
     public void set_ThermalDilatation(Standards s, double value)
@@ -844,8 +823,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public double get_Emissivity(Standards standard)
     {
-        double result = getEmissivity(standard);
-        return result;
+        return getEmissivity(standard);
     }
 
     public void set_Emissivity(Standards standard, [In] double Value)
@@ -856,34 +834,29 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <summary>True if the thermal dilatation coefficient is available for the standard.</summary>
     public bool ThermalDilatationExists(Standards s)
     {
-        bool result = Exists("Thermal Dilatation Coefficient", s, true, true);
-        return result;
+        return Exists("Thermal Dilatation Coefficient", s, true, true);
     }
 
     /// <summary>True if the Youngmodulus is available for the standard.</summary>
     public bool YoungModulusExists(Standards s)
     {
-        bool result = Exists("Young Modulus", s, true, true);
-        return result;
+        return Exists("Young Modulus", s, true, true);
     }
 
     public bool PoissonRatioExists(Standards s)
     {
-        bool result = Exists("Poisson Ratio", s, true, true);
-        return result;
+        return Exists("Poisson Ratio", s, true, true);
     }
 
     public bool TransversalYoungModulusExists(Standards s)
     {
-        bool result = Exists("Transversal Young Modulus", s, true, true);
-        return result;
+        return Exists("Transversal Young Modulus", s, true, true);
     }
 
     /// <summary>Geeft de capaciteitsaanduiding van het materiaal voor de norm standard</summary>
     public ECapacityType get_CapacityType(Standards standard)
     {
-        ECapacityType result = GetCapacityType(standard);
-        return result;
+        return GetCapacityType(standard);
     }
 
     /// <summary>Geeft de capaciteitsaanduiding van het materiaal voor de norm standard</summary>
@@ -895,8 +868,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <summary>Geeft de geleidbaarheidsaanduiding van het materiaal voor de norm standard</summary>
     public EConductivityType get_ConductivityType(Standards standard)
     {
-        EConductivityType result = GetConductivityType(standard);
-        return result;
+        return GetConductivityType(standard);
     }
 
     /// <summary>Geeft de geleidbaarheidsaanduiding van het materiaal voor de norm standard</summary>
@@ -908,8 +880,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <summary>Geeft de aangepaste capaciteitsgegevens van het materiaal voor de norm standard</summary>
     public TFunctionData get_CustomCapacityData(Standards standard)
     {
-        TFunctionData result = GetCustomCapacityData(standard);
-        return result;
+        return GetCustomCapacityData(standard);
     }
 
     /// <summary>Geeft de aangepaste capaciteitsgegevens van het materiaal voor de norm standard</summary>
@@ -921,8 +892,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <summary>Geeft de aangepaste geleidbaarheidsgegevens van het materiaal voor de norm standard</summary>
     public TFunctionData get_CustomConductivityData(Standards standard)
     {
-        TFunctionData result = GetCustomConductivityData(standard);
-        return result;
+        return GetCustomConductivityData(standard);
     }
 
     /// <summary>Geeft de aangepaste geleidbaarheidsgegevens van het materiaal voor de norm standard</summary>
@@ -936,8 +906,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     {
         get
         {
-            MaterialItem result = data;
-            return result;
+            return data;
         }
 
         [param: In]
@@ -956,8 +925,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     {
         get
         {
-            GalreTia.Gateway.Client.MaterialItem result = notifyData;
-            return result;
+            return notifyData;
         }
 
         [param: In]
@@ -975,16 +943,14 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     {
         get
         {
-            bool result = GetIsStructural();
-            return result;
+            return GetIsStructural();
         }
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TPropertyNotFoundEventHandler get_PropertyNotFound()
     {
-        TPropertyNotFoundEventHandler result = FOnPropertyNotFound;
-        return result;
+        return FOnPropertyNotFound;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1007,8 +973,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     {
         get
         {
-            EStainlessSubType result = GetMatSubType();
-            return result;
+            return GetMatSubType();
         }
 
         set
@@ -1020,8 +985,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public double get_LongReinforcement_fyk(Standards standard)
     {
-        double result = GetLongReinforcement_fyk(standard);
-        return result;
+        return GetLongReinforcement_fyk(standard);
     }
 
     public void set_LongReinforcement_fyk(Standards standard, [In] double Value)
@@ -1031,8 +995,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public double get_TransReinforcement_fywk(Standards standard)
     {
-        double result = GetTransReinforcement_fywk(standard);
-        return result;
+        return GetTransReinforcement_fywk(standard);
     }
 
     public void set_TransReinforcement_fywk(Standards standard, [In] double Value)
@@ -1043,8 +1006,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <summary>Return the gamma_s value of Eurocode2</summary>
     public double get_Reinforcement_Gammas(Standards standard)
     {
-        double result = GetReinforcement_Gammas(standard);
-        return result;
+        return GetReinforcement_Gammas(standard);
     }
 
     /// <summary>Set the gamma_s value of Eurocode2</summary>
@@ -1055,8 +1017,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public double get_Concrete_CreepFactorForStressLimit(Standards standard)
     {
-        double result = GetConcrete_CreepFactorForStressLimit(standard);
-        return result;
+        return GetConcrete_CreepFactorForStressLimit(standard);
     }
 
     public void set_Concrete_CreepFactorForStressLimit(Standards standard, [In] double Value)
@@ -1066,8 +1027,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public double get_Concrete_CreepFactorForDeformation(Standards standard)
     {
-        double result = GetConcrete_CreepFactorForDeformation(standard);
-        return result;
+        return GetConcrete_CreepFactorForDeformation(standard);
     }
 
     public void set_Concrete_CreepFactorForDeformation(Standards standard, [In] double Value)
@@ -1078,8 +1038,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <summary>Geef de minimale verhouding der versterking voor liggers en kolommen voor de norm standard</summary>
     public double get_Reinforcement_MinimumRatio(Standards standard)
     {
-        double result = GetReinforcement_MinimumRatio(standard);
-        return result;
+        return GetReinforcement_MinimumRatio(standard);
     }
 
     /// <summary>Zet de minimale verhouding der versterking voor liggers en kolommen voor de norm standard</summary>
@@ -1091,8 +1050,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <summary>Geef de maximale verhouding der versterking voor liggers en kolommen voor de norm standard</summary>
     public double get_Reinforcement_MaximumRatio(Standards standard)
     {
-        double result = GetReinforcement_MaximumRatio(standard);
-        return result;
+        return GetReinforcement_MaximumRatio(standard);
     }
 
     /// <summary>Zet de maximale verhouding der versterking voor liggers en kolommen voor de norm standard</summary>
@@ -1104,8 +1062,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <summary>Geef de waarde voor de maximale spanning voor deformaties voor de norm standard</summary>
     public double get_Reinforcement_LimitStressFor_SLS_RC(Standards standard)
     {
-        double result = GetReinforcement_LimitStressFor_SLS_RC(standard);
-        return result;
+        return GetReinforcement_LimitStressFor_SLS_RC(standard);
     }
 
     /// <summary>Zet de maximale spanning voor SLS van wapening voor de norm standard</summary>
@@ -1116,8 +1073,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public bool get_Concrete_WithLimitationForCompressiveStressInRareCombination(Standards standard)
     {
-        bool result = GetConcrete_WithLimitationForCompressiveStressInRareCombination(standard);
-        return result;
+        return GetConcrete_WithLimitationForCompressiveStressInRareCombination(standard);
     }
 
     public void set_Concrete_WithLimitationForCompressiveStressInRareCombination(Standards standard, [In] bool Value)
@@ -1128,8 +1084,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <summary>Geef de rekenwaarde van de beperking van de betondrukspanning voor de karakteristieke combinatie voor de norm standard</summary>
     public double get_Concrete_LimitationForCompressiveStressInConCreteInRareCombination(Standards standard)
     {
-        double result = GetConcrete_LimitationForCompressiveStressInConCreteInRareCombination(standard);
-        return result;
+        return GetConcrete_LimitationForCompressiveStressInConCreteInRareCombination(standard);
     }
 
     /// <summary>Zet de rekenwaarde van de beperking van de betondrukspanning voor de karakteristieke combinatie voor de norm standard</summary>
@@ -1140,8 +1095,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public bool get_Concrete_LimitationForCompressiveStressInRareCombinationAfterCreep(Standards standard)
     {
-        bool result = GetConcrete_LimitationForCompressiveStressInRareCombinationAfterCreep(standard);
-        return result;
+        return GetConcrete_LimitationForCompressiveStressInRareCombinationAfterCreep(standard);
     }
 
     public void set_Concrete_LimitationForCompressiveStressInRareCombinationAfterCreep(Standards standard, [In] bool Value)
@@ -1151,8 +1105,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public bool get_Concrete_WithLimitationForCompressiveStressInQuasi_PermanentCombination(Standards standard)
     {
-        bool result = GetConcrete_WithLimitationForCompressiveStressInQuasi_PermanentCombination(standard);
-        return result;
+        return GetConcrete_WithLimitationForCompressiveStressInQuasi_PermanentCombination(standard);
     }
 
     public void set_Concrete_WithLimitationForCompressiveStressInQuasi_PermanentCombination(Standards standard, [In] bool Value)
@@ -1163,8 +1116,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <summary>Geef de rekenwaarde van de beperking van de betondrukspanning voor de quasi_blijvende combinatie voor de norm standard</summary>
     public double get_Concrete_LimitationForCompressiveStressInQuasi_PermanentCombination(Standards standard)
     {
-        double result = GetConcrete_LimitationForCompressiveStressInQuasi_PermanentCombination(standard);
-        return result;
+        return GetConcrete_LimitationForCompressiveStressInQuasi_PermanentCombination(standard);
     }
 
     /// <summary>Zet de rekenwaarde van de beperking van de betondrukspanning voor de quasi_blijvende combinatie voor de norm standard</summary>
@@ -1175,8 +1127,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public bool get_Concrete_LimitationForCompressiveStressInQuasi_PermanentCombinationAfterCreep(Standards standard)
     {
-        bool result = GetConcrete_LimitationForCompressiveStressInQuasi_PermanentCombinationAfterCreep(standard);
-        return result;
+        return GetConcrete_LimitationForCompressiveStressInQuasi_PermanentCombinationAfterCreep(standard);
     }
 
     public void set_Concrete_LimitationForCompressiveStressInQuasi_PermanentCombinationAfterCreep(Standards standard, [In] bool Value)
@@ -1186,8 +1137,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public double get_Concrete_ShearResistanceTakenIntoAccount(Standards standard)
     {
-        double result = GetConcrete_ShearResistanceTakenIntoAccount(standard);
-        return result;
+        return GetConcrete_ShearResistanceTakenIntoAccount(standard);
     }
 
     public void set_Concrete_ShearResistanceTakenIntoAccount(Standards standard, [In] double Value)
@@ -1197,8 +1147,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public int get_Concrete_Prejudicial(Standards standard)
     {
-        int result = GetConcrete_Prejudicial(standard);
-        return result;
+        return GetConcrete_Prejudicial(standard);
     }
 
     public void set_Concrete_Prejudicial(Standards standard, [In] int Value)
@@ -1516,14 +1465,12 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public bool CompleteSteelParameters(bool FromPowerConnect=false)
     {
-        bool result = false;
-        return result;
+        return false;
     }
 
     public bool CompareConcreteParameters(TMaterial materialToCompare)
     {
-        bool result = default;
-        return result;
+        return default;
     }
 
 
@@ -1598,8 +1545,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public string get_CompleteName(int languageIndex)
     {
-        string result = this.GetCompleteName(languageIndex);
-        return result;
+        return this.GetCompleteName(languageIndex);
     }
 
     /// <summary>
@@ -1607,8 +1553,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public int GetNumberOfSteelStandardsAvailable()
     {
-        int result = 12;
-        return result;
+        return 12;
     }
 
     /// <summary>
@@ -1616,8 +1561,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public int GetNumberOfConcreteStandardsAvailable()
     {
-        int result = 14;
-        return result;
+        return 14;
     }
 
     /// <summary>
@@ -1937,14 +1881,12 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public double Getfy(Standards s, double Thickness)
     {
-        double result = GetStrengthValue(TSteelParameterType.sptFy, s, Thickness);
-        return result;
+        return GetStrengthValue(TSteelParameterType.sptFy, s, Thickness);
     }
 
     public double Getfu(Standards s, double Thickness)
     {
-        double result = GetStrengthValue(TSteelParameterType.sptFu, s, Thickness);
-        return result;
+        return GetStrengthValue(TSteelParameterType.sptFu, s, Thickness);
     }
 
     /// <history>
@@ -1955,8 +1897,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
         // Thickness is divided by 1000 and the table value by 1000000, each checked for overflow;
         // '<' is passed as the lookup mode. For example, thickness 40 gives 0.04, and a stored
         // 225000000 returns 225.
-        double result = double.IsFinite(tools.GetValue(double.IsFinite(thickness / 1000) ? thickness / 1000 : throw new OverflowException(), EMaterialProperties.ToString(EMaterialProperties.hd.tj, strengthType), s, '<') / 1000000)? tools.GetValue(double.IsFinite(thickness / 1000) ? thickness / 1000 : throw new OverflowException(), EMaterialProperties.ToString(EMaterialProperties.hd.tj, strengthType), s, '<') / 1000000 : throw new OverflowException();
-        return result;
+        return double.IsFinite(tools.GetValue(double.IsFinite(thickness / 1000) ? thickness / 1000 : throw new OverflowException(), EMaterialProperties.ToString(EMaterialProperties.hd.tj, strengthType), s, '<') / 1000000)? tools.GetValue(double.IsFinite(thickness / 1000) ? thickness / 1000 : throw new OverflowException(), EMaterialProperties.ToString(EMaterialProperties.hd.tj, strengthType), s, '<') / 1000000 : throw new OverflowException();
     }
 
     /// <summary>
@@ -1964,8 +1905,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetSteel_GammaM0(Standards s)
     {
-        double result = GetSteel_Gamma(0, s);
-        return result;
+        return GetSteel_Gamma(0, s);
     }
 
     /// <summary>
@@ -1973,8 +1913,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetSteel_GammaM1(Standards s)
     {
-        double result = GetSteel_Gamma(1, s);
-        return result;
+        return GetSteel_Gamma(1, s);
     }
 
     /// <summary>
@@ -1982,8 +1921,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetSteel_GammaM2(Standards s)
     {
-        double result = GetSteel_Gamma(2, s);
-        return result;
+        return GetSteel_Gamma(2, s);
     }
 
     /// <summary>
@@ -1991,8 +1929,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetSteel_GammaM3(Standards s)
     {
-        double result = GetSteel_Gamma(3, s);
-        return result;
+        return GetSteel_Gamma(3, s);
     }
 
     /// <summary>
@@ -2000,8 +1937,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetSteel_GammaM4(Standards s)
     {
-        double result = GetSteel_Gamma(4, s);
-        return result;
+        return GetSteel_Gamma(4, s);
     }
 
     /// <summary>
@@ -2009,8 +1945,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetSteel_GammaM5(Standards s)
     {
-        double result = GetSteel_Gamma(5, s);
-        return result;
+        return GetSteel_Gamma(5, s);
     }
 
     /// <summary>
@@ -2018,8 +1953,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetSteel_GammaM6(Standards s)
     {
-        double result = GetSteel_Gamma(6, s);
-        return result;
+        return GetSteel_Gamma(6, s);
     }
 
     /// <summary>
@@ -2027,8 +1961,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetSteel_GammaM7(Standards s)
     {
-        double result = GetSteel_Gamma(7, s);
-        return result;
+        return GetSteel_Gamma(7, s);
     }
 
     /// <summary>
@@ -2046,8 +1979,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </remarks>
     public double GetSteel_Gamma(int gammaIndex, Standards s)
     {
-        double result = (double)GetValue(s, "gamma_m" + gammaIndex.ToString(),true,true);
-        return result;
+        return (double)GetValue(s, "gamma_m" + gammaIndex.ToString(),true,true);
     }
 
     /// <summary>
@@ -2055,8 +1987,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetConcrete_fck(Standards s)
     {
-        double result = (double)GetValue(s, "Fck", true, true);
-        return result;
+        return (double)GetValue(s, "Fck", true, true);
     }
 
     /// <summary>
@@ -2064,8 +1995,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetConcrete_fct(Standards s)
     {
-        double result = (double)GetValue(standard: s, prop: "Fct",true, true);
-        return result;
+        return (double)GetValue(standard: s, prop: "Fct",true, true);
     }
 
     /// <summary>
@@ -2073,8 +2003,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetConcrete_Gammac(Standards s)
     {
-        double result = (double)GetValue(standard: s, prop: "Gamma_C",true, true);
-        return result;
+        return (double)GetValue(standard: s, prop: "Gamma_C",true, true);
     }
 
     /// <summary>
@@ -2082,8 +2011,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public int GetTimber_class(Standards s)
     {
-        int result = (int)GetValue(s, "Timber Class",true, true);
-        return result;
+        return (int)GetValue(s, "Timber Class",true, true);
     }
 
     /// <summary>
@@ -2091,8 +2019,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetTimber_fy_compression(Standards s)
     {
-        double result = (double)GetValue(s, "f_y,compression",true, true);
-        return result;
+        return (double)GetValue(s, "f_y,compression",true, true);
     }
 
         /// <summary>
@@ -2100,8 +2027,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
         /// </summary>
     public double GetTimber_fy_moment(Standards s)
     {
-        double result = (double)GetValue(s, "f_y,moment",true,true);
-        return result;
+        return (double)GetValue(s, "f_y,moment",true,true);
     }
 
     /// <summary>
@@ -2109,8 +2035,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetTimber_fy_shear(Standards s)
     {
-        double result = (double)GetValue(s, "f_y,shear",true,true);
-        return result;
+        return (double)GetValue(s, "f_y,shear",true,true);
     }
 
     /// <summary>
@@ -2118,8 +2043,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetTimber_fy_tension(Standards s)
     {
-        double result = (double)GetValue(s, "f_y,tension", true, true);
-        return result;
+        return (double)GetValue(s, "f_y,tension", true, true);
     }
 
     /// <summary>
@@ -2127,8 +2051,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetTimber_fy90_tension(Standards s)
     {
-        double result = (double)GetValue(s, "f_y90,tension",true,true);
-        return result;
+        return (double)GetValue(s, "f_y90,tension",true,true);
     }
 
     /// <summary>
@@ -2136,8 +2059,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public double GetTimber_fy90_compression(Standards s)
     {
-        double result = (double)GetValue(s, "f_y90,compression",true,true);
-        return result;
+        return (double)GetValue(s, "f_y90,compression",true,true);
     }
 
     /// <summary>
@@ -2145,8 +2067,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>   
     public double GetTimber_kMod_Permanent(Standards s, int ServiceClass)
     {
-        double result = (double)GetValue(s, EMaterialProperties.GetKmod(EMaterialProperties.hd.tj, ServiceClass, "permanent"),true,true);
-        return result;
+        return (double)GetValue(s, EMaterialProperties.GetKmod(EMaterialProperties.hd.tj, ServiceClass, "permanent"),true,true);
     }
 
     /// <summary>
@@ -2154,8 +2075,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>   
     public double GetTimber_kMod_LongTerm(Standards s, int ServiceClass)
     {
-        double result = (double)GetValue(s, EMaterialProperties.GetKmod(EMaterialProperties.hd.tj, ServiceClass, "longterm"),true,true);
-        return result;
+        return (double)GetValue(s, EMaterialProperties.GetKmod(EMaterialProperties.hd.tj, ServiceClass, "longterm"),true,true);
     }
 
     /// <summary>
@@ -2163,8 +2083,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>   
     public double GetTimber_kMod_MediumTerm(Standards s, int ServiceClass)
     {
-        double result = (double)GetValue(s, EMaterialProperties.GetKmod(EMaterialProperties.hd.tj, ServiceClass, "mediumterm"),true,true);
-        return result;
+        return (double)GetValue(s, EMaterialProperties.GetKmod(EMaterialProperties.hd.tj, ServiceClass, "mediumterm"),true,true);
     }
 
     /// <summary>
@@ -2172,8 +2091,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>   
     public double GetTimber_kMod_ShortTerm(Standards s, int ServiceClass)
     {
-        double result = (double)GetValue(s, EMaterialProperties.GetKmod(EMaterialProperties.hd.tj, ServiceClass, "shortterm"),true,true);
-        return result;
+        return (double)GetValue(s, EMaterialProperties.GetKmod(EMaterialProperties.hd.tj, ServiceClass, "shortterm"),true,true);
     }
 
     /// <summary>
@@ -2181,14 +2099,12 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>   
     public double GetTimber_kMod_Instantaneous(Standards s, int ServiceClass)
     {
-        double result = (double)GetValue(s, EMaterialProperties.GetKmod(EMaterialProperties.hd.tj, ServiceClass, "instantaneous"),true,true);
-        return result;
+        return (double)GetValue(s, EMaterialProperties.GetKmod(EMaterialProperties.hd.tj, ServiceClass, "instantaneous"),true,true);
     }
 
     public double GetTimber_GammaM(Standards s)
     {
-        double result = (double)GetValue(s, "gamma_m", true, true);
-        return result;
+        return (double)GetValue(s, "gamma_m", true, true);
     }
 
     /// <summary>
@@ -2196,20 +2112,17 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>   
     public double GetTimber_kdef(Standards s, int ServiceClass)
     {
-        double result = (double)GetValue(s, EMaterialProperties.GetKdef(EMaterialProperties.hd.tj, ServiceClass),true,true);
-        return result;
+        return (double)GetValue(s, EMaterialProperties.GetKdef(EMaterialProperties.hd.tj, ServiceClass),true,true);
     }
 
     public double GetTimber_GammaMOverEtaM(Standards s)
     {
-        double result = (double)GetValue(s, "gamma_m over eta_m",true,true);
-        return result;
+        return (double)GetValue(s, "gamma_m over eta_m",true,true);
     }
 
     public double GetTimber_EtaT(Standards s)
     {
-        double result = (double)GetValue(s, "eta_t",true,true);
-        return result;
+        return (double)GetValue(s, "eta_t",true,true);
     }
 
     /// <summary>
@@ -2217,8 +2130,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>   
     public double GetTimber_EtaWStiffness(Standards s, int ServiceClass)
     {
-        double result = (double)GetValue(s, EMaterialProperties.GetEtaWStiffness(EMaterialProperties.hd.tj, ServiceClass),true,true);
-        return result;
+        return (double)GetValue(s, EMaterialProperties.GetEtaWStiffness(EMaterialProperties.hd.tj, ServiceClass),true,true);
     }
 
     /// <summary>
@@ -2226,8 +2138,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>   
     public double GetTimber_EtaWStrength(Standards s, int ServiceClass)
     {
-        double result = (double)GetValue(s, EMaterialProperties.GetEtaWStrength(EMaterialProperties.hd.tj, ServiceClass),true,true);
-        return result;
+        return (double)GetValue(s, EMaterialProperties.GetEtaWStrength(EMaterialProperties.hd.tj, ServiceClass),true,true);
     }
 
     /// <summary>
@@ -2235,8 +2146,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>   
     public double GetTimber_phi(Standards s, int ServiceClass)
     {
-        double result = (double)GetValue(s, EMaterialProperties.GetPhi(EMaterialProperties.hd.tj, ServiceClass),true,true);
-        return result;
+        return (double)GetValue(s, EMaterialProperties.GetPhi(EMaterialProperties.hd.tj, ServiceClass),true,true);
     }
 
     /// <summary>
@@ -2244,8 +2154,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>   
     public double GetTimber_EtaMod_Permanent(Standards s, int ServiceClass)
     {
-        double result = (double)GetValue(s, EMaterialProperties.GetEtaMod(EMaterialProperties.hd.tj, ServiceClass, "permanent"),true,true);
-        return result;
+        return (double)GetValue(s, EMaterialProperties.GetEtaMod(EMaterialProperties.hd.tj, ServiceClass, "permanent"),true,true);
     }
 
     /// <summary>
@@ -2253,8 +2162,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>   
     public double GetTimber_EtaMod_LongTerm(Standards s, int ServiceClass)
     {
-        double result = (double)GetValue(s, EMaterialProperties.GetEtaMod(EMaterialProperties.hd.tj, ServiceClass, "longterm"),true,true);
-        return result;
+        return (double)GetValue(s, EMaterialProperties.GetEtaMod(EMaterialProperties.hd.tj, ServiceClass, "longterm"),true,true);
     }
 
     /// <summary>
@@ -2262,8 +2170,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>   
     public double GetTimber_EtaMod_MediumTerm(Standards s, int ServiceClass)
     {
-        double result = (double)GetValue(s, EMaterialProperties.GetEtaMod(EMaterialProperties.hd.tj, ServiceClass, "mediumterm"),true,true);
-        return result;
+        return (double)GetValue(s, EMaterialProperties.GetEtaMod(EMaterialProperties.hd.tj, ServiceClass, "mediumterm"),true,true);
     }
 
     /// <summary>
@@ -2271,8 +2178,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>   
     public double GetTimber_EtaMod_ShortTerm(Standards s, int ServiceClass)
     {
-        double result = (double)GetValue(s, EMaterialProperties.GetEtaMod(EMaterialProperties.hd.tj, ServiceClass, "shortterm"),true,true);
-        return result;
+        return (double)GetValue(s, EMaterialProperties.GetEtaMod(EMaterialProperties.hd.tj, ServiceClass, "shortterm"),true,true);
     }
 
     /// <summary>
@@ -2280,8 +2186,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>   
     public double GetTimber_EtaMod_Instantaneous(Standards s, int ServiceClass)
     {
-        double result = (double)GetValue(s, EMaterialProperties.GetEtaMod(EMaterialProperties.hd.tj, ServiceClass, "instantaneous"),true,true);
-        return result;
+        return (double)GetValue(s, EMaterialProperties.GetEtaMod(EMaterialProperties.hd.tj, ServiceClass, "instantaneous"),true,true);
     }
 
     /// <summary>
@@ -2289,8 +2194,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>   
     public int GetStainless_n(Standards s)
     {
-        int result = (int)GetValue(s, "n",true,true);
-        return result;
+        return (int)GetValue(s, "n",true,true);
     }
 
     /// <history>
@@ -2345,8 +2249,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public double GetRangeValue(Standards s, int rangeIndex, int spt)
     {
-        double result = GetRangeValue(s, rangeIndex, (TSteelParameterType)spt);
-        return result;
+        return GetRangeValue(s, rangeIndex, (TSteelParameterType)spt);
     }
 
     public void SetRangeValue(Standards s, int rangeIndex, TSteelParameterType spt, double value)
@@ -2381,14 +2284,12 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public bool IsNormAvailable(Standards s)
     {
-        bool result = false;
-        return result;
+        return false;
     }
 
     public bool Exists(string key, Standards s, bool useDefault, bool useParent)
     {
-        bool result = tools.Exists(key, s, useDefault, useParent);
-        return result;
+        return tools.Exists(key, s, useDefault, useParent);
     }
 
     /// <summary>
@@ -2417,8 +2318,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// </summary>
     public bool Exists(Standards s)
     {
-        bool result = IndexOf(s, false, false) != -1;
-        return result;
+        return IndexOf(s, false, false) != -1;
     }
 
 
@@ -2501,8 +2401,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
     public bool ContainsProperties()
     {
-        bool result = data.Properties.PropertyGroups.Count > 0;
-        return result;
+        return data.Properties.PropertyGroups.Count > 0;
     }
 
     public void AssignProperties([In] TMaterial value)
@@ -2533,8 +2432,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
 
         TAxisXY aXY = GetAxis(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as gm, enumFunction);
         PropertyFunction aFunction = tools.GetFunction(enumFunction, standard);
-        TFunctionData result = TFunctionData.Convert(TFunctionData.fk.rq, enumName, aFunction, aXY);
-        return result;
+        return TFunctionData.Convert(TFunctionData.fk.rq, enumName, aFunction, aXY);
     }
 
     /// <summary>De faktoreenheid irrelevant, kan de vaste faktoreenheid of de huidige eenheid zijn.</summary>
@@ -2877,8 +2775,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     [TMethod(TMethodFlag.obeyGuiMockup)]
     public static MaterialItem Default(gm Self, MaterialType value)
     {
-        MaterialItem result = new();
-        return result;
+        return new();
     }
 
     [TMethod(TMethodFlag.obeyGuiMockup)]
@@ -2987,8 +2884,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     {
 
         // Requires the same ID and both read-only.
-        bool result = value1.ID.Equals(value2.ID) && value1.IsReadOnly && value2.IsReadOnly;
-        return result;
+        return value1.ID.Equals(value2.ID) && value1.IsReadOnly && value2.IsReadOnly;
     }
 
     /// <history>
@@ -3212,8 +3108,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <returns>TFunctionData.</returns>
     public TFunctionData GetCustomConductivityDataThicknessDependent(Standards standard, EThermalTablesProfileType ProfileType, double Thickness)
     {
-        TFunctionData result = TUBSMThermalTools.GetCustomConductivityDataThicknessDependent(TUBSMThermalTools.hm.tt, this, tools, standard, ProfileType, Thickness);
-        return result;
+        return TUBSMThermalTools.GetCustomConductivityDataThicknessDependent(TUBSMThermalTools.hm.tt, this, tools, standard, ProfileType, Thickness);
     }
 
     /// <history>
@@ -3227,8 +3122,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <returns>TFunctionData.</returns>
     public TFunctionData GetCustomConductivityDataThicknessDependentValues(Standards standard, EThermalTablesProfileType ProfileType)
     {
-        TFunctionData result = TUBSMThermalTools.GetCustomConductivityDataThicknessDependentValues(TUBSMThermalTools.hm.tt, this, tools, standard, ProfileType);
-        return result;
+        return TUBSMThermalTools.GetCustomConductivityDataThicknessDependentValues(TUBSMThermalTools.hm.tt, this, tools, standard, ProfileType);
     }
 
     /// <history>
@@ -3249,8 +3143,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <returns>System.Double.</returns>
     public double GetIntumescentCoatingThickness(Standards standard, EThermalTablesProfileType ProfileType, bool Beam, bool ThreeSided, double FireExposureTime, double CriticalTemperature, double SectionFactor, ref string TableInfo, ref bool CheckNoCoatingSufficient)
     {
-        double result = TUBSMThermalTools.GetIntumescentCoatingThickness(TUBSMThermalTools.hm.tt, this, tools, standard, ProfileType, Beam, ThreeSided, FireExposureTime, CriticalTemperature, SectionFactor, ref TableInfo, ref CheckNoCoatingSufficient);
-        return result;
+        return TUBSMThermalTools.GetIntumescentCoatingThickness(TUBSMThermalTools.hm.tt, this, tools, standard, ProfileType, Beam, ThreeSided, FireExposureTime, CriticalTemperature, SectionFactor, ref TableInfo, ref CheckNoCoatingSufficient);
     }
 
     /// <history>
@@ -3325,8 +3218,7 @@ public partial class TMaterial : TDatabaseItem, IDisposable
     /// <returns>bool result if the is a table curve for this thickness</returns>
     public bool ConductivityValidForThickness(Standards standard, EThermalTablesProfileType ProfileType, double Thickness)
     {
-        bool result = TUBSMThermalTools.ConductivityValidForThickness(TUBSMThermalTools.hm.tt, this, tools, standard, ProfileType, Thickness);
-        return result;
+        return TUBSMThermalTools.ConductivityValidForThickness(TUBSMThermalTools.hm.tt, this, tools, standard, ProfileType, Thickness);
     }
 
     /// <history>
