@@ -147,8 +147,7 @@ namespace Galretia
 		
 		public double GetSteel_GammaM(int index)
 		{
-			double Result = Steel_GammaM[index];
-			return Result;
+			return Steel_GammaM[index];
 		}
 		
 		public void SetSteel_GammaM(int index, double Value)
@@ -161,8 +160,7 @@ namespace Galretia
 		{
 			get
 			{
-				double Result = GetSteel_GammaM(index);
-				return Result;
+				return GetSteel_GammaM(index);
 			}
 			set
 			{
@@ -177,63 +175,54 @@ namespace Galretia
 		
 		public TClass ClassType()
 		{
-			TClass Result = TObjectHelper.ClassType(this);
-			return Result;
+			return TObjectHelper.ClassType(this);
 		}
 		
 		[TMethod(MethodKind.mkClassFunction)]
 		public static string ClassName(TClass Self)
 		{
-			string Result = TObjectHelper.ClassName(Self);
-			return Result;
+			return TObjectHelper.ClassName(Self);
 		}
 		
 		[TMethod(MethodKind.mkClassFunction)]
 		public static bool ClassNameIs(TClass Self, [In]string Name)
 		{
-			bool Result = TObjectHelper.ClassNameIs(Self, Name);
-			return Result;
+			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[TMethod(MethodKind.mkClassFunction)]
 		public static TClass ClassParent(TClass Self)
 		{
-			TClass Result = TObjectHelper.ClassParent(Self);
-			return Result;
+			return TObjectHelper.ClassParent(Self);
 		}
 		
 		[TMethod(MethodKind.mkClassFunction)]
 		public static Type ClassInfo(TClass Self)
 		{
-			Type Result = TObjectHelper.ClassInfo(Self);
-			return Result;
+			return TObjectHelper.ClassInfo(Self);
 		}
 		
 		[TMethod(MethodKind.mkClassFunction)]
 		public static bool InheritsFrom(TClass Self, TClass AClass)
 		{
-			bool Result = TObjectHelper.InheritsFrom(Self, AClass);
-			return Result;
+			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[TMethod(MethodKind.mkClassFunction)]
 		public static MemberInfo MethodAddress(TClass Self, [In]string AName)
 		{
-			MemberInfo Result = TObjectHelper.MethodAddress(Self, AName);
-			return Result;
+			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[TMethod(MethodKind.mkClassFunction)]
 		public static string MethodName(TClass Self, MemberInfo ACode)
 		{
-			string Result = TObjectHelper.MethodName(Self, ACode);
-			return Result;
+			return TObjectHelper.MethodName(Self, ACode);
 		}
 		
 		public object FieldAddress([In]string AName)
 		{
-			object Result = TObjectHelper.FieldAddress(this, AName);
-			return Result;
+			return TObjectHelper.FieldAddress(this, AName);
 		}
 		
 		public void Dispatch(ref object Message)
@@ -270,63 +259,54 @@ namespace Galretia
 		
 		public TClass ClassType()
 		{
-			TClass Result = TObjectHelper.ClassType(this);
-			return Result;
+			return TObjectHelper.ClassType(this);
 		}
 		
 		[TMethod(MethodKind.mkClassFunction)]
 		public static string ClassName(TClass Self)
 		{
-			string Result = TObjectHelper.ClassName(Self);
-			return Result;
+			return TObjectHelper.ClassName(Self);
 		}
 		
 		[TMethod(MethodKind.mkClassFunction)]
 		public static bool ClassNameIs(TClass Self, [In]string Name)
 		{
-			bool Result = TObjectHelper.ClassNameIs(Self, Name);
-			return Result;
+			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[TMethod(MethodKind.mkClassFunction)]
 		public static TClass ClassParent(TClass Self)
 		{
-			TClass Result = TObjectHelper.ClassParent(Self);
-			return Result;
+			return TObjectHelper.ClassParent(Self);
 		}
 		
 		[TMethod(MethodKind.mkClassFunction)]
 		public static Type ClassInfo(TClass Self)
 		{
-			Type Result = TObjectHelper.ClassInfo(Self);
-			return Result;
+			return TObjectHelper.ClassInfo(Self);
 		}
 		
 		[TMethod(MethodKind.mkClassFunction)]
 		public static bool InheritsFrom(TClass Self, TClass AClass)
 		{
-			bool Result = TObjectHelper.InheritsFrom(Self, AClass);
-			return Result;
+			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[TMethod(MethodKind.mkClassFunction)]
 		public static MemberInfo MethodAddress(TClass Self, [In]string AName)
 		{
-			MemberInfo Result = TObjectHelper.MethodAddress(Self, AName);
-			return Result;
+			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[TMethod(MethodKind.mkClassFunction)]
 		public static string MethodName(TClass Self, MemberInfo ACode)
 		{
-			string Result = TObjectHelper.MethodName(Self, ACode);
-			return Result;
+			return TObjectHelper.MethodName(Self, ACode);
 		}
 		
 		public object FieldAddress([In]string AName)
 		{
-			object Result = TObjectHelper.FieldAddress(this, AName);
-			return Result;
+			return TObjectHelper.FieldAddress(this, AName);
 		}
 		
 		public void Dispatch(ref object Message)
