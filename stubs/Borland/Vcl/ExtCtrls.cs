@@ -152,6 +152,12 @@ namespace Borland.Vcl
 			Quietly(() => FTabs.TabPages.Insert(Index, new TabPage(S ?? "")));
 		}
 
+		public override void set_Strings(int Index, string Value)
+		{
+			base.set_Strings(Index, Value);
+			FTabs.TabPages[Index].Text = Value ?? "";
+		}
+
 		public override void Delete(int Index)
 		{
 			base.Delete(Index);
