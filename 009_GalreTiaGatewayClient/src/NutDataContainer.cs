@@ -298,10 +298,10 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         private void LoadProjectItems()
         {
-            var progitems = _provider.GetProjectItemDatas();
-            foreach (var prgdt in progitems)
+            var projitems = _provider.GetProjectItemDatas();
+            foreach (var projdt in projitems)
             {
-                TryAddOrMergeItem(_provider.CreateItem(prgdt, ItemLocation.Project, ItemState.Existing), prgdt);
+                TryAddOrMergeItem(_provider.CreateItem(projdt, ItemLocation.Project, ItemState.Existing), projdt);
             }
             ProjectLoaded = true;
         }
