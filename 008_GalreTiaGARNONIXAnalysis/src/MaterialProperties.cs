@@ -137,7 +137,7 @@ namespace GalreTia.GARNONIX.Analysis
 						// Identical groups still count once each.
 						hashPropertyGroups += (uint)PropertyGroups[i].GetContentHashCode();
 					}
-				hash = hash * 65609 + (uint)hashPropertyGroups;
+				hash = hash * 65609 + hashPropertyGroups;
 
 				return (int)hash;
 			}
@@ -157,7 +157,7 @@ namespace GalreTia.GARNONIX.Analysis
 					{
 						hashPropertyGroups += (uint)PropertyGroups[i].GetCriticalContentHashCode();
 					}
-				hash = hash * 65609 + (uint)hashPropertyGroups;
+				hash = hash * 65609 + hashPropertyGroups;
 
 				return (int)hash;
 			}

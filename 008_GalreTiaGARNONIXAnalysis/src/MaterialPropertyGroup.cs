@@ -169,7 +169,7 @@ namespace GalreTia.GARNONIX.Analysis
 					{
 						hashValues += (uint)Values[i].GetContentHashCode();
 					}
-				hash = hash * 65447 + (uint)hashValues;
+				hash = hash * 65447 + hashValues;
 
 				uint hashFlags = 47;
 				if (Flags != null)
@@ -177,7 +177,7 @@ namespace GalreTia.GARNONIX.Analysis
 					{
 						hashFlags += (uint)Flags[i].GetContentHashCode();
 					}
-				hash = hash * 65447 + (uint)hashFlags;
+				hash = hash * 65447 + hashFlags;
 
 				uint hashTexts = 47;
 				if (Texts != null)
@@ -185,7 +185,7 @@ namespace GalreTia.GARNONIX.Analysis
 					{
 						hashTexts += (uint)Texts[i].GetContentHashCode();
 					}
-				hash = hash * 65447 + (uint)hashTexts;
+				hash = hash * 65447 + hashTexts;
 
 				uint hashFunctions = 47;
 				if (Functions != null)
@@ -193,7 +193,7 @@ namespace GalreTia.GARNONIX.Analysis
 					{
 						hashFunctions += (uint)Functions[i].GetContentHashCode();
 					}
-				hash = hash * 65447 + (uint)hashFunctions;
+				hash = hash * 65447 + hashFunctions;
 
 				return (int)hash;
 			}
@@ -216,7 +216,7 @@ namespace GalreTia.GARNONIX.Analysis
 						// hash.
 						hashValues += (uint)Values[i].GetCriticalContentHashCode();
 					}
-				hash = hash * 65447 + (uint)hashValues;
+				hash = hash * 65447 + hashValues;
 
 				uint hashFlags = 47;
 				if (Flags != null)
@@ -224,7 +224,7 @@ namespace GalreTia.GARNONIX.Analysis
 					{
 						hashFlags += (uint)Flags[i].GetCriticalContentHashCode();
 					}
-				hash = hash * 65447 + (uint)hashFlags;
+				hash = hash * 65447 + hashFlags;
 
 				uint hashTexts = 47;
 				if (Texts != null)
@@ -232,7 +232,7 @@ namespace GalreTia.GARNONIX.Analysis
 					{
 						hashTexts += (uint)Texts[i].GetCriticalContentHashCode();
 					}
-				hash = hash * 65447 + (uint)hashTexts;
+				hash = hash * 65447 + hashTexts;
 
 				uint hashFunctions = 47;
 				if (Functions != null)
@@ -240,7 +240,7 @@ namespace GalreTia.GARNONIX.Analysis
 					{
 						hashFunctions += (uint)Functions[i].GetCriticalContentHashCode();
 					}
-				hash = hash * 65447 + (uint)hashFunctions;
+				hash = hash * 65447 + hashFunctions;
 
 				return (int)hash;
 			}

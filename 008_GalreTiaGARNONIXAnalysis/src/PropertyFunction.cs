@@ -106,7 +106,7 @@ namespace GalreTia.GARNONIX.Analysis
 						// it the same as an empty list.
 						hashPoints = hashPoints * 66359 + (uint)ExternalTools.GetStaticHashCode(Points[i], Hashfunction.CRC32);
 					}
-				hash = hash * 65269 + (uint)hashPoints;
+				hash = hash * 65269 + hashPoints;
 
 				return (int)hash;
 			}
@@ -129,7 +129,7 @@ namespace GalreTia.GARNONIX.Analysis
 					{
 						hashPoints = hashPoints * 66359 + (uint)ExternalTools.GetStaticHashCode(Points[i], Hashfunction.CRC32);
 					}
-				hash = hash * 65269 + (uint)hashPoints;
+				hash = hash * 65269 + hashPoints;
 
 				return (int)hash;
 			}
@@ -149,7 +149,7 @@ namespace GalreTia.GARNONIX.Analysis
 					{
 						hashPoints = hashPoints * 66359 + (uint)ExternalTools.GetStaticHashCode(Points[i], Hashfunction.CRC32);
 					}
-				hash = hash * 65269 + (uint)hashPoints;
+				hash = hash * 65269 + hashPoints;
 
 				return (int)hash;
 			}

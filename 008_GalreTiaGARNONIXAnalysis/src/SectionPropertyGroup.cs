@@ -242,7 +242,7 @@ namespace GalreTia.GARNONIX.Analysis
 				}
 				// Static hashing covers MaterialOverrides, although content hashing and content
 				// equality leave them out because the field is marked [IsNotContent].
-				hashcode = 65929u * hashcode + (uint)materialOverridesCode;
+				hashcode = 65929u * hashcode + materialOverridesCode;
 				hashcode = 65929u * hashcode + (uint)ExternalTools.GetStaticHashCode( (object)this.Description, Hashfunction.CRC32 );
 				hashcode = 65929u * hashcode + (uint)ExternalTools.GetStaticHashCode( (object)this.UserDefined, Hashfunction.CRC32 );
 				uint valuesCode = 47;
@@ -251,28 +251,28 @@ namespace GalreTia.GARNONIX.Analysis
 						valuesCode = 66359u * valuesCode + (uint)ExternalTools.GetStaticHashCode((object)value, Hashfunction.CRC32);
 					}
 				}
-				hashcode = 65929u * hashcode + (uint)valuesCode;
+				hashcode = 65929u * hashcode + valuesCode;
 				uint flagsCode = 47;
 				if(this.Flags != null){
 					foreach (var flag in this.Flags) {
 						flagsCode = 66359u * flagsCode + (uint)ExternalTools.GetStaticHashCode((object)flag, Hashfunction.CRC32);
 					}
 				}
-				hashcode = 65929u * hashcode + (uint)flagsCode;
+				hashcode = 65929u * hashcode + flagsCode;
 				uint textsCode = 47;
 				if(this.Texts != null){
 					foreach (var text in this.Texts) {
 						textsCode = 66359u * textsCode + (uint)ExternalTools.GetStaticHashCode((object)text, Hashfunction.CRC32);
 					}
 				}
-				hashcode = 65929u * hashcode + (uint)textsCode;
+				hashcode = 65929u * hashcode + textsCode;
 				uint functionsCode = 47;
 				if(this.Functions != null){
 					foreach(var function in this.Functions) { 
 						functionsCode = 66359u * functionsCode + (uint)ExternalTools.GetStaticHashCode((object)function, Hashfunction.CRC32);
 					}
 				}
-				hashcode = 65929u * hashcode + (uint)functionsCode;
+				hashcode = 65929u * hashcode + functionsCode;
 				return (int)hashcode;
 			}
 		}
@@ -306,28 +306,28 @@ namespace GalreTia.GARNONIX.Analysis
 						valuesCode += (uint)value.GetContentHashCode();
 					}
 				}
-				hashcode = 65929u * hashcode + (uint)valuesCode;
+				hashcode = 65929u * hashcode + valuesCode;
 				uint flagsCode = 47;
 				if(this.Flags!=null){
 					foreach (var flag in this.Flags) {
 						flagsCode += (uint)flag.GetContentHashCode();
 					}
 				}
-				hashcode = 65929u * hashcode + (uint)flagsCode;
+				hashcode = 65929u * hashcode + flagsCode;
 				uint textsCode = 47;
 				if(this.Texts != null){
 					foreach (var text in this.Texts) {
 						textsCode += (uint)text.GetContentHashCode();
 					}
 				}
-				hashcode = 65929u * hashcode + (uint)textsCode;
+				hashcode = 65929u * hashcode + textsCode;
 				uint functionsCode = 47;
 				if(this.Functions!=null){
 					foreach (var function in this.Functions) {
 						functionsCode += (uint)function.GetContentHashCode();
 					}
 				}
-				hashcode = 65929u * hashcode + (uint)functionsCode;
+				hashcode = 65929u * hashcode + functionsCode;
 				return (int)hashcode;
 			}
 		}
@@ -349,28 +349,28 @@ namespace GalreTia.GARNONIX.Analysis
 						valuesCode += (uint)value.GetCriticalContentHashCode();
 					}
 				}
-				hashcode = 65929u * hashcode + (uint)valuesCode;
+				hashcode = 65929u * hashcode + valuesCode;
 				uint flagsCode = 47;
 				if(this.Flags != null){
 					foreach (var flag in this.Flags) {
 						flagsCode += (uint)flag.GetCriticalContentHashCode();
 					}
 				}
-				hashcode = 65929u * hashcode + (uint)flagsCode;
+				hashcode = 65929u * hashcode + flagsCode;
 				uint textsCode = 47;
 				if(this.Texts != null){
 					foreach (var text in this.Texts) {
 						textsCode += (uint)text.GetCriticalContentHashCode();
 					}
 				}
-				hashcode = 65929u * hashcode + (uint)textsCode;
+				hashcode = 65929u * hashcode + textsCode;
 				uint functionsCode = 47;
 				if(this.Functions!=null){
 					foreach (var function in this.Functions) {
 						functionsCode += (uint)function.GetCriticalContentHashCode();
 					}
 				}
-				hashcode = 65929u * hashcode + (uint)functionsCode;
+				hashcode = 65929u * hashcode + functionsCode;
 				return (int)hashcode;
 			}
 		}
