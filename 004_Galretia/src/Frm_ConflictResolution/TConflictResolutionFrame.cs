@@ -75,11 +75,11 @@ namespace Frm_ConflictResolution
 			// back to find which entry to update.
 			Result.Name = SolutionName(res) + SysUtils.IntToStr(groupIndex);
 			// Width is the caption text measured on the tab control's canvas, plus both margins.
-			Result.Width = settings.TextWidth(Result.Caption) + (int)Result.Margins.Left + (int)Result.Margins.Right;
+			Result.Width = settings.TextWidth(Result.Caption) + Result.Margins.Left + Result.Margins.Right;
 			// Offset by one because GroupIndex 0 leaves a speed button ungrouped. All buttons of
 			// one conflict share a group, so pressing one releases the others.
 			Result.GroupIndex = groupIndex + 1;
-			Result.Left = left + (int)Result.Margins.Left;
+			Result.Left = left + Result.Margins.Left;
 			Result.Anchors = TAnchors.Left | TAnchors.Top;
 			// With AllowAllUp off, one button in the group always stays down.
 			Result.AllowAllUp = false;
@@ -196,7 +196,7 @@ namespace Frm_ConflictResolution
 			itemContainer.Parent = generalContainer;
 			// Each row takes 65 pixels including its top and bottom margins. The page heights
 			// above depend on this.
-			itemContainer.Height = 65 - (int)itemContainer.Margins.Top - (int)itemContainer.Margins.Bottom;
+			itemContainer.Height = 65 - itemContainer.Margins.Top - itemContainer.Margins.Bottom;
 			itemContainer.BevelInner = TBevelCut.bvRaised;
 			itemContainer.BevelOuter = TBevelCut.bvLowered;
 			itemContainer.Align = TAlign.alTop;
@@ -227,7 +227,7 @@ namespace Frm_ConflictResolution
 						defaultSolution = (ConflictSolution)i;
 					}
 					// The next button starts after this one's right edge plus its margin.
-					buttonLeft = spdButton.BoundsRect.Right + (int)spdButton.Margins.Right;
+					buttonLeft = spdButton.BoundsRect.Right + spdButton.Margins.Right;
 					if (spdButton.Down)
 					{
 						assignedDown = true;

@@ -8,7 +8,7 @@ namespace Galretia.Units
 {
 	public sealed class Section
 	{
-		public const byte prec = (byte)(30);
+		public const byte prec = 30;
 		public const bool ReadSectionLibraryWithNativeXML = false;
 		public const bool WriteSectionLibraryWithNativeXML = true;
 	    private class UnitTypes
