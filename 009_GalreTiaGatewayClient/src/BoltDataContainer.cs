@@ -940,7 +940,7 @@ namespace GalreTia.Gateway.Client {
             if (!listitem.HasModel) { //Initiate edit state in order to access data comparison
                 // The comparison runs against the edit state, so the model is created here when
                 // it does not exist yet.
-                EditModel created = listitem.Model;
+                _ = listitem.Model;
             }
             //Compare content ov the added item with that of the item in edit state
             //history can be accounted for as the dataitems share the same ID
