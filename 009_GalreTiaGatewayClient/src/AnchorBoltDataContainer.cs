@@ -687,7 +687,6 @@ namespace GalreTia.Gateway.Client
                 var list = new List<Guid>();
                 foreach (var newdbitem in newdbitems)
                 {
-                    bool contentequal = false;
                     bool foundanditemsequal = false;
                     int index = -1;
                     for (int i = 0; i < max && !foundanditemsequal; i++)

@@ -678,7 +678,6 @@ namespace GalreTia.Gateway.Client
             // If the model is disables it doesn't matter waht you use, because it is busy editing intrinsically
             // So the model has to be taken over completely
             // Make sure the listitem actually has a model
-            var data = listitem.Overview;
             // Assumes the list item has at least one background entry. It is not used when a model
             // exists.
             var lstversion = listitem.BackgroundData[0].Data;
@@ -2203,7 +2202,6 @@ namespace GalreTia.Gateway.Client
             {
                 if (_undoredoactive && !_undoredo.Executing)
                 {
-                    var strname = e.PropertyName;
                     if (e.GetType() == typeof(PropertyChangedEventArgsWithTracking))
                     {
                         _undoredo.SaveState("EditInformation", CreateUndoArgumentsFromTrace(e as PropertyChangedEventArgsWithTracking), true);

@@ -698,7 +698,6 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         private void TryMergeItemNewItemWithHistory(Item listitem, NutOverviewItem newitm, Data.NutItem newitmdata)
         {
-            NutOverviewItem li = listitem.Overview;
             Data.NutItem db = listitem.BackgroundData[0].Data;
 
             // item can only be an editable state when it is a new item in an edit state

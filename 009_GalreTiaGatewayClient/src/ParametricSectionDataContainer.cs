@@ -517,7 +517,6 @@ namespace GalreTia.Gateway.Client {
             // The container item has no history and the new one has, so the local item's current
             // edit is compared with the incoming data. This throws if no edit model was created
             // for the list item.
-            var containeritem = listitem.Overview;
             var containeritemdata = listitem.BackgroundData[0].Data;
             if (!listitem.HasModel) {
                 throw new ArgumentException("Model is not in an edit state");

@@ -631,7 +631,6 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         private void TryMergeItemNewItemWithHistory(Item listitem, VariableSectionOverviewItem newitm, Data.VariableSectionItem newitmdata)
         {
-            var ov = listitem.Overview;
             var bd = listitem.BackgroundData[0].Data;
 
             // Only items whose model already exists are allowed; the check runs before any change.

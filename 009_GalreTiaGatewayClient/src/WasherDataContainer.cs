@@ -372,7 +372,6 @@ namespace GalreTia.Gateway.Client {
         }
 
         void TryMergeItemNewItemWithHistory(Item listitem, WasherOverviewItem newitm, Data.WasherItem newitmdata) { //newitm defines history, listitem should never have any
-            var ov = listitem.Overview;
             var dt = listitem.BackgroundData[0].Data;
             // This path needs the edit model's current data and throws when the model was never
             // created.
