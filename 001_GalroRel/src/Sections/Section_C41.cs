@@ -109,12 +109,6 @@ namespace GalroRel.Sections
             Vertex v5 = new Vertex(-1, R, X);
             Vertex v6 = new Vertex(-1, X, R);
 
-            Segment sV1V2 = new Segment(-1, v1, v2);
-            Segment sV2V3 = new Segment(-1, v2, v3);
-
-            Segment sV4V5 = new Segment(-1, v4, v5);
-            Segment sV5V6 = new Segment(-1, v4, v5);
-
             // Rmean and Xmean trace the octagon at mid-wall, where the leg is anchored.
             double Rmean = 0.5 * (R + r);
             double Xmean = 0.5 * (X + Y);
