@@ -306,8 +306,7 @@ namespace Frm_ConflictResolution
 		public ArrayList GetSolutions()
 		{
 			// Returns the same list the frame keeps editing, not a copy.
-			ArrayList Result = conflicts;
-			return Result;
+			return conflicts;
 		}
 		// -----------------------------------------------------------------------------
 		public void Clear()
