@@ -36,8 +36,7 @@ namespace PrintPreviewForm
             /// </summary>
             public virtual object __n44d8890f883820620ec58307(Borland.Vcl.TMetafile AMetafile, [Borland.Vcl.THandle] System.IntPtr ReferenceDevice, int hResolutie)
             {
-                object canvas = new TMetaFileCanvasModified(AMetafile, ReferenceDevice, hResolutie);
-                return canvas;
+                return new TMetaFileCanvasModified(AMetafile, ReferenceDevice, hResolutie);
             }
 
             /// <summary>
@@ -46,8 +45,7 @@ namespace PrintPreviewForm
             /// </summary>
             public virtual object __n55df70c3abead7746d2c2cff(Borland.Vcl.TMetafile AMetafile, [Borland.Vcl.THandle] System.IntPtr ReferenceDevice, [System.Runtime.InteropServices.In] string CreatedBy, [System.Runtime.InteropServices.In] string Description, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(default(Borland.Vcl.TMetafileCanvas.__n9598f66a9c9815cfb7198fd8))] Borland.Vcl.TMetafileCanvas.__n9598f66a9c9815cfb7198fd8 Mode)
             {
-                object canvas = new TMetaFileCanvasModified(AMetafile, ReferenceDevice, CreatedBy, Description, Mode);
-                return canvas;
+                return new TMetaFileCanvasModified(AMetafile, ReferenceDevice, CreatedBy, Description, Mode);
             }
         } // end of c class
 

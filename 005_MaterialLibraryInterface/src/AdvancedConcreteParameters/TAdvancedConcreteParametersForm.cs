@@ -32,13 +32,11 @@ namespace AdvancedConcreteParameters
             /// </summary>
             public override object __n44d8890f883820620ec58307(Component AOwner)
             {
-                object obj = new TAdvancedConcreteParametersForm(AOwner);
-                return obj;
+                return new TAdvancedConcreteParametersForm(AOwner);
             }
             public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [In] [DefaultParameterValue((TCustomForm.__n0be0df517a220723ab663310)0)] TCustomForm.__n0be0df517a220723ab663310 state)
             {
-                object obj = new TAdvancedConcreteParametersForm(AOwner, Dummy, state);
-                return obj;
+                return new TAdvancedConcreteParametersForm(AOwner, Dummy, state);
             }
         }
     }

@@ -28,8 +28,7 @@ namespace UpdateLib
             }
             public override object __n44d8890f883820620ec58307(Component AOwner)
             {
-                object obj = new TUpdateLibForm(AOwner);
-                return obj;
+                return new TUpdateLibForm(AOwner);
             }
             /// <summary>
             /// Factory override that passes Dummy and state straight to the matching form
@@ -37,8 +36,7 @@ namespace UpdateLib
             /// </summary>
             public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [In] [DefaultParameterValue((TCustomForm.__n0be0df517a220723ab663310)0)] TCustomForm.__n0be0df517a220723ab663310 state)
             {
-                object obj = new TUpdateLibForm(AOwner, Dummy, state);
-                return obj;
+                return new TUpdateLibForm(AOwner, Dummy, state);
             }
         }
     }

@@ -47,8 +47,7 @@ namespace CheckAllButton
         /// </summary>
         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
         {
-            object Result = new TCheckAllBtn(AOwner);
-            return Result;
+            return new TCheckAllBtn(AOwner);
         }
       }
  }

@@ -29,8 +29,7 @@ namespace ConnectionSelector
         /// </summary>
         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
         {
-            object Result = new TConnectionSelector(AOwner);
-            return Result;
+            return new TConnectionSelector(AOwner);
         }
       }
  }

@@ -41,8 +41,7 @@ namespace FlatButton
         /// </summary>
         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
         {
-            object Result = new TFlatButton(AOwner);
-            return Result;
+            return new TFlatButton(AOwner);
         }
       }
  }

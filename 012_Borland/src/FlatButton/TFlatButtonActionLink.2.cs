@@ -42,8 +42,7 @@ namespace FlatButton
         /// </summary>
         public override object __n44d8890f883820620ec58307(object AClient)
         {
-            object Result = new TFlatButtonActionLink(AClient);
-            return Result;
+            return new TFlatButtonActionLink(AClient);
         }
       }
  }

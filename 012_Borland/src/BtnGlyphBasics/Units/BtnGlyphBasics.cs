@@ -89,8 +89,7 @@ namespace BtnGlyphBasics
         /// </summary>
         public virtual object __n44d8890f883820620ec58307()
         {
-            object Result = new TGlyphCache();
-            return Result;
+            return new TGlyphCache();
         }
       }
  }
@@ -126,8 +125,7 @@ namespace BtnGlyphBasics
         /// </summary>
         public virtual object __nac2c6e581de7d46666fbfc87(int AWidth, int AHeight, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(THorzSizing))] THorzSizing AHorzSizing)
         {
-            object Result = new TGlyphList(AWidth, AHeight, AHorzSizing);
-            return Result;
+            return new TGlyphList(AWidth, AHeight, AHorzSizing);
         }
         
         /// <summary>
@@ -135,8 +133,7 @@ namespace BtnGlyphBasics
         /// </summary>
         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
         {
-            object Result = new TGlyphList(AOwner);
-            return Result;
+            return new TGlyphList(AOwner);
         }
       }
  }
@@ -165,8 +162,7 @@ namespace BtnGlyphBasics
               
         public virtual object __n44d8890f883820620ec58307()
         {
-            object Result = new TButtonGlyph();
-            return Result;
+            return new TButtonGlyph();
         }
       }
  }
