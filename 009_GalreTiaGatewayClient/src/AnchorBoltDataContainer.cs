@@ -1237,7 +1237,7 @@ namespace GalreTia.Gateway.Client
                             {
                                 var newolditm = _provider.GetDatabaseItemData(itm.Overview.ID, out var status);
                                 var elapsed = DateTime.Now.Subtract(start).TotalSeconds;
-                                if (elapsed > 15)
+                                if (elapsed > ContainerConstants.DatabaseResponseTime)
                                 {
                                     waitforupdate = false;
                                 }
@@ -1252,7 +1252,7 @@ namespace GalreTia.Gateway.Client
                             }
                             catch (Exception)
                             {
-                                waitforupdate = DateTime.Now.Subtract(start).TotalSeconds <= 15;
+                                waitforupdate = DateTime.Now.Subtract(start).TotalSeconds <= ContainerConstants.DatabaseResponseTime;
                             }
                         }
                         // The forced refresh runs through WaitFor, so the item is replaced in
@@ -1330,7 +1330,7 @@ namespace GalreTia.Gateway.Client
                             var elapsed = now.Subtract(start);
                             // The wait allows 15 seconds per item, capped at 60; for example 2
                             // items get 30 seconds and 5 items get 60 rather than 75.
-                            if (elapsed.TotalSeconds > System.Math.Min(15 * longsaveitems.Count, 60)) // if the database isnt updated within 15 seconds per item, or within 1 minute at most
+                            if (elapsed.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * longsaveitems.Count, ContainerConstants.DatabaseMaxmimumResponseTime)) // if the database isnt updated within 15 seconds per item, or within 1 minute at most
                             {
                                 waitforupdate = false;
                             }
@@ -1345,7 +1345,7 @@ namespace GalreTia.Gateway.Client
                         }
                         catch (Exception)
                         {
-                            waitforupdate = DateTime.Now.Subtract(start).TotalSeconds <= System.Math.Min(15 * longsaveitems.Count, 60);
+                            waitforupdate = DateTime.Now.Subtract(start).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * longsaveitems.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
                         }
                     }
 

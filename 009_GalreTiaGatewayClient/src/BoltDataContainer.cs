@@ -1075,13 +1075,13 @@ namespace GalreTia.Gateway.Client {
                             try {
                                 DatabaseResult result;
                                 prevDBdata = _provider.GetDatabaseItemData(itm.Overview.ID, out result);
-                                if (DateTime.Now.Subtract(start).TotalSeconds > 15) {
+                                if (DateTime.Now.Subtract(start).TotalSeconds > ContainerConstants.DatabaseResponseTime) {
                                     timeout = false;
                                 } else if (prevDBdata != null) {
                                     timeout = (prevDBdata.LastSaved == dbdatetime);
                                 }
                             } catch (Exception) {
-                                timeout = DateTime.Now.Subtract(start).TotalSeconds <= 15;
+                                timeout = DateTime.Now.Subtract(start).TotalSeconds <= ContainerConstants.DatabaseResponseTime;
                             }
                         }
                         UpdateDatabaseItem(itm.Overview.ID, true);
@@ -1141,7 +1141,7 @@ namespace GalreTia.Gateway.Client {
                             TimeSpan elapsed = end.Subtract(start);
                             // The time limit is 15 seconds per item but never over 60 seconds,
                             // e.g. 3 items wait up to 45 seconds and 10 items up to 60.
-                            if (elapsed.TotalSeconds > System.Math.Min(15 * itomit.Count, 60)) { timeout = false; }//Time limit: 15 seconds per item to save
+                            if (elapsed.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * itomit.Count, ContainerConstants.DatabaseMaxmimumResponseTime)) { timeout = false; }//Time limit: 15 seconds per item to save
                             else {
                                 timeout = false;
                                 for (int i = 0; !timeout && i < log.Length; i++) {
@@ -1149,7 +1149,7 @@ namespace GalreTia.Gateway.Client {
                                 }
                             }
                         } catch (Exception) {
-                            timeout = DateTime.Now.Subtract(start).TotalSeconds <= System.Math.Min(15 * itomit.Count, 60);
+                            timeout = DateTime.Now.Subtract(start).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * itomit.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
                         }
                     }
                     // Confirmed items are refreshed from the database; the others get a timeout

@@ -873,7 +873,7 @@ namespace GalreTia.Gateway.Client
                             {
                                 DatabaseResult res;
                                 dbdata = _provider.GetDatabaseItemData(itm.Overview.ID, out res);
-                                if (DateTime.Now.Subtract(timeout).TotalSeconds > 15d)
+                                if (DateTime.Now.Subtract(timeout).TotalSeconds > ContainerConstants.DatabaseResponseTime)
                                 {
                                     // repsonse timeout
                                     check = false;
@@ -885,7 +885,7 @@ namespace GalreTia.Gateway.Client
                             }
                             catch (Exception)
                             {
-                                check = DateTime.Now.Subtract(timeout).TotalSeconds <= 15d;
+                                check = DateTime.Now.Subtract(timeout).TotalSeconds <= ContainerConstants.DatabaseResponseTime;
                             }
 
                         }
@@ -978,7 +978,7 @@ namespace GalreTia.Gateway.Client
                             var dif = timecheck.Subtract(timeout);
                             // The allowed wait grows with the batch size but is capped: 15 s per
                             // item, at most 60 s. Example: 3 items give 45 s, 5 or more give 60 s.
-                            if (dif.TotalSeconds > System.Math.Min(15 * itmlist.Count, 60))
+                            if (dif.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * itmlist.Count, ContainerConstants.DatabaseMaxmimumResponseTime))
                             {
                                 // repsonse timeout
                                 check = false;
@@ -996,7 +996,7 @@ namespace GalreTia.Gateway.Client
                         }
                         catch (Exception)
                         {
-                            check = DateTime.Now.Subtract(timeout).TotalSeconds <= System.Math.Min(15 * itmlist.Count, 60);
+                            check = DateTime.Now.Subtract(timeout).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * itmlist.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
                         }
 
                     }

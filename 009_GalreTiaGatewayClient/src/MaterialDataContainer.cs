@@ -1126,7 +1126,7 @@ namespace GalreTia.Gateway.Client
                             {
                                 DatabaseResult res;
                                 localitem = _provider.GetDatabaseItemData(itm.Overview.ID, out res);
-                                if( DateTime.Now.Subtract(start).TotalSeconds > 15)
+                                if( DateTime.Now.Subtract(start).TotalSeconds > ContainerConstants.DatabaseResponseTime)
                                 {
                                     isstart = false;
                                 }
@@ -1137,7 +1137,7 @@ namespace GalreTia.Gateway.Client
                             }
                             catch (Exception)
                             {
-                                isstart = DateTime.Now.Subtract(start).TotalSeconds <= 15;
+                                isstart = DateTime.Now.Subtract(start).TotalSeconds <= ContainerConstants.DatabaseResponseTime;
                             }
                         }
                         UpdateDatabaseItem(itm.Overview.ID, true);
@@ -1208,7 +1208,7 @@ namespace GalreTia.Gateway.Client
                             var timedif = current.Subtract(start);
                             // The timeout grows by 15 seconds per item and is capped at 60. For
                             // example, 2 items wait up to 30 seconds, and 5 or more wait 60.
-                            var timeout = System.Math.Min(15 * trimmeditms.Count, 60);
+                            var timeout = System.Math.Min(ContainerConstants.DatabaseResponseTime * trimmeditms.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
                             if (timedif.TotalSeconds > timeout)
                             {
                                 isstart = false;
@@ -1227,7 +1227,7 @@ namespace GalreTia.Gateway.Client
                         }
                         catch (Exception)
                         {
-                            isstart = DateTime.Now.Subtract(start).TotalSeconds <= System.Math.Min(15 * trimmeditms.Count, 60);
+                            isstart = DateTime.Now.Subtract(start).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * trimmeditms.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
                         }
                     }
                     // Update succeeded

@@ -889,7 +889,7 @@ namespace GalreTia.Gateway.Client
                             {
                                 DatabaseResult res;
                                 ItemDataEquivalent = _provider.GetDatabaseItemData(itm.Overview.ID, out res);
-                                if (DateTime.Now.Subtract(SyncStart).TotalSeconds > 15) // 15 second breake!
+                                if (DateTime.Now.Subtract(SyncStart).TotalSeconds > ContainerConstants.DatabaseResponseTime) // 15 second breake!
                                 {
                                     waitForCallBack = false;
                                 }
@@ -900,7 +900,7 @@ namespace GalreTia.Gateway.Client
                             }
                             catch (Exception)
                             {
-                                waitForCallBack = DateTime.Now.Subtract(SyncStart).TotalSeconds <= 15; // connection with database lost, assume that the item is not updated!
+                                waitForCallBack = DateTime.Now.Subtract(SyncStart).TotalSeconds <= ContainerConstants.DatabaseResponseTime; // connection with database lost, assume that the item is not updated!
                             }
 
                         };
@@ -994,7 +994,7 @@ namespace GalreTia.Gateway.Client
 
                             // Allows 15 seconds per item, capped at 60. Example: 2 items wait up
                             // to 30 seconds; 10 items still wait only 60.
-                            if (TimeOut.TotalSeconds > System.Math.Min(15 * SeparateItems.Count, 60)) // 15 second per item breake, max 60 seconds
+                            if (TimeOut.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * SeparateItems.Count, ContainerConstants.DatabaseMaxmimumResponseTime)) // 15 second per item breake, max 60 seconds
                             {
                                 waitForCallBack = false;
                             }
@@ -1013,7 +1013,7 @@ namespace GalreTia.Gateway.Client
                         }
                         catch (Exception)
                         {
-                            waitForCallBack = DateTime.Now.Subtract(SyncStart).TotalSeconds <= System.Math.Min(15 * SeparateItems.Count, 60); // connection with database lost, assume that the item is not updated!
+                            waitForCallBack = DateTime.Now.Subtract(SyncStart).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * SeparateItems.Count, ContainerConstants.DatabaseMaxmimumResponseTime); // connection with database lost, assume that the item is not updated!
                         }
 
                     };

@@ -661,7 +661,7 @@ namespace GalreTia.Gateway.Client {
                             try {
                                 DatabaseResult res;
                                 comparedata = _provider.GetDatabaseItemData(itm.Overview.ID, out res);
-                                if (DateTime.Now.Subtract(tO).TotalSeconds > 15) { // Add a timeout and assume that savefailed
+                                if (DateTime.Now.Subtract(tO).TotalSeconds > ContainerConstants.DatabaseResponseTime) { // Add a timeout and assume that savefailed
                                     wait = false;
                                 }
                                 else if (comparedata != null) {
@@ -669,7 +669,7 @@ namespace GalreTia.Gateway.Client {
                                 }
                             }
                             catch (Exception) {
-                                wait = DateTime.Now.Subtract(tO).TotalSeconds <= 15;
+                                wait = DateTime.Now.Subtract(tO).TotalSeconds <= ContainerConstants.DatabaseResponseTime;
                             }
                         }
                         // Always refreshes the item from the database with force, including after
@@ -733,7 +733,7 @@ namespace GalreTia.Gateway.Client {
                             double delay = t.Subtract(t0).TotalSeconds;
                             // The timeout is 15 s per item, capped at 60 s. Example: 3 items wait
                             // up to 45 s, and 5 or more wait up to 60 s.
-                            if (delay > System.Math.Min(15 * lstofitems.Count, 60)) { // Add a linear and capped timeout (a single file has 15s to comple. Each additional adds 15s, however limited total to <= 60s)
+                            if (delay > System.Math.Min(ContainerConstants.DatabaseResponseTime * lstofitems.Count, ContainerConstants.DatabaseMaxmimumResponseTime)) { // Add a linear and capped timeout (a single file has 15s to comple. Each additional adds 15s, however limited total to <= 60s)
                                 wait = false;
                             }
                             else { // Only compute truth values if no timeout has occured
@@ -741,7 +741,7 @@ namespace GalreTia.Gateway.Client {
                             }
                         }
                         catch (Exception) {
-                            wait = DateTime.Now.Subtract(t0).TotalSeconds <= System.Math.Min(15 * lstofitems.Count, 60);
+                            wait = DateTime.Now.Subtract(t0).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * lstofitems.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
                         }
                     }
                     // Only confirmed items are refreshed from the database; the rest get a save

@@ -781,7 +781,7 @@ namespace GalreTia.Gateway.Client
                             {
                                 dbitem = _provider.GetDatabaseItemData(itm.Overview.ID, out DatabaseResult dbr);
                                 TimeSpan lapsed = DateTime.Now.Subtract(first);
-                                if (lapsed.TotalSeconds > 15)
+                                if (lapsed.TotalSeconds > ContainerConstants.DatabaseResponseTime)
                                 {
                                     savecheck = false;
                                 }
@@ -792,7 +792,7 @@ namespace GalreTia.Gateway.Client
                             }
                             catch (Exception)
                             {
-                                savecheck = DateTime.Now.Subtract(first).TotalSeconds <= 15;
+                                savecheck = DateTime.Now.Subtract(first).TotalSeconds <= ContainerConstants.DatabaseResponseTime;
                             }
                         }
                         // Forced refresh replaces the list entry with the database copy, including
@@ -863,7 +863,7 @@ namespace GalreTia.Gateway.Client
                             }
                             DateTime sec = DateTime.Now;
                             TimeSpan lapsed = sec.Subtract(first);
-                            if (lapsed.TotalSeconds > System.Math.Min(15 * items.Count, 60))
+                            if (lapsed.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * items.Count, ContainerConstants.DatabaseMaxmimumResponseTime))
                             {
                                 savecheck = false;
                             }
@@ -877,7 +877,7 @@ namespace GalreTia.Gateway.Client
                         }
                         catch (Exception)
                         {
-                            savecheck = DateTime.Now.Subtract(first).TotalSeconds <= System.Math.Min(15 * items.Count, 60);
+                            savecheck = DateTime.Now.Subtract(first).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * items.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
                         }
                     }
 

@@ -497,14 +497,14 @@ namespace GalreTia.Gateway.Client {
                                 DatabaseResult res; // use in loop because we stop the loop if there are no errors
                                 cmpDbItem = _provider.GetDatabaseItemData(itm.Overview.ID, out res);
 
-                                if(DateTime.Now.Subtract(wt).TotalSeconds > 15) {
+                                if(DateTime.Now.Subtract(wt).TotalSeconds > ContainerConstants.DatabaseResponseTime) {
                                     dowait = false;
                                 } else {
                                     if(cmpDbItem != null) {
                                         dowait = cmpDbItem.LastSaved == trck; //will loop until database result is avaiable or internal timeout
                                     }
                                 }
-                            } catch(Exception) { dowait = DateTime.Now.Subtract(wt).TotalSeconds <= 15; } //loop until item is stable for some seconds
+                            } catch(Exception) { dowait = DateTime.Now.Subtract(wt).TotalSeconds <= ContainerConstants.DatabaseResponseTime; } //loop until item is stable for some seconds
                         }
                         // The forced refresh replaces the list entry with the stored database
                         // state and history.
@@ -575,14 +575,14 @@ namespace GalreTia.Gateway.Client {
                             var dt = curTime.Subtract(wt);
                             // The limit is 15 seconds per item, capped at 60. For example, 2 items
                             // wait up to 30 seconds and 5 items up to 60.
-                            if(dt.TotalSeconds > System.Math.Min(15 * targets.Count, 60)) {
+                            if(dt.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * targets.Count, ContainerConstants.DatabaseMaxmimumResponseTime)) {
                                 dowait = false;
                             } else {
                                 dowait = false;
                                 for(int i = 0; !dowait && i < itemstable.Length; ++i)
                                     dowait = !itemstable[i];
                             }
-                        } catch(Exception) { dowait = DateTime.Now.Subtract(wt).TotalSeconds <= System.Math.Min(15 * targets.Count, 60); } //loop until item is stable for some seconds
+                        } catch(Exception) { dowait = DateTime.Now.Subtract(wt).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * targets.Count, ContainerConstants.DatabaseMaxmimumResponseTime); } //loop until item is stable for some seconds
                     }
 
                     for(int i = 0; i < targets.Count; ++i) {
