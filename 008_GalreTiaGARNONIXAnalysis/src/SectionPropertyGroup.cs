@@ -474,7 +474,7 @@ namespace GalreTia.GARNONIX.Analysis
 			if(this.Key != other.Key) { return false; }
 			// Values are compared with a tolerance of 1e-9 instead of exact equality, so rounding
 			// noise from calculation does not count as a change.
-			if(!InternalTools.CompareDouble(this.Value, other.Value, 1e-9) ) { return false; }
+			if(!InternalTools.CompareDouble(this.Value, other.Value, InternalTools.DefaultTolerance) ) { return false; }
 			return true;
 		}
 
@@ -559,7 +559,7 @@ namespace GalreTia.GARNONIX.Analysis
 		{
 			if(other == null) { return false; }
 			if(this.Key != other.Key) { return false; }
-			if(!InternalTools.CompareDouble(this.Value, other.Value, 1e-9) ) { return false; }
+			if(!InternalTools.CompareDouble(this.Value, other.Value, InternalTools.DefaultTolerance) ) { return false; }
 			return true;
 		}
 
@@ -567,7 +567,7 @@ namespace GalreTia.GARNONIX.Analysis
 		{
 			if(other == null) { return false; }
 			if(this.Key != other.Key) { return false; }
-			if(!InternalTools.CompareDouble(this.Value, other.Value, 1e-9) ) { return false; }
+			if(!InternalTools.CompareDouble(this.Value, other.Value, InternalTools.DefaultTolerance) ) { return false; }
 			return true;
 		}
 		#endregion
