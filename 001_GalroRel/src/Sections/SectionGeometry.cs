@@ -679,27 +679,27 @@ namespace GalroRel.Sections
                         {
                             // The 1e-9 tolerance absorbs rounding, so shared spokes still match
                             // when their vertices are rebuilt from the same coordinates.
-                            if (vA.Equals(list[i].VertexA, 0.000000001) && vB.Equals(list[i].VertexB, 0.000000001))
+                            if (vA.Equals(list[i].VertexA, GalreTia.Math.LinAlg.Consts.Tolerances.Length) && vB.Equals(list[i].VertexB, GalreTia.Math.LinAlg.Consts.Tolerances.Length))
                             {
                                 isValid = false;
                             }
-                            if (vA.Equals(list[i].VertexB, 0.000000001) && vB.Equals(list[i].VertexC, 0.000000001))
+                            if (vA.Equals(list[i].VertexB, GalreTia.Math.LinAlg.Consts.Tolerances.Length) && vB.Equals(list[i].VertexC, GalreTia.Math.LinAlg.Consts.Tolerances.Length))
                             {
                                 isValid = false;
                             }
-                            if (vA.Equals(list[i].VertexC, 0.000000001) && vB.Equals(list[i].VertexA, 0.000000001))
+                            if (vA.Equals(list[i].VertexC, GalreTia.Math.LinAlg.Consts.Tolerances.Length) && vB.Equals(list[i].VertexA, GalreTia.Math.LinAlg.Consts.Tolerances.Length))
                             {
                                 isValid = false;
                             }
-                            if (vA.Equals(list[i].VertexB, 0.000000001) && vB.Equals(list[i].VertexA, 0.000000001))
+                            if (vA.Equals(list[i].VertexB, GalreTia.Math.LinAlg.Consts.Tolerances.Length) && vB.Equals(list[i].VertexA, GalreTia.Math.LinAlg.Consts.Tolerances.Length))
                             {
                                 isValid = false;
                             }
-                            if (vA.Equals(list[i].VertexC, 0.000000001) && vB.Equals(list[i].VertexB, 0.000000001))
+                            if (vA.Equals(list[i].VertexC, GalreTia.Math.LinAlg.Consts.Tolerances.Length) && vB.Equals(list[i].VertexB, GalreTia.Math.LinAlg.Consts.Tolerances.Length))
                             {
                                 isValid = false;
                             }
-                            if (vA.Equals(list[i].VertexA, 0.000000001) && vB.Equals(list[i].VertexC, 0.000000001))
+                            if (vA.Equals(list[i].VertexA, GalreTia.Math.LinAlg.Consts.Tolerances.Length) && vB.Equals(list[i].VertexC, GalreTia.Math.LinAlg.Consts.Tolerances.Length))
                             {
                                 isValid = false;
                             }
