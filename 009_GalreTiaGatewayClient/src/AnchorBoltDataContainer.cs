@@ -787,8 +787,8 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                 {
-                    var v = listitem.BackgroundData[0];
-                    if (v.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode())
+                    var v = listitem.BackgroundData.Count > 0 ? listitem.BackgroundData[0] : new DataVersion(listitem.Overview.Version, listitem.GetBackgroundData(listitem.Overview.Version));
+                    if (v.Data != null && v.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode())
                     {
                         candidates.Add(new ContainerConflict.Candidate(listitem, v.Data.HasEqualContent(newitmdata), v.Version));
                     }
@@ -1837,7 +1837,9 @@ namespace GalreTia.Gateway.Client
 
         public void ResolveConflict(ContainerConflict conflict, ConflictSolution solution)
         {
-            lock (loadedLock)
+            // The queue's step is taken before loadedLock, in the order a queued load takes both, so
+            // neither waits for the other and the lists change on one thread at a time.
+            _requestqueue.WaitFor(() => { lock (loadedLock)
             {
                 if (DatabaseLoaded)
                 {
@@ -1920,7 +1922,7 @@ namespace GalreTia.Gateway.Client
                     // loading rebuilds UnresolvedConflicts.
                     throw new AccessViolationException("Container update in progress");
                 }
-            }
+            } });
         }
 
         public event EventHandler<AnchorBoltDataContainer.ItemReplaceEventArgs> ItemReplaced;

@@ -712,10 +712,10 @@ namespace GalreTia.Gateway.Client {
                         }
                     }
                 } else { // No history items in new item
-                    // Without history, the first cached version is compared; the list item must
-                    // already have background data here.
-                    DataVersion currdata = listitem.BackgroundData[0];
-                    if (currdata.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode()) { //Seems to match uncritical content not taken into account
+                    // Without history, the first cached version is compared; an item holding none
+                    // loads its current version on demand.
+                    DataVersion currdata = listitem.BackgroundData.Count > 0 ? listitem.BackgroundData[0] : new DataVersion(listitem.Overview.Version, listitem.GetBackgroundData(listitem.Overview.Version));
+                    if (currdata.Data != null && currdata.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode()) { //Seems to match uncritical content not taken into account
                         candidates.Add(new ContainerConflict.Candidate(listitem, currdata.Data.HasEqualContent(newitmdata), currdata.Version));
                     }
                 }
@@ -1570,7 +1570,9 @@ namespace GalreTia.Gateway.Client {
         }
 
         public void ResolveConflict(ContainerConflict conflict, ConflictSolution solution) {
-            lock (loadedLock) {
+            // The queue's step is taken before loadedLock, in the order a queued load takes both, so
+            // neither waits for the other and the lists change on one thread at a time.
+            _requestqueue.WaitFor(() => { lock (loadedLock) {
                 // Conflicts may only be resolved after the database load; a load in progress holds
                 // loadedLock and the resolution is refused otherwise.
                 if (DatabaseLoaded) {
@@ -1648,7 +1650,7 @@ namespace GalreTia.Gateway.Client {
                 } else {
                     throw new AccessViolationException("Container update in progress");
                 }
-            }
+            } });
         }
     }
 }

@@ -334,9 +334,9 @@ namespace GalreTia.Gateway.Client
                 else
                 {
                     // item has no hitory, so we can only check the current version
-                    var listitemcurdata = listitem.BackgroundData[0];
+                    var listitemcurdata = listitem.BackgroundData.Count > 0 ? listitem.BackgroundData[0] : new DataVersion(listitem.Overview.Version, listitem.GetBackgroundData(listitem.Overview.Version));
 
-                    if (listitemcurdata.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode())
+                    if (listitemcurdata.Data != null && listitemcurdata.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode())
                     {
                         candidates.Add(new ContainerConflict.Candidate(listitem, listitemcurdata.Data.HasEqualContent(newitmdata), listitemcurdata.Version));
                     }
@@ -1637,7 +1637,9 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         public void ResolveConflict(ContainerConflict conflict, ConflictSolution solution)
         {
-            lock (loadedLock)
+            // The queue's step is taken before loadedLock, in the order a queued load takes both, so
+            // neither waits for the other and the lists change on one thread at a time.
+            _requestqueue.WaitFor(() => { lock (loadedLock)
             {
                 if (DatabaseLoaded)
                 {
@@ -1735,7 +1737,7 @@ namespace GalreTia.Gateway.Client
                 {
                     throw new AccessViolationException("Container update in progress");
                 }
-            }
+            } });
         }
 
         /* Event Handling */

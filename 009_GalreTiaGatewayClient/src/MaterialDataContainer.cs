@@ -710,10 +710,10 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                 {
-                    // Without a history, only the first cached version is compared. This assumes
-                    // BackgroundData has at least one entry.
-                    var backgroundData = listitem.BackgroundData[0];
-                    if (backgroundData.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode())
+                    // Without a history, only the first cached version is compared; an item holding
+                    // none loads its current version on demand.
+                    var backgroundData = listitem.BackgroundData.Count > 0 ? listitem.BackgroundData[0] : new DataVersion(listitem.Overview.Version, listitem.GetBackgroundData(listitem.Overview.Version));
+                    if (backgroundData.Data != null && backgroundData.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode())
                         candidates.Add(new ContainerConflict.Candidate(listitem, backgroundData.Data.HasEqualContent(newitmdata), backgroundData.Version));
                 }
             }
@@ -1692,7 +1692,9 @@ namespace GalreTia.Gateway.Client
 
         public void ResolveConflict(ContainerConflict conflict, ConflictSolution solution)
         {
-            lock(loadedLock)
+            // The queue's step is taken before loadedLock, in the order a queued load takes both, so
+            // neither waits for the other and the lists change on one thread at a time.
+            _requestqueue.WaitFor(() => { lock(loadedLock)
             {
                 if (DatabaseLoaded)
                 {
@@ -1769,7 +1771,7 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                     throw new AccessViolationException("Container update in progress");
-            }
+            } });
         }
         #region Events
         public event EventHandler<ItemReplaceEventArgs> ItemReplaced;

@@ -344,8 +344,8 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                 {
-                    var his = listitem.BackgroundData[0];
-                    if (his.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode())
+                    var his = listitem.BackgroundData.Count > 0 ? listitem.BackgroundData[0] : new DataVersion(listitem.Overview.Version, listitem.GetBackgroundData(listitem.Overview.Version));
+                    if (his.Data != null && his.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode())
                     {
                         candidates.Add(new ContainerConflict.Candidate(listitem, his.Data.HasEqualContent(newitmdata), his.Version));
                     }
@@ -1652,7 +1652,9 @@ namespace GalreTia.Gateway.Client
         {
             // Shares the lock with LoadDatabaseItems, so conflicts are resolved only against a
             // fully loaded list; before the database load it throws.
-            lock (loadedLock) // makes exclusive access to function occur.
+            // The queue's step is taken before loadedLock, in the order a queued load takes both, so
+            // neither waits for the other and the lists change on one thread at a time.
+            _requestqueue.WaitFor(() => { lock (loadedLock) // makes exclusive access to function occur.
             {
                 if (DatabaseLoaded) // the conflicts can't be solved by the database because list is not loaded yet.
                 {
@@ -1740,7 +1742,7 @@ namespace GalreTia.Gateway.Client
                 {
                     throw new AccessViolationException("Container update in progress");
                 }
-            }
+            } });
 
         }
 

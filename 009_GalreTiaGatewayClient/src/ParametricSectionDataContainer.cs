@@ -218,11 +218,10 @@ namespace GalreTia.Gateway.Client {
                     }
                 }
                 else { // Item without history, simply check the version background data (this assumation is somewhat valid, since a new version will gain a history for all following versions)
-                    // Without a history only the first background entry is compared. This indexes
-                    // BackgroundData[0], so it requires the list item to hold at least one
-                    // background entry.
-                    DataVersion histitem = listitem.BackgroundData[0];
-                    if (histitem.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode()) {
+                    // Without a history only the first background entry is compared; an item holding
+                    // none loads its current version on demand.
+                    DataVersion histitem = listitem.BackgroundData.Count > 0 ? listitem.BackgroundData[0] : new DataVersion(listitem.Overview.Version, listitem.GetBackgroundData(listitem.Overview.Version));
+                    if (histitem.Data != null && histitem.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode()) {
                         candidates.Add(new ContainerConflict.Candidate(listitem, (histitem.Data.HasEqualContent(newitmdata)), histitem.Version));
                     }
                 }
@@ -1231,7 +1230,9 @@ namespace GalreTia.Gateway.Client {
 
         public void ResolveConflict(ContainerConflict conflict, ConflictSolution solution) {
             // Conflicts are resolved only after the database has loaded; otherwise this throws.
-            lock (loadedLock) {
+            // The queue's step is taken before loadedLock, in the order a queued load takes both, so
+            // neither waits for the other and the lists change on one thread at a time.
+            _requestqueue.WaitFor(() => { lock (loadedLock) {
                 if (DatabaseLoaded) {
                     switch (solution) {
                         case ConflictSolution.AddAsNew:
@@ -1301,7 +1302,7 @@ namespace GalreTia.Gateway.Client {
                 else {
                     throw new AccessViolationException("Container update in progress");
                 }
-            }
+            } });
         }
 
         #endregion

@@ -316,10 +316,10 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                 {
-                    // Assumes at least one background version exists when there is no history; an
-                    // item without one would throw here.
-                    DataVersion dv = listitem.BackgroundData[0];
-                    if (dv.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode())
+                    // Without a history the first background version is compared; an item holding
+                    // none loads its current version on demand.
+                    DataVersion dv = listitem.BackgroundData.Count > 0 ? listitem.BackgroundData[0] : new DataVersion(listitem.Overview.Version, listitem.GetBackgroundData(listitem.Overview.Version));
+                    if (dv.Data != null && dv.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode())
                     {
                         candidates.Add(new ContainerConflict.Candidate(listitem, dv.Data.HasEqualContent(newitmdata), dv.Version));
                     }
@@ -1399,13 +1399,13 @@ namespace GalreTia.Gateway.Client
         }
 
         /// <summary>
-        /// Only allowed after a completed database load; otherwise it throws. AddAsNew blocks the
-        /// queue while holding loadedLock, so a queued LoadDatabaseItems would wait on the same
-        /// lock.
+        /// Only allowed after a completed database load; otherwise it throws.
         /// </summary>
         public void ResolveConflict(ContainerConflict conflict, ConflictSolution solution)
         {
-            lock (loadedLock)
+            // The queue's step is taken before loadedLock, in the order a queued load takes both, so
+            // neither waits for the other and the lists change on one thread at a time.
+            _requestqueue.WaitFor(() => { lock (loadedLock)
             {
                 if (DatabaseLoaded)
                 {
@@ -1484,7 +1484,7 @@ namespace GalreTia.Gateway.Client
                 {
                     throw new AccessViolationException("Container update in progress");
                 }
-            }
+            } });
         }
 
         #region events

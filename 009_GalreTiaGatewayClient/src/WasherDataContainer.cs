@@ -947,7 +947,9 @@ namespace GalreTia.Gateway.Client {
         }
 
         public void ResolveConflict(ContainerConflict conflict, ConflictSolution solution) {
-            lock(loadedLock) {
+            // The queue's step is taken before loadedLock, in the order a queued load takes both, so
+            // neither waits for the other and the lists change on one thread at a time.
+            _requestqueue.WaitFor(() => { lock(loadedLock) {
                 // Conflicts are resolved only after the database load; otherwise an
                 // AccessViolationException is thrown.
                 if(DatabaseLoaded) {
@@ -1011,7 +1013,7 @@ namespace GalreTia.Gateway.Client {
                             throw new NotImplementedException("Can't resolve conflict yet for " + solution.ToString());
                     }
                 } else throw new AccessViolationException("Container update in progress");
-            }
+            } });
         }
 
         #endregion
