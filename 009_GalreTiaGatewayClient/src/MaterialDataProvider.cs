@@ -278,20 +278,9 @@ namespace GalreTia.Gateway.Client
 
         public void SaveItemDataInProgram(List<Data.MaterialItem> itm)
         {
-            // This list overload writes to the central database through SaveMaterials, the same as
-            // SaveItemDataInDatabase.
-            if (Database != null)
+            foreach (Data.MaterialItem item in itm)
             {
-                List<Material> definitions = new List<Material>();
-                List<MaterialProperties> properties = new List<MaterialProperties>();
-
-                foreach (Data.MaterialItem item in itm)
-                {
-                    definitions.Add(item.Definition);
-                    properties.Add(item.Properties);
-                }
-
-                Database.SaveMaterials(definitions, properties);
+                SaveItemDataInProgram(item);
             }
         }
 
