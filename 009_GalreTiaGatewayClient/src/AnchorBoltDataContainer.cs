@@ -1268,6 +1268,7 @@ namespace GalreTia.Gateway.Client
             else
             {
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving.", null));
+                itm.Model.Errors.Add(new Error { Description = "The local database is not synced with the central database. Refresh your database before saving.", Group = ErrorGroup.Save });
             }
         }
 
@@ -1367,6 +1368,10 @@ namespace GalreTia.Gateway.Client
             else
             {
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving.", null));
+                foreach (var item in itm)
+                {
+                    item.Model.Errors.Add(new Error { Description = "The local database is not synced with the central database. Refresh your database before saving.", Group = ErrorGroup.Save });
+                }
             }
 
         }
@@ -1391,6 +1396,7 @@ namespace GalreTia.Gateway.Client
             else
             {
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database first.", null));
+                itm.Model.Errors.Add(new Error { Description = "The local database is not synced with the central database. Refresh your database first.", Group = ErrorGroup.Save });
             }
         }
 
@@ -1748,7 +1754,7 @@ namespace GalreTia.Gateway.Client
             }
             foreach (var li in value)
             {
-                if (li.Model.CurrentState.Location != ItemLocation.Unused)
+                if (li.Model.CurrentState.Location != ItemLocation.Unused && li.Model.Errors.Count == 0)
                 {
                     li.Model.Commit();
                 }
@@ -1784,7 +1790,7 @@ namespace GalreTia.Gateway.Client
                     itm.Model.IsEnabled = true;
                 }
             }
-            if (itm.Model.CurrentState.Location != ItemLocation.Unused)
+            if (itm.Model.CurrentState.Location != ItemLocation.Unused && itm.Model.Errors.Count == 0)
             {
                 itm.Model.Commit();
             }

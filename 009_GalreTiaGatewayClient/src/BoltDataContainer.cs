@@ -1091,6 +1091,7 @@ namespace GalreTia.Gateway.Client {
                 }
             } else {
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving."));
+                itm.Model.Errors.Add(new Error() { Description="The local database is not synced with the central database. Refresh your database before saving.", Group=ErrorGroup.Save });
             }
         }
 
@@ -1164,6 +1165,9 @@ namespace GalreTia.Gateway.Client {
                 }
             } else {
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving."));
+                foreach (var val in itm) {
+                    val.Model.Errors.Add(new Error() { Description="The local database is not synced with the central database. Refresh your database before saving.", Group=ErrorGroup.Save });
+                }
             }
         }
 
@@ -1178,6 +1182,7 @@ namespace GalreTia.Gateway.Client {
                 }
             } else {
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database first."));
+                itm.Model.Errors.Add(new Error() { Description="The local database is not synced with the central database. Refresh your database first.", Group=ErrorGroup.Save });
             }
         }
 
@@ -1495,7 +1500,7 @@ namespace GalreTia.Gateway.Client {
             // Items set to Unused are not committed, so their edit model keeps showing them as
             // changed.
             foreach (Item itm in value) {
-                if (itm.Model.CurrentState.Location != ItemLocation.Unused) {
+                if (itm.Model.CurrentState.Location != ItemLocation.Unused && itm.Model.Errors.Count == 0) {
                     itm.Model.Commit();
                 }
             }
@@ -1518,7 +1523,7 @@ namespace GalreTia.Gateway.Client {
                 ExecuteLocalSave(itm);
                 itm.Model.IsEnabled = true;
             }
-            if (itm.Model.CurrentState.Location != ItemLocation.Unused) {
+            if (itm.Model.CurrentState.Location != ItemLocation.Unused && itm.Model.Errors.Count == 0) {
                 itm.Model.Commit();
             }
         }

@@ -905,6 +905,7 @@ namespace GalreTia.Gateway.Client
             else
             {
                 OnError(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving."));
+                itm.Model.Errors.Add(new Error { Description = "The local database is not synced with the central database. Refresh your database before saving.", Group = ErrorGroup.Save });
             }
 
         }
@@ -1022,13 +1023,17 @@ namespace GalreTia.Gateway.Client
             else
             {
                 OnError(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving."));
+                foreach (var itmtocheck in itm)
+                {
+                    itmtocheck.Model.Errors.Add(new Error { Description = "The local database is not synced with the central database. Refresh your database before saving.", Group = ErrorGroup.Save });
+                }
             }
         }
 
         /// <summary>
         /// Removes the item's current data from the central database. The model is re-enabled
-        /// whether or not that succeeds, but the sync guard below skips this entirely and leaves
-        /// the model as it was.
+        /// whether or not that succeeds, but the sync guard below skips this entirely and only adds
+        /// a Save error to the model.
         /// </summary>
         private void DeleteOnDatabase(Item itm)
         {
@@ -1051,6 +1056,7 @@ namespace GalreTia.Gateway.Client
             else
             {
                 OnError(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database first."));
+                itm.Model.Errors.Add(new Error { Description = "The local database is not synced with the central database. Refresh your database first.", Group = ErrorGroup.Save });
             }
         }
 
@@ -1511,10 +1517,11 @@ namespace GalreTia.Gateway.Client
                 itm.Model.IsEnabled = true;
             }
 
-            // Commits every passed item, saved or not, except those whose location is Unused.
+            // Commits every passed item except those whose location is Unused or whose save left
+            // an error.
             foreach (var itm in value)
             {
-                if (itm.Model.CurrentState.Location != ItemLocation.Unused)
+                if (itm.Model.CurrentState.Location != ItemLocation.Unused && itm.Model.Errors.Count == 0)
                 {
                     itm.Model.Commit();
                 }
@@ -1559,7 +1566,7 @@ namespace GalreTia.Gateway.Client
             
 
             // Gets rid of warnings if set an ok, means it's empty.
-            if (itm.Model.CurrentState.Location != ItemLocation.Unused)
+            if (itm.Model.CurrentState.Location != ItemLocation.Unused && itm.Model.Errors.Count == 0)
             {
                 itm.Model.Commit();
             }

@@ -1151,6 +1151,7 @@ namespace GalreTia.Gateway.Client
             else
             {
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving.", null));
+                itm.Model.Errors.Add(new Error() { Description = "The local database is not synced with the central database. Refresh your database before saving.", Group = ErrorGroup.Save });
             }
         }
         private void SaveOnDatabase(List<Item> itm)
@@ -1250,6 +1251,10 @@ namespace GalreTia.Gateway.Client
             else
             {
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving.", null));
+                foreach (Item item in itm)
+                {
+                    item.Model.Errors.Add(new Error() { Description = "The local database is not synced with the central database. Refresh your database before saving.", Group = ErrorGroup.Save });
+                }
             }
         }
 
@@ -1273,6 +1278,7 @@ namespace GalreTia.Gateway.Client
             else
             {
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database first.", null));
+                itm.Model.Errors.Add(new Error() { Description = "The local database is not synced with the central database. Refresh your database first.", Group = ErrorGroup.Save });
             }
         }
         
@@ -1600,7 +1606,7 @@ namespace GalreTia.Gateway.Client
             // Commit items
             foreach (var item in value)
             {
-                if (item.Model.CurrentState.Location != ItemLocation.Unused)
+                if (item.Model.CurrentState.Location != ItemLocation.Unused && item.Model.Errors.Count == 0)
                 {
                     item.Model.Commit();
                 }
@@ -1631,7 +1637,7 @@ namespace GalreTia.Gateway.Client
             }
             // A deleted item (Unused) is not committed, since it has already been removed from
             // Items.
-            if (itm.Model.CurrentState.Location != ItemLocation.Unused)
+            if (itm.Model.CurrentState.Location != ItemLocation.Unused && itm.Model.Errors.Count == 0)
             {
                 itm.Model.Commit();
             }

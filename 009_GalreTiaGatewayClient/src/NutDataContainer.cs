@@ -917,6 +917,7 @@ namespace GalreTia.Gateway.Client
             else
             {
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving.", null));
+                itm.Model.Errors.Add(new Error() { Description = "The local database is not synced with the central database. Refresh your database before saving.", Group = ErrorGroup.Save });
             }
 
         }
@@ -1037,6 +1038,10 @@ namespace GalreTia.Gateway.Client
             else
             {
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving.", null));
+                foreach (var it in itm)
+                {
+                    it.Model.Errors.Add(new Error() { Description = "The local database is not synced with the central database. Refresh your database before saving.", Group = ErrorGroup.Save });
+                }
             }
 
 
@@ -1068,6 +1073,7 @@ namespace GalreTia.Gateway.Client
             else
             {
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database first.", null));
+                itm.Model.Errors.Add(new Error() { Description = "The local database is not synced with the central database. Refresh your database first.", Group = ErrorGroup.Save });
             }
         }
 
@@ -1513,10 +1519,10 @@ namespace GalreTia.Gateway.Client
             }
 
             // Every item in the selection is committed, including skipped ones, unless its current
-            // location is Unused.
+            // location is Unused or its save left an error.
             foreach (var itm in value)
             {
-                if (itm.Model.CurrentState.Location != ItemLocation.Unused)
+                if (itm.Model.CurrentState.Location != ItemLocation.Unused && itm.Model.Errors.Count == 0)
                 {
                     itm.Model.Commit();
                 }
@@ -1561,7 +1567,7 @@ namespace GalreTia.Gateway.Client
                 ExecuteLocalSave(itm);
                 itm.Model.IsEnabled = true;
             }
-            if(itm.Model.CurrentState.Location != ItemLocation.Unused)
+            if(itm.Model.CurrentState.Location != ItemLocation.Unused && itm.Model.Errors.Count == 0)
             {
                 itm.Model.Commit();
             }

@@ -682,6 +682,7 @@ namespace GalreTia.Gateway.Client {
             }
             else {
                 _ErrorReceived((this), new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving.", null));
+                itm.Model.Errors.Add(new Error() { Description = "The local database is not synced with the central database. Refresh your database before saving.", Group = ErrorGroup.Save });
             }
         }
         /// <summary>
@@ -757,6 +758,9 @@ namespace GalreTia.Gateway.Client {
             }
             else {
                 _ErrorReceived((this), new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving.", null));
+                foreach (Item i in itm) {
+                    i.Model.Errors.Add(new Error() { Description = "The local database is not synced with the central database. Refresh your database before saving.", Group = ErrorGroup.Save });
+                }
             }
         }
         /// <summary>
@@ -779,6 +783,7 @@ namespace GalreTia.Gateway.Client {
             }
             else {
                 _ErrorReceived((this), new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database first.", null));
+                itm.Model.Errors.Add(new Error() { Description = "The local database is not synced with the central database. Refresh your database first.", Group = ErrorGroup.Save });
             }
         }
         /// <summary>
@@ -1133,7 +1138,7 @@ namespace GalreTia.Gateway.Client {
             // Items moved to Unused are not committed, so their saved state still records the
             // database location they came from.
             foreach (var itm in value) {
-                if (itm.Model.CurrentState.Location != ItemLocation.Unused) {
+                if (itm.Model.CurrentState.Location != ItemLocation.Unused && itm.Model.Errors.Count == 0) {
                     itm.Model.Commit();
                 }
             }
@@ -1161,7 +1166,7 @@ namespace GalreTia.Gateway.Client {
                 itm.Model.IsEnabled = true;
             }
             // Runs even when no save happened; Commit itself does nothing when CanCommit is false.
-            if (itm.Model.CurrentState.Location != ItemLocation.Unused) {
+            if (itm.Model.CurrentState.Location != ItemLocation.Unused && itm.Model.Errors.Count == 0) {
                 itm.Model.Commit();
             }
         }

@@ -808,6 +808,7 @@ namespace GalreTia.Gateway.Client
             else
             {
                 _ErrorReceived(this, new ErrorEventArgs(Services.ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving.", null));
+                itm.Model.Errors.Add(new Error() { Description = "The local database is not synced with the central database. Refresh your database before saving.", Group = ErrorGroup.Save });
             }
         }
 
@@ -898,6 +899,10 @@ namespace GalreTia.Gateway.Client
             else
             {
                 _ErrorReceived(this, new ErrorEventArgs(Services.ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving.", null));
+                foreach (Item i in itm)
+                {
+                    i.Model.Errors.Add(new Error() { Description = "The local database is not synced with the central database. Refresh your database before saving.", Group = ErrorGroup.Save });
+                }
             }
 
         }
@@ -926,6 +931,7 @@ namespace GalreTia.Gateway.Client
             else
             {
                 _ErrorReceived(this, new ErrorEventArgs(Services.ErrorType.Database, "The local database is not synced with the central database. Refresh your database first.", null));
+                itm.Model.Errors.Add(new Error() { Description = "The local database is not synced with the central database. Refresh your database first.", Group = ErrorGroup.Save });
             }
         }
 
@@ -1305,11 +1311,11 @@ namespace GalreTia.Gateway.Client
                 itm.Model.IsEnabled = true;
             }
 
-            // Commits every item in value that is still in use, including ones that failed to save
-            // or had nothing to commit.
+            // Commits every item in value that is still in use and has no save error, including
+            // ones that had nothing to commit.
             foreach (Item itm in value)
             {
-                if (itm.Model.CurrentState.Location != ItemLocation.Unused)
+                if (itm.Model.CurrentState.Location != ItemLocation.Unused && itm.Model.Errors.Count == 0)
                 {
                     itm.Model.Commit();
                 }
@@ -1341,7 +1347,7 @@ namespace GalreTia.Gateway.Client
                 ExecuteLocalSave(itm);
                 itm.Model.IsEnabled = true;
             }
-            if (itm.Model.CurrentState.Location != ItemLocation.Unused)
+            if (itm.Model.CurrentState.Location != ItemLocation.Unused && itm.Model.Errors.Count == 0)
             {
                 itm.Model.Commit();
             }

@@ -512,9 +512,10 @@ namespace GalreTia.Gateway.Client {
                     }//else no save databse changes needed                    
                 } catch(Exception ex) { itm.Model.Errors.Add(new Error() { Description = ex.Message, Group = ErrorGroup.Save }); }
             } else {
-                // The message is raised through ErrorReceived; the item itself gets no error
-                // entry.
+                // The message is raised through ErrorReceived and also added to the item as a Save
+                // error.
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving.", null));
+                itm.Model.Errors.Add(new Error() { Description = "The local database is not synced with the central database. Refresh your database before saving.", Group = ErrorGroup.Save });
             }
         }
 
@@ -599,6 +600,9 @@ namespace GalreTia.Gateway.Client {
 
             } else {
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving.", null));
+                foreach(var i in itm) {
+                    i.Model.Errors.Add(new Error() { Description = "The local database is not synced with the central database. Refresh your database before saving.", Group = ErrorGroup.Save });
+                }
             }
         }
 
@@ -612,6 +616,7 @@ namespace GalreTia.Gateway.Client {
                 } finally { itm.Model.IsEnabled = true; }
             } else {
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database first.", null));
+                itm.Model.Errors.Add(new Error() { Description = "The local database is not synced with the central database. Refresh your database first.", Group = ErrorGroup.Save });
             }
         }
 
@@ -881,7 +886,7 @@ namespace GalreTia.Gateway.Client {
             }
             foreach(var v in value) {
                 // Items that ended as Unused are not committed.
-                if(v.Model.CurrentState.Location != ItemLocation.Unused)
+                if(v.Model.CurrentState.Location != ItemLocation.Unused && v.Model.Errors.Count == 0)
                     v.Model.Commit();
             }
         }
@@ -902,7 +907,7 @@ namespace GalreTia.Gateway.Client {
                 ExecuteLocalSave(itm);
                 itm.Model.IsEnabled = true;
             }
-            if(itm.Model.CurrentState.Location != ItemLocation.Unused)
+            if(itm.Model.CurrentState.Location != ItemLocation.Unused && itm.Model.Errors.Count == 0)
                 itm.Model.Commit();
         }
 

@@ -204,6 +204,29 @@ public class GatewayTests
         finally { alice.Stop(); }
     }
 
+    [Fact]
+    public void Save_RefusedForPendingUpdatesLeavesTheItemUncommitted()
+    {
+        Model alice = Started("alice"), bob = Started("bob");
+        try
+        {
+            var mats = alice.Database.AddMaterialLibrary();
+            var id = Guid.NewGuid();
+            var item = Saved(mats, id);
+            item.Model.CurrentState.Item.Definition.Name.Default = "S355";
+            // Bob's save differs in content from alice's pending edit, so it waits as an external update.
+            var concrete = NewMaterial(id, "S235", MaterialType.mtConcrete);
+            bob.DatabaseService.SaveMaterial(concrete.Definition, concrete.Properties);
+            Wait(() => mats.ExternalDatabaseUpdates.Contains(id));
+            mats.SaveItems(new List<MaterialDataContainer.Item> { item });
+            Assert.True(item.Model.CanCommit);
+            mats.SaveItem(item);
+            Assert.True(item.Model.CanCommit);
+            Assert.Equal(ErrorGroup.Save, item.Model.Errors.Single().Group);
+        }
+        finally { bob.Stop(); alice.Stop(); }
+    }
+
     [Theory]
     [InlineData(ConflictSolution.AddAsNew)]
     [InlineData(ConflictSolution.ChangeToExisting)]
