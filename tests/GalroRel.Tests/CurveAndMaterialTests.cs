@@ -29,6 +29,7 @@ namespace GalroRel.Tests
         {
             var minutesCelsius = new StandardFire(0, 120, Unit.Minutes, Unit.Celsius);
             Assert.Equal(new StandardFire().Y(1800) - 273, minutesCelsius.Y(30), 9);
+            Assert.Equal((minutesCelsius.Y(30.01) - minutesCelsius.Y(29.99)) / 0.02, minutesCelsius.dYdx(30), 4);
             Assert.Equal(minutesCelsius.Y(30), ((Function)minutesCelsius.Clone()).Y(30), 9);
             Assert.Equal(120, ((Function)minutesCelsius.Clone()).Xmax);
             Assert.Equal(new Concrete_Capacity_u15().Y(383), new Concrete_Capacity_u15(0, 1, Unit.Celsius).Y(110), 9);
@@ -74,7 +75,7 @@ namespace GalroRel.Tests
             Assert.Equal(m.k.Y(700), read.k.Y(700), 1);
 
             var clone = (Material)m.Clone();
-            Assert.Equal(new object[] { m.Type, m.Emissivity, m.k.Y(500), m.c.Y(500) }, new object[] { clone.Type, clone.Emissivity, clone.k.Y(500), clone.c.Y(500) });
+            Assert.Equal(new object[] { m.ID, m.Type, m.Emissivity, m.k.Y(500), m.c.Y(500) }, new object[] { clone.ID, clone.Type, clone.Emissivity, clone.k.Y(500), clone.c.Y(500) });
             Assert.NotSame(m.k, clone.k);
         }
 

@@ -149,9 +149,9 @@ namespace GalroRel.Materials.Calculation
 
     public object Clone()
     {
-      // ID is not copied, so the clone keeps the constructor default for it.
       Material m = new Material();
       m.Name = Name;
+      m.ID = ID;
       m.Type = Type;
       m.Emissivity = Emissivity;
       m.k_Tables = k_Tables;

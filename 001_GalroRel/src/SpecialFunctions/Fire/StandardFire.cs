@@ -82,8 +82,12 @@ namespace GalroRel.SpecialFunctions.Fire
 
         public override double dYdx(double X)
         {
-            // 46 is 345·8/60, the slope for X in seconds.
-            return (46) / (Math.Log(10) * (8 * X / 60 + 1));
+            // 46 is 345·8/60, the slope for X in seconds; user time is converted as in Y and the
+            // slope scaled to user temperature per user time.
+            X -= _timeOffset;
+            X /= _timeScale;
+
+            return (46) / (Math.Log(10) * (8 * X / 60 + 1)) * _tempScale / _timeScale;
         }
 
         public override object Clone()
