@@ -165,5 +165,11 @@ public class MaterialTests
 		new TMatLibOp().GiveAllMaterialsFromLibrary(Path.Combine(Path.GetTempPath(), "none.bml"), ref read);
 		Assert.Equal("No material library file found!", message);
 		Assert.Empty(read);
+		// A library that fails to load is reported and left as it is, not overwritten.
+		string broken = Path.GetTempFileName();
+		File.WriteAllText(broken, "<GALRETIA_MATERIAL_LIBRARY><MATERIALS>");
+		Assert.ThrowsAny<System.Exception>(() => new TMatLibOp().AddNewMaterialInMaterialLibrary(broken, New(MaterialType.mtSteel)));
+		Assert.StartsWith("Problem in GiveAllMaterialsFromLibrary", message);
+		Assert.Equal("<GALRETIA_MATERIAL_LIBRARY><MATERIALS>", File.ReadAllText(broken));
 	}
 }

@@ -75,6 +75,18 @@ public class SectionDatabaseTests
 	}
 
 	[Fact]
+	public void OverwriteLeavesTheUserLibraryWhenTheMergeFails()
+	{
+		string standard = Library("INSERT INTO Sections VALUES (1, 'IPE100', 'IPE', 3); CREATE TABLE TempTable (Id INTEGER)");
+		string user = Library("INSERT INTO Sections VALUES (1, 'Mine', 'Own', 0)");
+		Borland.Vcl.Units.Dialogs.MessageHandler = s => { };
+		TSectionDB.OverwriteUserDBWithStandardDB(TSectionDB.dj.Instance, user, standard);
+		TDataBaseConnection db = new TDataBaseConnection(user);
+		Assert.Equal(1, Count(db, "SELECT * FROM Sections WHERE SectionName = 'Mine'"));
+		db.Free();
+	}
+
+	[Fact]
 	public void UpdateFileNamesCompareByDateThenVersion()
 	{
 		Assert.Equal(1, Invoke("IsNewerUpdate", "xSLDBU20120315v2.sql", "xSLDBU20120315.sql"));

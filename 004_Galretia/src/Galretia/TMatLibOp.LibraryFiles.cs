@@ -138,8 +138,8 @@ namespace Galretia
         }
 
         /// <summary>
-        /// Errors are shown to the user and never rethrown. Callers carry on with whatever was
-        /// added to MaterialList before the failure.
+        /// Errors are shown to the user and then rethrown, so a caller that would write the library
+        /// back stops before it overwrites the file with a partial list.
         /// </summary>
         public virtual void GiveAllMaterialsFromLibrary(string LibraryFileName, ref TAdvList MaterialList)
         {
@@ -184,6 +184,7 @@ namespace Galretia
 	catch (Exception e)
 	{
         Dialogs.ShowMessage("Problem in GiveAllMaterialsFromLibrary\n\r" + e.Message);
+        throw;
 	}
 }
 

@@ -192,8 +192,8 @@ namespace GalreTia
 		/// <summary>
 		/// Copies sections present in the standard database and missing from the user database,
 		/// matched on SectionName and GroupName, together with their dimensions, properties,
-		/// triangles, polygons and polygon points, and gives them new ids. Errors are shown and not
-		/// rethrown.
+		/// triangles, polygons and polygon points, and gives them new ids. Errors are shown and then
+		/// rethrown, so the overwrite does not copy a half-merged library over the user's.
 		/// </summary>
 		[TMethod(4u)]
 		public static void CompleteUserDBWithStandardDB(dj Self, TDataBaseConnection UserDatabase, string StandardDBPath, [DefaultParameterValue(true)] bool WithEvo)
@@ -388,6 +388,7 @@ namespace GalreTia
 				Dialogs.ShowMessage("Problem in TSectionDB.CompleteUserSectionDBWithStandardDB" + "\n\r" + E1.Message);
 
 				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				throw;
 			}
 		}
 
