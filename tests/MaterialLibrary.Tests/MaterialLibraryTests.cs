@@ -196,6 +196,9 @@ public class MaterialLibraryTests
 			f.Button1.Click();
 		});
 		Assert.Equal(new[] { 1, 0, 2 }, map);
+		// Rows of the same name each keep their own material.
+		list = List(Material(MaterialType.mtSteel, "B", true), Material(MaterialType.mtSteel, "A", false), Material(MaterialType.mtSteel, "A", false));
+		Library(ref list, ref map, f => { f.SpeedButton2.Click(); Assert.Equal(new[] { 1, 2, 0 }, f.TempListWithInitialIndex); f.Button1.Click(); });
 	}
 
 	[Fact]

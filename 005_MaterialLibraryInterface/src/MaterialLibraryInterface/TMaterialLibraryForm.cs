@@ -817,8 +817,7 @@ namespace MaterialLibraryInterface {
 			QuickSort(ref nieuw, 0, (nieuw != null ? nieuw.Length : 0) - 1);
 
 			// For each sorted name, scans Label1 from the start for the first exact ordinal match.
-			// With duplicate names every copy maps to the first matching row, so InitialIndex can
-			// repeat an index and skip another.
+			// A matched row is blanked, so a repeated name maps to the next row of that name.
 			for (i = 0; i <= (TempListWithMaterial != null ? TempListWithMaterial.Length : 0) - 1; i++)
 			{
 				j = 0;
@@ -830,6 +829,7 @@ namespace MaterialLibraryInterface {
 				}
 				while (string.CompareOrdinal(nieuw[i], Label1[j - 1]) != 0);
 				InitialIndex[i] = j - 1;
+				Label1[j - 1] = null;
 			}
 			System.Array.Resize(ref SortedMaterial, ((arrayTemp = TempListWithMaterial) != null ? arrayTemp.Length : 0));
 			System.Array.Resize(ref SortedInitialIndex, ((arrayTemp = TempListWithInitialIndex) != null ? arrayTemp.Length : 0));
