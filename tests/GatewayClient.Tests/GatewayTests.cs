@@ -227,6 +227,19 @@ public class GatewayTests
         finally { bob.Stop(); alice.Stop(); }
     }
 
+    [Fact]
+    public void MaterialProgramSave_LeavesTheCentralDatabaseAlone()
+    {
+        var alice = Started("alice");
+        try
+        {
+            var id = Guid.NewGuid();
+            new MaterialDataProvider { Database = alice.DatabaseService }.SaveItemDataInProgram(new List<Data.MaterialItem> { NewMaterial(id, "S235", MaterialType.mtSteel) });
+            Assert.Null(alice.DatabaseService.GetMaterial(id));
+        }
+        finally { alice.Stop(); }
+    }
+
     [Theory]
     [InlineData(ConflictSolution.AddAsNew)]
     [InlineData(ConflictSolution.ChangeToExisting)]
