@@ -1276,92 +1276,103 @@ namespace GalreTia.Gateway.Client
         {
             if (ExternalDatabaseUpdates.Count == 0)
             {
-                List<Item> longsaveitems = new List<Item>();
-                List<Data.AnchorBoltItem> longsaveitmsdata = new List<Data.AnchorBoltItem>();
-                List<DateTime> longsavingvalues = new List<DateTime>();
-                foreach (var item in itm)
+                try
                 {
-                    item.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Normal;
-                    bool hasnewchanges = true;
-                    var itmtocompare = _provider.GetDatabaseItemData(item.Overview.ID);
-                    if (itmtocompare != null)
+                    List<Item> longsaveitems = new List<Item>();
+                    List<Data.AnchorBoltItem> longsaveitmsdata = new List<Data.AnchorBoltItem>();
+                    List<DateTime> longsavingvalues = new List<DateTime>();
+                    foreach (var item in itm)
                     {
-                        if (item.Model.CurrentState.Item.Data.GetStaticHashCode() == itmtocompare.GetStaticHashCode())
-                        {
-                            hasnewchanges = !item.Model.CurrentState.Item.Data.Equals(itmtocompare);
-                        }
-                    }
-                    if (hasnewchanges)
-                    {
-                        longsaveitems.Add(item);
-                        longsaveitmsdata.Add(item.Model.CurrentState.Data.Item);
-                        var oldsavevalue = item.Overview.LastSaved;
+                        item.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Normal;
+                        bool hasnewchanges = true;
+                        var itmtocompare = _provider.GetDatabaseItemData(item.Overview.ID);
                         if (itmtocompare != null)
                         {
-                            oldsavevalue = itmtocompare.LastSaved;
-                        }
-                        longsavingvalues.Add(oldsavevalue);
-                    }
-                }
-                if (longsaveitems.Count > 0)
-                {
-                    _provider.SaveItemDataInDatabase(longsaveitmsdata);
-                    foreach (var v in longsaveitems)
-                    {
-                        v.Overview.State = ItemState.Existing;
-                    }
-                    // wait for timeout or all overviews to be updated in database
-                    var start = DateTime.Now;
-                    bool waitforupdate = true;
-                    bool[] updatestatuses = new bool[longsaveitems.Count];
-                    while (waitforupdate)
-                    {
-                        try
-                        {
-                            for (int i = 0; i < longsaveitems.Count; i++)
+                            if (item.Model.CurrentState.Item.Data.GetStaticHashCode() == itmtocompare.GetStaticHashCode())
                             {
-                                var newolditm = _provider.GetDatabaseItemData(longsaveitems[i].Overview.ID, out var status);
-                                // A status that has once turned true stays true, so an item that
-                                // already confirmed is not read again as pending. Confirmation
-                                // means the stored LastSaved is later than the value captured
-                                // before the save.
-                                updatestatuses[i] = updatestatuses[i] ? true : (newolditm != null ? newolditm.LastSaved > longsavingvalues[i] : false);
+                                hasnewchanges = !item.Model.CurrentState.Item.Data.Equals(itmtocompare);
                             }
-                            var now = DateTime.Now;
-                            var elapsed = now.Subtract(start);
-                            // The wait allows 15 seconds per item, capped at 60; for example 2
-                            // items get 30 seconds and 5 items get 60 rather than 75.
-                            if (elapsed.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * longsaveitems.Count, ContainerConstants.DatabaseMaxmimumResponseTime)) // if the database isnt updated within 15 seconds per item, or within 1 minute at most
+                        }
+                        if (hasnewchanges)
+                        {
+                            longsaveitems.Add(item);
+                            longsaveitmsdata.Add(item.Model.CurrentState.Data.Item);
+                            var oldsavevalue = item.Overview.LastSaved;
+                            if (itmtocompare != null)
                             {
-                                waitforupdate = false;
+                                oldsavevalue = itmtocompare.LastSaved;
+                            }
+                            longsavingvalues.Add(oldsavevalue);
+                        }
+                    }
+                    if (longsaveitems.Count > 0)
+                    {
+                        _provider.SaveItemDataInDatabase(longsaveitmsdata);
+                        foreach (var v in longsaveitems)
+                        {
+                            v.Overview.State = ItemState.Existing;
+                        }
+                        // wait for timeout or all overviews to be updated in database
+                        var start = DateTime.Now;
+                        bool waitforupdate = true;
+                        bool[] updatestatuses = new bool[longsaveitems.Count];
+                        while (waitforupdate)
+                        {
+                            try
+                            {
+                                for (int i = 0; i < longsaveitems.Count; i++)
+                                {
+                                    var newolditm = _provider.GetDatabaseItemData(longsaveitems[i].Overview.ID, out var status);
+                                    // A status that has once turned true stays true, so an item that
+                                    // already confirmed is not read again as pending. Confirmation
+                                    // means the stored LastSaved is later than the value captured
+                                    // before the save.
+                                    updatestatuses[i] = updatestatuses[i] ? true : (newolditm != null ? newolditm.LastSaved > longsavingvalues[i] : false);
+                                }
+                                var now = DateTime.Now;
+                                var elapsed = now.Subtract(start);
+                                // The wait allows 15 seconds per item, capped at 60; for example 2
+                                // items get 30 seconds and 5 items get 60 rather than 75.
+                                if (elapsed.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * longsaveitems.Count, ContainerConstants.DatabaseMaxmimumResponseTime)) // if the database isnt updated within 15 seconds per item, or within 1 minute at most
+                                {
+                                    waitforupdate = false;
+                                }
+                                else
+                                {
+                                    waitforupdate = false;
+                                    for (int i = 0; !waitforupdate && i < updatestatuses.Length; i++)
+                                    {
+                                        waitforupdate = !updatestatuses[i];
+                                    }
+                                }
+                            }
+                            catch (Exception)
+                            {
+                                waitforupdate = DateTime.Now.Subtract(start).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * longsaveitems.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
+                            }
+                        }
+
+                        // Only the items whose save was confirmed get refreshed from the database; the
+                        // rest get a timeout error on their own model.
+                        for (int i = 0; i < longsaveitems.Count; i++)
+                        {
+                            if (updatestatuses[i])
+                            {
+                                UpdateDatabaseItem(longsaveitems[i].Overview.ID, true);
                             }
                             else
                             {
-                                waitforupdate = false;
-                                for (int i = 0; !waitforupdate && i < updatestatuses.Length; i++)
-                                {
-                                    waitforupdate = !updatestatuses[i];
-                                }
+                                longsaveitems[i].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
                             }
                         }
-                        catch (Exception)
-                        {
-                            waitforupdate = DateTime.Now.Subtract(start).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * longsaveitems.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
-                        }
                     }
-
-                    // Only the items whose save was confirmed get refreshed from the database; the
-                    // rest get a timeout error on their own model.
-                    for (int i = 0; i < longsaveitems.Count; i++)
+                }
+                catch (Exception e)
+                {
+                    // A failed read or write puts its message on every item of the batch, as the single save does for its item.
+                    foreach (var item in itm)
                     {
-                        if (updatestatuses[i])
-                        {
-                            UpdateDatabaseItem(longsaveitems[i].Overview.ID, true);
-                        }
-                        else
-                        {
-                            longsaveitems[i].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
-                        }
+                        item.Model.Errors.Add(new Error { Description = e.Message, Group = ErrorGroup.Save });
                     }
                 }
             }

@@ -1097,70 +1097,77 @@ namespace GalreTia.Gateway.Client {
 
         private void SaveOnDatabase(List<Item> itm) {
             if (ExternalDatabaseUpdates.Count == 0) {
-                List<Item> itomit = new List<Item>();
-                List<Data.BoltItem> itomittem = new List<Data.BoltItem>();
-                List<DateTime> dbdatetimes = new List<DateTime>();
-                foreach (var val in itm) { //Collect
-                    val.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Item;
+                try {
+                    List<Item> itomit = new List<Item>();
+                    List<Data.BoltItem> itomittem = new List<Data.BoltItem>();
+                    List<DateTime> dbdatetimes = new List<DateTime>();
+                    foreach (var val in itm) { //Collect
+                        val.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Item;
 
-                    bool docontinue = true;
-                    Data.BoltItem prevDBdata = _provider.GetDatabaseItemData(val.Overview.ID);
-                    if (prevDBdata != null) {
-                        if (val.Model.CurrentState.Item.Data.GetStaticHashCode() == prevDBdata.GetStaticHashCode()) {
-                            docontinue = !val.Model.CurrentState.Item.Data.Equals(prevDBdata);
-                        }
-                    }
-                    if (docontinue) {
-                        itomit.Add(val);
-                        itomittem.Add(val.Model.CurrentState.Data.Item);
-                        DateTime dbdatetime = val.Overview.LastSaved;
+                        bool docontinue = true;
+                        Data.BoltItem prevDBdata = _provider.GetDatabaseItemData(val.Overview.ID);
                         if (prevDBdata != null) {
-                            dbdatetime = prevDBdata.LastSaved;
-                        }
-                        dbdatetimes.Add(dbdatetime);
-                    }
-                }
-                if (itomit.Count > 0) {
-                    _provider.SaveItemDataInDatabase(itomittem);
-                    foreach (var val in itomit) {
-                        val.Overview.State = ItemState.Existing;
-                    }
-                    DateTime start = DateTime.Now;
-                    bool timeout = true;
-                    bool[] log = new bool[itomit.Count];
-                    while (timeout) {
-                        Data.BoltItem prevDBdata;
-                        try {
-                            for (int j = 0; j < itomit.Count; j++) {
-                                DatabaseResult result;
-                                prevDBdata = _provider.GetDatabaseItemData(itomit[j].Overview.ID, out result);
-                                // A flag once set stays set; an item is confirmed when its stored
-                                // save time is later than before the save.
-                                log[j] = log[j] ? true : (prevDBdata != null ? prevDBdata.LastSaved > dbdatetimes[j] : false);
+                            if (val.Model.CurrentState.Item.Data.GetStaticHashCode() == prevDBdata.GetStaticHashCode()) {
+                                docontinue = !val.Model.CurrentState.Item.Data.Equals(prevDBdata);
                             }
-                            DateTime end = DateTime.Now;
-                            TimeSpan elapsed = end.Subtract(start);
-                            // The time limit is 15 seconds per item but never over 60 seconds,
-                            // e.g. 3 items wait up to 45 seconds and 10 items up to 60.
-                            if (elapsed.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * itomit.Count, ContainerConstants.DatabaseMaxmimumResponseTime)) { timeout = false; }//Time limit: 15 seconds per item to save
-                            else {
-                                timeout = false;
-                                for (int i = 0; !timeout && i < log.Length; i++) {
-                                    timeout = !log[i];
+                        }
+                        if (docontinue) {
+                            itomit.Add(val);
+                            itomittem.Add(val.Model.CurrentState.Data.Item);
+                            DateTime dbdatetime = val.Overview.LastSaved;
+                            if (prevDBdata != null) {
+                                dbdatetime = prevDBdata.LastSaved;
+                            }
+                            dbdatetimes.Add(dbdatetime);
+                        }
+                    }
+                    if (itomit.Count > 0) {
+                        _provider.SaveItemDataInDatabase(itomittem);
+                        foreach (var val in itomit) {
+                            val.Overview.State = ItemState.Existing;
+                        }
+                        DateTime start = DateTime.Now;
+                        bool timeout = true;
+                        bool[] log = new bool[itomit.Count];
+                        while (timeout) {
+                            Data.BoltItem prevDBdata;
+                            try {
+                                for (int j = 0; j < itomit.Count; j++) {
+                                    DatabaseResult result;
+                                    prevDBdata = _provider.GetDatabaseItemData(itomit[j].Overview.ID, out result);
+                                    // A flag once set stays set; an item is confirmed when its stored
+                                    // save time is later than before the save.
+                                    log[j] = log[j] ? true : (prevDBdata != null ? prevDBdata.LastSaved > dbdatetimes[j] : false);
                                 }
+                                DateTime end = DateTime.Now;
+                                TimeSpan elapsed = end.Subtract(start);
+                                // The time limit is 15 seconds per item but never over 60 seconds,
+                                // e.g. 3 items wait up to 45 seconds and 10 items up to 60.
+                                if (elapsed.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * itomit.Count, ContainerConstants.DatabaseMaxmimumResponseTime)) { timeout = false; }//Time limit: 15 seconds per item to save
+                                else {
+                                    timeout = false;
+                                    for (int i = 0; !timeout && i < log.Length; i++) {
+                                        timeout = !log[i];
+                                    }
+                                }
+                            } catch (Exception) {
+                                timeout = DateTime.Now.Subtract(start).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * itomit.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
                             }
-                        } catch (Exception) {
-                            timeout = DateTime.Now.Subtract(start).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * itomit.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
+                        }
+                        // Confirmed items are refreshed from the database; the others get a timeout
+                        // error on their model.
+                        for (int i = 0; i < itomit.Count; i++) {
+                            if (log[i]) {
+                                UpdateDatabaseItem(itomit[i].Overview.ID, true);
+                            } else {
+                                itomit[i].Model.Errors.Add(new Error() { Description="Server response timeout", Group=ErrorGroup.Save });
+                            }
                         }
                     }
-                    // Confirmed items are refreshed from the database; the others get a timeout
-                    // error on their model.
-                    for (int i = 0; i < itomit.Count; i++) {
-                        if (log[i]) {
-                            UpdateDatabaseItem(itomit[i].Overview.ID, true);
-                        } else {
-                            itomit[i].Model.Errors.Add(new Error() { Description="Server response timeout", Group=ErrorGroup.Save });
-                        }
+                } catch (Exception e) {
+                    // A failed read or write puts its message on every item of the batch, as the single save does for its item.
+                    foreach (var val in itm) {
+                        val.Model.Errors.Add(new Error() { Description=e.Message, Group=ErrorGroup.Save });
                     }
                 }
             } else {

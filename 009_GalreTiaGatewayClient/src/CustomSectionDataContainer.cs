@@ -919,104 +919,115 @@ namespace GalreTia.Gateway.Client
         {
             if (ExternalDatabaseUpdates.Count == 0)
             {
-                var itmlist = new List<Item>();
-                var itmdatalist = new List<Data.CustomSectionItem>();
-                var itmdatedatecheck = new List<DateTime>();
-
-                foreach (var itmtocheck in itm)
+                try
                 {
-                    bool datadifferentfromdb = true;
-                    // due to a bug in the earlier DB system, the last saved member could not be trusted
-                    // as a workaround, we'll first check if the definitions are equal, as they are 99.99% unlikely to BE different, if the chrt is the same
-                    var dbdata = _provider.GetDatabaseItemData(itmtocheck.Overview.ID);
-                    if (dbdata != null && itmtocheck.Model.CurrentState.Item.Data.GetStaticHashCode() == dbdata.GetStaticHashCode())
+                    var itmlist = new List<Item>();
+                    var itmdatalist = new List<Data.CustomSectionItem>();
+                    var itmdatedatecheck = new List<DateTime>();
 
+                    foreach (var itmtocheck in itm)
                     {
-                        datadifferentfromdb = !itmtocheck.Model.CurrentState.Item.Data.Equals(dbdata);
-                    }
-                    if (datadifferentfromdb)
-                    {
-                        itmlist.Add(itmtocheck);
-                        itmdatalist.Add(itmtocheck.Model.CurrentState.Data.Item);
+                        bool datadifferentfromdb = true;
+                        // due to a bug in the earlier DB system, the last saved member could not be trusted
+                        // as a workaround, we'll first check if the definitions are equal, as they are 99.99% unlikely to BE different, if the chrt is the same
+                        var dbdata = _provider.GetDatabaseItemData(itmtocheck.Overview.ID);
+                        if (dbdata != null && itmtocheck.Model.CurrentState.Item.Data.GetStaticHashCode() == dbdata.GetStaticHashCode())
 
-                        var dblasterdit = itmtocheck.Overview.LastSaved;
-                        // it is unlikely that counting on the registered time will succeed as synchronization might differ doesn't work for external files
-                        // so we down true
-                        if (dbdata != null)
                         {
-                            dblasterdit = dbdata.LastSaved;
+                            datadifferentfromdb = !itmtocheck.Model.CurrentState.Item.Data.Equals(dbdata);
+                        }
+                        if (datadifferentfromdb)
+                        {
+                            itmlist.Add(itmtocheck);
+                            itmdatalist.Add(itmtocheck.Model.CurrentState.Data.Item);
+
+                            var dblasterdit = itmtocheck.Overview.LastSaved;
+                            // it is unlikely that counting on the registered time will succeed as synchronization might differ doesn't work for external files
+                            // so we down true
+                            if (dbdata != null)
+                            {
+                                dblasterdit = dbdata.LastSaved;
+                            }
+
+                            itmdatedatecheck.Add(dblasterdit);
+                        }
+                    }
+                    if (itmlist.Count > 0)
+                    {
+                        _provider.SaveItemDataInDatabase(itmdatalist);
+                        foreach (var i in itmlist)
+                        {
+                            i.Overview.State = ItemState.Existing;
                         }
 
-                        itmdatedatecheck.Add(dblasterdit);
-                    }
-                }
-                if (itmlist.Count > 0)
-                {
-                    _provider.SaveItemDataInDatabase(itmdatalist);
-                    foreach (var i in itmlist)
-                    {
-                        i.Overview.State = ItemState.Existing;
-                    }
 
-
-                    var timeout = DateTime.Now;
-                    var check = true;
-                    // A completion flag sticks once it is set: an item is done as soon as its
-                    // LastSaved passes its reference time.
-                    var completelist = new bool[itmlist.Count];
-                    while (check)
-                    {
-                        try
+                        var timeout = DateTime.Now;
+                        var check = true;
+                        // A completion flag sticks once it is set: an item is done as soon as its
+                        // LastSaved passes its reference time.
+                        var completelist = new bool[itmlist.Count];
+                        while (check)
                         {
-                            for (int i = 0; i < itmlist.Count; i++)
+                            try
                             {
-                                Data.CustomSectionItem dbdata;
-                                DatabaseResult res;
-                                dbdata = _provider.GetDatabaseItemData(itmlist[i].Overview.ID, out res);
-                                completelist[i] = completelist[i] || (dbdata != null && dbdata.LastSaved > itmdatedatecheck[i]);
+                                for (int i = 0; i < itmlist.Count; i++)
+                                {
+                                    Data.CustomSectionItem dbdata;
+                                    DatabaseResult res;
+                                    dbdata = _provider.GetDatabaseItemData(itmlist[i].Overview.ID, out res);
+                                    completelist[i] = completelist[i] || (dbdata != null && dbdata.LastSaved > itmdatedatecheck[i]);
+                                }
+                                var timecheck = DateTime.Now;
+                                var dif = timecheck.Subtract(timeout);
+                                // The allowed wait grows with the batch size but is capped: 15 s per
+                                // item, at most 60 s. Example: 3 items give 45 s, 5 or more give 60 s.
+                                if (dif.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * itmlist.Count, ContainerConstants.DatabaseMaxmimumResponseTime))
+                                {
+                                    // repsonse timeout
+                                    check = false;
+                                }
+                                else
+                                {
+                                    var i = 0;
+                                    check = false;
+                                    while (!check && i < completelist.Length)
+                                    {
+                                        check = !completelist[i++];
+                                    }
+                                }
+
                             }
-                            var timecheck = DateTime.Now;
-                            var dif = timecheck.Subtract(timeout);
-                            // The allowed wait grows with the batch size but is capped: 15 s per
-                            // item, at most 60 s. Example: 3 items give 45 s, 5 or more give 60 s.
-                            if (dif.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * itmlist.Count, ContainerConstants.DatabaseMaxmimumResponseTime))
+                            catch (Exception)
                             {
-                                // repsonse timeout
-                                check = false;
+                                check = DateTime.Now.Subtract(timeout).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * itmlist.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
+                            }
+
+                        }
+
+
+                        for (int i = 0; i < itmlist.Count; i++)
+                        {
+
+                            // Items confirmed in time are reloaded from the database. The others get a
+                            // timeout error and keep their local state.
+                            if (completelist[i])
+                            {
+                                UpdateDatabaseItem(itmlist[i].Overview.ID, true);
                             }
                             else
                             {
-                                var i = 0;
-                                check = false;
-                                while (!check && i < completelist.Length)
-                                {
-                                    check = !completelist[i++];
-                                }
+                                itmlist[i].Model.Errors.Add(new Error { Description = "Server response timeout", Group = ErrorGroup.Save });
                             }
 
                         }
-                        catch (Exception)
-                        {
-                            check = DateTime.Now.Subtract(timeout).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * itmlist.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
-                        }
-
                     }
-
-
-                    for (int i = 0; i < itmlist.Count; i++)
+                }
+                catch (Exception ex)
+                {
+                    // A failed read or write puts its message on every item of the batch, as the single save does for its item.
+                    foreach (var itmtocheck in itm)
                     {
-
-                        // Items confirmed in time are reloaded from the database. The others get a
-                        // timeout error and keep their local state.
-                        if (completelist[i])
-                        {
-                            UpdateDatabaseItem(itmlist[i].Overview.ID, true);
-                        }
-                        else
-                        {
-                            itmlist[i].Model.Errors.Add(new Error { Description = "Server response timeout", Group = ErrorGroup.Save });
-                        }
-
+                        itmtocheck.Model.Errors.Add(new Error { Description = ex.Message, Group = ErrorGroup.Save });
                     }
                 }
             }

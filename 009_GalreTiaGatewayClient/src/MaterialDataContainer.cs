@@ -1158,93 +1158,104 @@ namespace GalreTia.Gateway.Client
         {
             if (ExternalDatabaseUpdates.Count == 0)
             {
-                List<Item> trimmeditms = new List<Item>();
-                List<Data.MaterialItem> trimmeddata = new List<Data.MaterialItem>();
-                List<DateTime> previousSaves = new List<DateTime>();
-                DateTime start;
-                bool isstart;
-                Data.MaterialItem localitem;
-                foreach (Item item in itm)
+                try
                 {
-                    bool add = true;
-                    localitem = _provider.GetDatabaseItemData(item.Overview.ID);
-                    if (localitem != null && item.Model.CurrentState.Item.Data.GetStaticHashCode() == localitem.GetStaticHashCode())
+                    List<Item> trimmeditms = new List<Item>();
+                    List<Data.MaterialItem> trimmeddata = new List<Data.MaterialItem>();
+                    List<DateTime> previousSaves = new List<DateTime>();
+                    DateTime start;
+                    bool isstart;
+                    Data.MaterialItem localitem;
+                    foreach (Item item in itm)
                     {
-                        add = !item.Model.CurrentState.Item.Data.Equals(localitem);
+                        bool add = true;
+                        localitem = _provider.GetDatabaseItemData(item.Overview.ID);
+                        if (localitem != null && item.Model.CurrentState.Item.Data.GetStaticHashCode() == localitem.GetStaticHashCode())
+                        {
+                            add = !item.Model.CurrentState.Item.Data.Equals(localitem);
+                        }
+                        if (add)
+                        {
+                            trimmeditms.Add(item);
+                            trimmeddata.Add(item.Model.CurrentState.Data.Item);
+                            DateTime ps = item.Overview.LastSaved;
+                            if (localitem != null)
+                                ps = localitem.LastSaved;
+                            previousSaves.Add(ps);
+                        }
                     }
-                    if (add)
+                    if (trimmeditms.Count > 0)
                     {
-                        trimmeditms.Add(item);
-                        trimmeddata.Add(item.Model.CurrentState.Data.Item);
-                        DateTime ps = item.Overview.LastSaved;
-                        if (localitem != null)
-                            ps = localitem.LastSaved;
-                        previousSaves.Add(ps);
+                        _provider.SaveItemDataInDatabase(trimmeddata);
+                        foreach (Item item in trimmeditms)
+                        {
+                            item.Overview.State = ItemState.Existing;
+                        }
+                        start = DateTime.Now;
+                        isstart = true;
+                        bool[] found = new bool[trimmeditms.Count];
+                        while (isstart)
+                        {
+                            try
+                            {
+                                DatabaseResult res;
+                                int i;
+                                for (i = 0; i < trimmeditms.Count; i++)
+                                {
+                                    localitem = _provider.GetDatabaseItemData(trimmeditms[i].Overview.ID, out res);
+                                    // found[i] stays true once set, so an item confirmed in an earlier
+                                    // pass is not lost if a later read fails.
+                                    found[i] = found[i] || (localitem != null && localitem.LastSaved > previousSaves[i]);
+                                }
+                                var current = DateTime.Now;
+                                var timedif = current.Subtract(start);
+                                // The timeout grows by 15 seconds per item and is capped at 60. For
+                                // example, 2 items wait up to 30 seconds, and 5 or more wait 60.
+                                var timeout = System.Math.Min(ContainerConstants.DatabaseResponseTime * trimmeditms.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
+                                if (timedif.TotalSeconds > timeout)
+                                {
+                                    isstart = false;
+                                }
+                                else 
+                                {
+                                    // Check if all has succeeded
+                                    bool gotall = true;
+                                    for(i = 0; gotall && i < found.Length; i++)
+                                    {
+                                        gotall = found[i];
+                                    }
+                                    if (gotall)
+                                        isstart = false;
+                                }
+                            }
+                            catch (Exception)
+                            {
+                                isstart = DateTime.Now.Subtract(start).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * trimmeditms.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
+                            }
+                        }
+                        // Update succeeded
+                        int itmindex;
+                        // Only items whose save was confirmed are reloaded from the database; the
+                        // others get a timeout error in the Save group.
+                        for(itmindex = 0; itmindex < trimmeditms.Count; itmindex++)
+                        {
+                            if (found[itmindex])
+                            {
+                                UpdateDatabaseItem(trimmeditms[itmindex].Overview.ID, true);
+                            }
+                            else
+                            {
+                                trimmeditms[itmindex].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
+                            }
+                        }
                     }
                 }
-                if (trimmeditms.Count > 0)
+                catch (Exception e)
                 {
-                    _provider.SaveItemDataInDatabase(trimmeddata);
-                    foreach (Item item in trimmeditms)
+                    // A failed read or write puts its message on every item of the batch, as the single save does for its item.
+                    foreach (Item item in itm)
                     {
-                        item.Overview.State = ItemState.Existing;
-                    }
-                    start = DateTime.Now;
-                    isstart = true;
-                    bool[] found = new bool[trimmeditms.Count];
-                    while (isstart)
-                    {
-                        try
-                        {
-                            DatabaseResult res;
-                            int i;
-                            for (i = 0; i < trimmeditms.Count; i++)
-                            {
-                                localitem = _provider.GetDatabaseItemData(trimmeditms[i].Overview.ID, out res);
-                                // found[i] stays true once set, so an item confirmed in an earlier
-                                // pass is not lost if a later read fails.
-                                found[i] = found[i] || (localitem != null && localitem.LastSaved > previousSaves[i]);
-                            }
-                            var current = DateTime.Now;
-                            var timedif = current.Subtract(start);
-                            // The timeout grows by 15 seconds per item and is capped at 60. For
-                            // example, 2 items wait up to 30 seconds, and 5 or more wait 60.
-                            var timeout = System.Math.Min(ContainerConstants.DatabaseResponseTime * trimmeditms.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
-                            if (timedif.TotalSeconds > timeout)
-                            {
-                                isstart = false;
-                            }
-                            else 
-                            {
-                                // Check if all has succeeded
-                                bool gotall = true;
-                                for(i = 0; gotall && i < found.Length; i++)
-                                {
-                                    gotall = found[i];
-                                }
-                                if (gotall)
-                                    isstart = false;
-                            }
-                        }
-                        catch (Exception)
-                        {
-                            isstart = DateTime.Now.Subtract(start).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * trimmeditms.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
-                        }
-                    }
-                    // Update succeeded
-                    int itmindex;
-                    // Only items whose save was confirmed are reloaded from the database; the
-                    // others get a timeout error in the Save group.
-                    for(itmindex = 0; itmindex < trimmeditms.Count; itmindex++)
-                    {
-                        if (found[itmindex])
-                        {
-                            UpdateDatabaseItem(trimmeditms[itmindex].Overview.ID, true);
-                        }
-                        else
-                        {
-                            trimmeditms[itmindex].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
-                        }
+                        item.Model.Errors.Add(new Error() { Description = e.Message, Group = ErrorGroup.Save });
                     }
                 }
             }

@@ -932,108 +932,119 @@ namespace GalreTia.Gateway.Client
             // the same error.
             if (ExternalDatabaseUpdates.Count == 0)
             {
-                // filter out all items that are no separately defined and only update the status
-                List<Item> SeparateItems = new List<Item>();
-                List<Data.NutItem> Itemdata = new List<Data.NutItem>();
-                List<DateTime> SavedTimes = new List<DateTime>();
-                foreach (var it in itm)
+                try
                 {
-                    it.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Original;
-                    // Check if item is equal to database source equivalent if any.
-                    bool save = true;
-                    Data.NutItem ItemDataEquivalent = _provider.GetDatabaseItemData(it.Overview.ID);
-                    if (ItemDataEquivalent != null)
+                    // filter out all items that are no separately defined and only update the status
+                    List<Item> SeparateItems = new List<Item>();
+                    List<Data.NutItem> Itemdata = new List<Data.NutItem>();
+                    List<DateTime> SavedTimes = new List<DateTime>();
+                    foreach (var it in itm)
                     {
-                        if (it.Model.CurrentState.Item.Data.GetStaticHashCode() == ItemDataEquivalent.GetStaticHashCode())
-                        {
-                            save = !it.Model.CurrentState.Item.Data.Equals(ItemDataEquivalent);
-                        }
-                    }
-
-                    if (save)
-                    {
-                        SeparateItems.Add(it);
-                        Itemdata.Add(it.Model.CurrentState.Data.Item);
-                        DateTime SaveTime = it.Overview.LastSaved;
-                        //item is not similar to its counterpart, transfer to database.
+                        it.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Original;
+                        // Check if item is equal to database source equivalent if any.
+                        bool save = true;
+                        Data.NutItem ItemDataEquivalent = _provider.GetDatabaseItemData(it.Overview.ID);
                         if (ItemDataEquivalent != null)
                         {
-                            SaveTime = ItemDataEquivalent.LastSaved; // parts need to change, this date based on the data of the new object.
-                        }
-                        SavedTimes.Add(SaveTime);
-                    }
-                }
-                // Unchanged items are filtered out beforehand; when none remain no server call is
-                // made and nothing is waited for.
-                if (SeparateItems.Count > 0)
-                {
-                    _provider.SaveItemDataInDatabase(Itemdata);
-                    foreach (var it in SeparateItems)
-                    {
-                        it.Overview.State = ItemState.Existing;
-                    }
-
-                    // ugly way to synchronise items
-                    DateTime SyncStart = DateTime.Now;
-                    bool waitForCallBack = true;
-                    // Processed is set per item once the server's LastSaved is later than the
-                    // recorded baseline and stays set on later polls.
-                    bool[] Processed = new bool[SeparateItems.Count];
-                    while (waitForCallBack)
-                    {
-                        try
-                        {
-                            for (int it = 0; it < SeparateItems.Count; it++)
+                            if (it.Model.CurrentState.Item.Data.GetStaticHashCode() == ItemDataEquivalent.GetStaticHashCode())
                             {
+                                save = !it.Model.CurrentState.Item.Data.Equals(ItemDataEquivalent);
+                            }
+                        }
 
-                                var itm2 = _provider.GetDatabaseItemData(SeparateItems[it].Overview.ID, out DatabaseResult res);
-                                Processed[it] = Processed[it] || (itm2 != null ? itm2.LastSaved > SavedTimes[it] : false);
+                        if (save)
+                        {
+                            SeparateItems.Add(it);
+                            Itemdata.Add(it.Model.CurrentState.Data.Item);
+                            DateTime SaveTime = it.Overview.LastSaved;
+                            //item is not similar to its counterpart, transfer to database.
+                            if (ItemDataEquivalent != null)
+                            {
+                                SaveTime = ItemDataEquivalent.LastSaved; // parts need to change, this date based on the data of the new object.
+                            }
+                            SavedTimes.Add(SaveTime);
+                        }
+                    }
+                    // Unchanged items are filtered out beforehand; when none remain no server call is
+                    // made and nothing is waited for.
+                    if (SeparateItems.Count > 0)
+                    {
+                        _provider.SaveItemDataInDatabase(Itemdata);
+                        foreach (var it in SeparateItems)
+                        {
+                            it.Overview.State = ItemState.Existing;
+                        }
+
+                        // ugly way to synchronise items
+                        DateTime SyncStart = DateTime.Now;
+                        bool waitForCallBack = true;
+                        // Processed is set per item once the server's LastSaved is later than the
+                        // recorded baseline and stays set on later polls.
+                        bool[] Processed = new bool[SeparateItems.Count];
+                        while (waitForCallBack)
+                        {
+                            try
+                            {
+                                for (int it = 0; it < SeparateItems.Count; it++)
+                                {
+
+                                    var itm2 = _provider.GetDatabaseItemData(SeparateItems[it].Overview.ID, out DatabaseResult res);
+                                    Processed[it] = Processed[it] || (itm2 != null ? itm2.LastSaved > SavedTimes[it] : false);
+
+                                }
+                                DateTime SyncStop = DateTime.Now;
+                                TimeSpan TimeOut = SyncStop.Subtract(SyncStart);
+
+                                // Allows 15 seconds per item, capped at 60. Example: 2 items wait up
+                                // to 30 seconds; 10 items still wait only 60.
+                                if (TimeOut.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * SeparateItems.Count, ContainerConstants.DatabaseMaxmimumResponseTime)) // 15 second per item breake, max 60 seconds
+                                {
+                                    waitForCallBack = false;
+                                }
+                                else
+                                {
+                                    // The loop body is empty: the iterator sets waitForCallBack to
+                                    // true on the first unprocessed item and the loop stops there, so
+                                    // the wait ends only when every item is processed.
+                                    waitForCallBack = false;
+                                    for (int it = 0; !waitForCallBack && it < Processed.Length; waitForCallBack = !Processed[it], it++)
+                                    {
+
+                                    }
+                                }
 
                             }
-                            DateTime SyncStop = DateTime.Now;
-                            TimeSpan TimeOut = SyncStop.Subtract(SyncStart);
-
-                            // Allows 15 seconds per item, capped at 60. Example: 2 items wait up
-                            // to 30 seconds; 10 items still wait only 60.
-                            if (TimeOut.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * SeparateItems.Count, ContainerConstants.DatabaseMaxmimumResponseTime)) // 15 second per item breake, max 60 seconds
+                            catch (Exception)
                             {
-                                waitForCallBack = false;
+                                waitForCallBack = DateTime.Now.Subtract(SyncStart).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * SeparateItems.Count, ContainerConstants.DatabaseMaxmimumResponseTime); // connection with database lost, assume that the item is not updated!
+                            }
+
+                        };
+
+                        for (int it = 0; it < SeparateItems.Count; it++)
+                        {
+                            if (Processed[it])
+                            {
+                                UpdateDatabaseItem(SeparateItems[it].Overview.ID, true);
                             }
                             else
                             {
-                                // The loop body is empty: the iterator sets waitForCallBack to
-                                // true on the first unprocessed item and the loop stops there, so
-                                // the wait ends only when every item is processed.
-                                waitForCallBack = false;
-                                for (int it = 0; !waitForCallBack && it < Processed.Length; waitForCallBack = !Processed[it], it++)
-                                {
-
-                                }
+                                // Items the server did not confirm in time get an error instead of a
+                                // refresh, and their list entry keeps the local data.
+                                SeparateItems[it].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
                             }
-
-                        }
-                        catch (Exception)
-                        {
-                            waitForCallBack = DateTime.Now.Subtract(SyncStart).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * SeparateItems.Count, ContainerConstants.DatabaseMaxmimumResponseTime); // connection with database lost, assume that the item is not updated!
-                        }
-
-                    };
-
-                    for (int it = 0; it < SeparateItems.Count; it++)
-                    {
-                        if (Processed[it])
-                        {
-                            UpdateDatabaseItem(SeparateItems[it].Overview.ID, true);
-                        }
-                        else
-                        {
-                            // Items the server did not confirm in time get an error instead of a
-                            // refresh, and their list entry keeps the local data.
-                            SeparateItems[it].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
                         }
                     }
-                }
 
+                }
+                catch (Exception e)
+                {
+                    // A failed read or write puts its message on every item of the batch, as the single save does for its item.
+                    foreach (var it in itm)
+                    {
+                        it.Model.Errors.Add(new Error() { Description = e.Message, Group = ErrorGroup.Save });
+                    }
+                }
             }
             else
             {

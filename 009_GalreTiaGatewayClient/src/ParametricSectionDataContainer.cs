@@ -691,68 +691,76 @@ namespace GalreTia.Gateway.Client {
         /// <param name="itm">List of items to save</param>
         private void SaveOnDatabase(List<Item> itm) {
             if (ExternalDatabaseUpdates.Count == 0) {
-                // The three lists stay index-aligned: entry i of lstofitems, lstofdt and
-                // lastsaveevent all belong to the same item.
-                List<Item> lstofitems = new List<Item>(); // Hold all items that need a received response (i.e. results in something new on the database)
-                List<Data.ParametricSectionItem> lstofdt = new List<Data.ParametricSectionItem>();
-                List<DateTime> lastsaveevent = new List<DateTime>();
-                foreach (Item i in itm) {
-                    bool cancommit = true;
-                    Data.ParametricSectionItem comparedata = _provider.GetDatabaseItemData(i.Overview.ID);
-                    if (comparedata != null && i.Model.CurrentState.Item.Data.GetStaticHashCode() == comparedata.GetStaticHashCode()) { // This stat hash is true for all instances that is not an increment in the version
-                        cancommit = !(i.Model.CurrentState.Item.Data.Equals(comparedata));
-                    }
-                    if (cancommit) {
-                        lstofitems.Add(i);
-                        lstofdt.Add(i.Model.CurrentState.Data.Item);
-                        DateTime tOld = i.Overview.LastSaved;
-                        if (comparedata != null) {
-                            tOld = comparedata.LastSaved;
+                try {
+                    // The three lists stay index-aligned: entry i of lstofitems, lstofdt and
+                    // lastsaveevent all belong to the same item.
+                    List<Item> lstofitems = new List<Item>(); // Hold all items that need a received response (i.e. results in something new on the database)
+                    List<Data.ParametricSectionItem> lstofdt = new List<Data.ParametricSectionItem>();
+                    List<DateTime> lastsaveevent = new List<DateTime>();
+                    foreach (Item i in itm) {
+                        bool cancommit = true;
+                        Data.ParametricSectionItem comparedata = _provider.GetDatabaseItemData(i.Overview.ID);
+                        if (comparedata != null && i.Model.CurrentState.Item.Data.GetStaticHashCode() == comparedata.GetStaticHashCode()) { // This stat hash is true for all instances that is not an increment in the version
+                            cancommit = !(i.Model.CurrentState.Item.Data.Equals(comparedata));
                         }
-                        lastsaveevent.Add(tOld);
+                        if (cancommit) {
+                            lstofitems.Add(i);
+                            lstofdt.Add(i.Model.CurrentState.Data.Item);
+                            DateTime tOld = i.Overview.LastSaved;
+                            if (comparedata != null) {
+                                tOld = comparedata.LastSaved;
+                            }
+                            lastsaveevent.Add(tOld);
+                        }
+                    }
+                    if (lstofitems.Count > 0) {
+                        _provider.SaveItemDataInDatabase(lstofdt);
+                        foreach (Item i in lstofitems) {
+                            i.Overview.State = ItemState.Existing;
+                        }
+                        bool wait = true;
+                        var t0 = DateTime.Now;
+                        // done[i] is sticky through |=, so an item seen as saved stays done even if a
+                        // later read returns null.
+                        bool[] done = new bool[lstofitems.Count];
+                        while (wait) {
+                            try {
+                                for (int i = 0; i < lstofitems.Count; i++) { // Check for the database updates corresponding to the items to identify job complete
+                                    DatabaseResult res;
+                                    Data.ParametricSectionItem comparedata = _provider.GetDatabaseItemData(lstofitems[i].Overview.ID, out res);
+                                    done[i] |= comparedata == null ? false : comparedata.LastSaved > lastsaveevent[i];
+                                }
+                                var t = DateTime.Now;
+                                double delay = t.Subtract(t0).TotalSeconds;
+                                // The timeout is 15 s per item, capped at 60 s. Example: 3 items wait
+                                // up to 45 s, and 5 or more wait up to 60 s.
+                                if (delay > System.Math.Min(ContainerConstants.DatabaseResponseTime * lstofitems.Count, ContainerConstants.DatabaseMaxmimumResponseTime)) { // Add a linear and capped timeout (a single file has 15s to comple. Each additional adds 15s, however limited total to <= 60s)
+                                    wait = false;
+                                }
+                                else { // Only compute truth values if no timeout has occured
+                                    wait = done.Contains(false); // Keep waiting while any instance is still pending completion
+                                }
+                            }
+                            catch (Exception) {
+                                wait = DateTime.Now.Subtract(t0).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * lstofitems.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
+                            }
+                        }
+                        // Only confirmed items are refreshed from the database; the rest get a save
+                        // timeout error.
+                        for (int i = 0; i < lstofitems.Count; i++) {
+                            if (done[i]) {
+                                UpdateDatabaseItem(lstofitems[i].Overview.ID, true);
+                            }
+                            else {
+                                lstofitems[i].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
+                            }
+                        }
                     }
                 }
-                if (lstofitems.Count > 0) {
-                    _provider.SaveItemDataInDatabase(lstofdt);
-                    foreach (Item i in lstofitems) {
-                        i.Overview.State = ItemState.Existing;
-                    }
-                    bool wait = true;
-                    var t0 = DateTime.Now;
-                    // done[i] is sticky through |=, so an item seen as saved stays done even if a
-                    // later read returns null.
-                    bool[] done = new bool[lstofitems.Count];
-                    while (wait) {
-                        try {
-                            for (int i = 0; i < lstofitems.Count; i++) { // Check for the database updates corresponding to the items to identify job complete
-                                DatabaseResult res;
-                                Data.ParametricSectionItem comparedata = _provider.GetDatabaseItemData(lstofitems[i].Overview.ID, out res);
-                                done[i] |= comparedata == null ? false : comparedata.LastSaved > lastsaveevent[i];
-                            }
-                            var t = DateTime.Now;
-                            double delay = t.Subtract(t0).TotalSeconds;
-                            // The timeout is 15 s per item, capped at 60 s. Example: 3 items wait
-                            // up to 45 s, and 5 or more wait up to 60 s.
-                            if (delay > System.Math.Min(ContainerConstants.DatabaseResponseTime * lstofitems.Count, ContainerConstants.DatabaseMaxmimumResponseTime)) { // Add a linear and capped timeout (a single file has 15s to comple. Each additional adds 15s, however limited total to <= 60s)
-                                wait = false;
-                            }
-                            else { // Only compute truth values if no timeout has occured
-                                wait = done.Contains(false); // Keep waiting while any instance is still pending completion
-                            }
-                        }
-                        catch (Exception) {
-                            wait = DateTime.Now.Subtract(t0).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * lstofitems.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
-                        }
-                    }
-                    // Only confirmed items are refreshed from the database; the rest get a save
-                    // timeout error.
-                    for (int i = 0; i < lstofitems.Count; i++) {
-                        if (done[i]) {
-                            UpdateDatabaseItem(lstofitems[i].Overview.ID, true);
-                        }
-                        else {
-                            lstofitems[i].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
-                        }
+                catch (Exception ex) {
+                    // A failed read or write puts its message on every item of the batch, as the single save does for its item.
+                    foreach (Item i in itm) {
+                        i.Model.Errors.Add(new Error() { Description = ex.Message, Group = ErrorGroup.Save });
                     }
                 }
             }

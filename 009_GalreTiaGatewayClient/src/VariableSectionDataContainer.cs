@@ -821,78 +821,89 @@ namespace GalreTia.Gateway.Client
         {
             if (ExternalDatabaseUpdates.Count == 0)
             {
-                List<Item> items = new List<Item>();
-                List<Data.VariableSectionItem> itmdata = new List<Data.VariableSectionItem>();
-                List<DateTime> lastknownsaves = new List<DateTime>();
-                foreach (Item i in itm)
+                try
                 {
-                    bool execsave = true;
-                    var dbitmdata = _provider.GetDatabaseItemData(i.Overview.ID);
-                    if (dbitmdata != null && i.Model.CurrentState.Item.Data.GetStaticHashCode() == dbitmdata.GetStaticHashCode())
+                    List<Item> items = new List<Item>();
+                    List<Data.VariableSectionItem> itmdata = new List<Data.VariableSectionItem>();
+                    List<DateTime> lastknownsaves = new List<DateTime>();
+                    foreach (Item i in itm)
                     {
-                        execsave = !i.Model.CurrentState.Item.Data.Equals(dbitmdata);
-                    }
-                    if (execsave)
-                    {
-                        items.Add(i);
-                        itmdata.Add(i.Model.CurrentState.Data.Item);
-                        DateTime lastknwonsave = i.Overview.LastSaved;
-                        if (dbitmdata != null) lastknwonsave = dbitmdata.LastSaved;
-                        lastknownsaves.Add(lastknwonsave);
-                    }
-                }
-                if (items.Count > 0)
-                {
-                    _provider.SaveItemDataInDatabase(itmdata);
-                    foreach (Item i in items)
-                    {
-                        i.Overview.State = ItemState.Existing;
-                    }
-                    DateTime first = DateTime.Now;
-                    bool savecheck = true;
-                    bool[] found = new bool[items.Count];
-                    while (savecheck)
-                    {
-                        try
+                        bool execsave = true;
+                        var dbitmdata = _provider.GetDatabaseItemData(i.Overview.ID);
+                        if (dbitmdata != null && i.Model.CurrentState.Item.Data.GetStaticHashCode() == dbitmdata.GetStaticHashCode())
                         {
-                            for (int i = 0; i < items.Count; i++)
+                            execsave = !i.Model.CurrentState.Item.Data.Equals(dbitmdata);
+                        }
+                        if (execsave)
+                        {
+                            items.Add(i);
+                            itmdata.Add(i.Model.CurrentState.Data.Item);
+                            DateTime lastknwonsave = i.Overview.LastSaved;
+                            if (dbitmdata != null) lastknwonsave = dbitmdata.LastSaved;
+                            lastknownsaves.Add(lastknwonsave);
+                        }
+                    }
+                    if (items.Count > 0)
+                    {
+                        _provider.SaveItemDataInDatabase(itmdata);
+                        foreach (Item i in items)
+                        {
+                            i.Overview.State = ItemState.Existing;
+                        }
+                        DateTime first = DateTime.Now;
+                        bool savecheck = true;
+                        bool[] found = new bool[items.Count];
+                        while (savecheck)
+                        {
+                            try
                             {
-                                Data.VariableSectionItem dbitmdata = _provider.GetDatabaseItemData(items[i].Overview.ID, out DatabaseResult dbr);
-                                // Once an item is seen as saved it stays found, even if a later
-                                // read fails or returns null.
-                                found[i] = found[i] || ((dbitmdata != null) ? (dbitmdata.LastSaved > lastknownsaves[i]) : false);
+                                for (int i = 0; i < items.Count; i++)
+                                {
+                                    Data.VariableSectionItem dbitmdata = _provider.GetDatabaseItemData(items[i].Overview.ID, out DatabaseResult dbr);
+                                    // Once an item is seen as saved it stays found, even if a later
+                                    // read fails or returns null.
+                                    found[i] = found[i] || ((dbitmdata != null) ? (dbitmdata.LastSaved > lastknownsaves[i]) : false);
+                                }
+                                DateTime sec = DateTime.Now;
+                                TimeSpan lapsed = sec.Subtract(first);
+                                if (lapsed.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * items.Count, ContainerConstants.DatabaseMaxmimumResponseTime))
+                                {
+                                    savecheck = false;
+                                }
+                                else
+                                {
+                                    // Keeps polling while any item is still not found; the loop body
+                                    // is empty and the work is done in the header.
+                                    savecheck = false;
+                                    for (int fc = 0; !savecheck && fc < found.Length; savecheck = !found[fc], fc++) ;
+                                }
                             }
-                            DateTime sec = DateTime.Now;
-                            TimeSpan lapsed = sec.Subtract(first);
-                            if (lapsed.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * items.Count, ContainerConstants.DatabaseMaxmimumResponseTime))
+                            catch (Exception)
                             {
-                                savecheck = false;
+                                savecheck = DateTime.Now.Subtract(first).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * items.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
+                            }
+                        }
+
+                        // Items not confirmed in time get a timeout error instead of a refresh.
+                        for (int i = 0; i < items.Count; ++i)
+                        {
+                            if (found[i])
+                            {
+                                UpdateDatabaseItem(items[i].Overview.ID, true);
                             }
                             else
                             {
-                                // Keeps polling while any item is still not found; the loop body
-                                // is empty and the work is done in the header.
-                                savecheck = false;
-                                for (int fc = 0; !savecheck && fc < found.Length; savecheck = !found[fc], fc++) ;
+                                items[i].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
                             }
                         }
-                        catch (Exception)
-                        {
-                            savecheck = DateTime.Now.Subtract(first).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * items.Count, ContainerConstants.DatabaseMaxmimumResponseTime);
-                        }
                     }
-
-                    // Items not confirmed in time get a timeout error instead of a refresh.
-                    for (int i = 0; i < items.Count; ++i)
+                }
+                catch (Exception e)
+                {
+                    // A failed read or write puts its message on every item of the batch, as the single save does for its item.
+                    foreach (Item i in itm)
                     {
-                        if (found[i])
-                        {
-                            UpdateDatabaseItem(items[i].Overview.ID, true);
-                        }
-                        else
-                        {
-                            items[i].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
-                        }
+                        i.Model.Errors.Add(new Error() { Description = e.Message, Group = ErrorGroup.Save });
                     }
                 }
             }

@@ -525,79 +525,86 @@ namespace GalreTia.Gateway.Client {
         /// </summary>
         void SaveOnDatabase(List<Item> itm) {
             if(ExternalDatabaseUpdates.Count == 0) {
-                //Save main item to database
-                var targets = new List<Item>();
-                var commititems = new List<Data.WasherItem>();
-                var savestate = new List<System.DateTime>();
-                foreach(var i in itm) {
-                    i.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Release;
+                try {
+                    //Save main item to database
+                    var targets = new List<Item>();
+                    var commititems = new List<Data.WasherItem>();
+                    var savestate = new List<System.DateTime>();
+                    foreach(var i in itm) {
+                        i.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Release;
 
-                    bool doupdate = true;
-                    var cmpDbItem = _provider.GetDatabaseItemData(i.Overview.ID);
-                    if(cmpDbItem != null) {
-                        if(i.Model.CurrentState.Item.Data.GetStaticHashCode() == cmpDbItem.GetStaticHashCode()) {
-                            doupdate = !i.Model.CurrentState.Item.Data.Equals(cmpDbItem);
+                        bool doupdate = true;
+                        var cmpDbItem = _provider.GetDatabaseItemData(i.Overview.ID);
+                        if(cmpDbItem != null) {
+                            if(i.Model.CurrentState.Item.Data.GetStaticHashCode() == cmpDbItem.GetStaticHashCode()) {
+                                doupdate = !i.Model.CurrentState.Item.Data.Equals(cmpDbItem);
+                            }
+                        }
+                        if(doupdate) {
+
+                            targets.Add(i);
+                            commititems.Add(i.Model.CurrentState.Data.Item);
+
+                            //set last saved information to distinguis between old and new items in db
+                            var trck = i.Overview.LastSaved;
+                            if(cmpDbItem != null) {
+                                trck = cmpDbItem.LastSaved;
+                            }
+                            savestate.Add(trck);
                         }
                     }
-                    if(doupdate) {
+                    if(targets.Count > 0) {
 
-                        targets.Add(i);
-                        commititems.Add(i.Model.CurrentState.Data.Item);
-
-                        //set last saved information to distinguis between old and new items in db
-                        var trck = i.Overview.LastSaved;
-                        if(cmpDbItem != null) {
-                            trck = cmpDbItem.LastSaved;
+                        _provider.SaveItemDataInDatabase(commititems);
+                        foreach(var t in targets) {
+                            t.Overview.State = ItemState.Existing;
                         }
-                        savestate.Add(trck);
+
+                        var wt = DateTime.Now; //wait for server to timeout
+                        bool dowait = true;
+                        // The flags are sticky: once an item's LastSaved has passed its baseline it
+                        // stays confirmed. Waiting ends when all are confirmed or the limit passes.
+                        bool[] itemstable = new bool[targets.Count];
+                        while(dowait) {
+                            try {
+                                for(int i = 0; i < targets.Count; ++i) {
+                                    DatabaseResult res; // use in loop because we stop the loop if there are no errors
+                                    var cmpDbItem = _provider.GetDatabaseItemData(targets[i].Overview.ID, out res);
+                                    itemstable[i] = itemstable[i] ? itemstable[i] : (cmpDbItem == null ? false : cmpDbItem.LastSaved > savestate[i]);
+                                }
+
+                                var curTime = DateTime.Now;
+                                var dt = curTime.Subtract(wt);
+                                // The limit is 15 seconds per item, capped at 60. For example, 2 items
+                                // wait up to 30 seconds and 5 items up to 60.
+                                if(dt.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * targets.Count, ContainerConstants.DatabaseMaxmimumResponseTime)) {
+                                    dowait = false;
+                                } else {
+                                    dowait = false;
+                                    for(int i = 0; !dowait && i < itemstable.Length; ++i)
+                                        dowait = !itemstable[i];
+                                }
+                            } catch(Exception) { dowait = DateTime.Now.Subtract(wt).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * targets.Count, ContainerConstants.DatabaseMaxmimumResponseTime); } //loop until item is stable for some seconds
+                        }
+
+                        for(int i = 0; i < targets.Count; ++i) {
+                            if(itemstable[i]) {
+                                UpdateDatabaseItem(targets[i].Overview.ID, true);
+                            } else {
+                                // Items never confirmed within the limit get a timeout error and no
+                                // refresh.
+                                targets[i].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
+                            }
+                        }
+
+                    }//else no save databse changes needed                    
+
+                } catch(Exception ex) {
+                    // A failed read or write puts its message on every item of the batch, as the single save does for its item.
+                    foreach(var i in itm) {
+                        i.Model.Errors.Add(new Error() { Description = ex.Message, Group = ErrorGroup.Save });
                     }
                 }
-                if(targets.Count > 0) {
-
-                    _provider.SaveItemDataInDatabase(commititems);
-                    foreach(var t in targets) {
-                        t.Overview.State = ItemState.Existing;
-                    }
-
-                    var wt = DateTime.Now; //wait for server to timeout
-                    bool dowait = true;
-                    // The flags are sticky: once an item's LastSaved has passed its baseline it
-                    // stays confirmed. Waiting ends when all are confirmed or the limit passes.
-                    bool[] itemstable = new bool[targets.Count];
-                    while(dowait) {
-                        try {
-                            for(int i = 0; i < targets.Count; ++i) {
-                                DatabaseResult res; // use in loop because we stop the loop if there are no errors
-                                var cmpDbItem = _provider.GetDatabaseItemData(targets[i].Overview.ID, out res);
-                                itemstable[i] = itemstable[i] ? itemstable[i] : (cmpDbItem == null ? false : cmpDbItem.LastSaved > savestate[i]);
-                            }
-
-                            var curTime = DateTime.Now;
-                            var dt = curTime.Subtract(wt);
-                            // The limit is 15 seconds per item, capped at 60. For example, 2 items
-                            // wait up to 30 seconds and 5 items up to 60.
-                            if(dt.TotalSeconds > System.Math.Min(ContainerConstants.DatabaseResponseTime * targets.Count, ContainerConstants.DatabaseMaxmimumResponseTime)) {
-                                dowait = false;
-                            } else {
-                                dowait = false;
-                                for(int i = 0; !dowait && i < itemstable.Length; ++i)
-                                    dowait = !itemstable[i];
-                            }
-                        } catch(Exception) { dowait = DateTime.Now.Subtract(wt).TotalSeconds <= System.Math.Min(ContainerConstants.DatabaseResponseTime * targets.Count, ContainerConstants.DatabaseMaxmimumResponseTime); } //loop until item is stable for some seconds
-                    }
-
-                    for(int i = 0; i < targets.Count; ++i) {
-                        if(itemstable[i]) {
-                            UpdateDatabaseItem(targets[i].Overview.ID, true);
-                        } else {
-                            // Items never confirmed within the limit get a timeout error and no
-                            // refresh.
-                            targets[i].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
-                        }
-                    }
-
-                }//else no save databse changes needed                    
-
             } else {
                 _ErrorReceived(this, new ErrorEventArgs(ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving.", null));
                 foreach(var i in itm) {

@@ -228,6 +228,27 @@ public class GatewayTests
     }
 
     [Fact]
+    public void SaveItems_WithTheGatewayDownReportsTheFailureOnTheItem()
+    {
+        var alice = Started("alice");
+        try
+        {
+            var mats = alice.Database.AddMaterialLibrary();
+            var item = Saved(mats, Guid.NewGuid());
+            item.Model.CurrentState.Item.Definition.Name.Default = "S355";
+            _gateway.Service.Stop();
+            try
+            {
+                mats.SaveItems(new List<MaterialDataContainer.Item> { item });
+                Assert.True(item.Model.IsEnabled && item.Model.CanCommit);
+                Assert.Equal(ErrorGroup.Save, item.Model.Errors.Single().Group);
+            }
+            finally { _gateway.Service.Start(_gateway.Port); }
+        }
+        finally { alice.Stop(); }
+    }
+
+    [Fact]
     public void MaterialProgramSave_LeavesTheCentralDatabaseAlone()
     {
         var alice = Started("alice");
